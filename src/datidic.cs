@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// One quiz row: a question and four answers.
+/// </summary>
+public class datidic : MonoBehaviour
+{
+	public int ID
+	{
+		get;
+		set;
+	}
+
+	public string Question
+	{
+		get;
+		set;
+	}
+
+	public string Answer1
+	{
+		get;
+		set;
+	}
+
+	public string Answer2
+	{
+		get;
+		set;
+	}
+
+	public string Answer3
+	{
+		get;
+		set;
+	}
+
+	public string Answer4
+	{
+		get;
+		set;
+	}
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Drives a 30-day check-in calendar; progress is the "qiandao" count and the last claim is stored
+/// as a day of the month in "qiandaotime".
+/// </summary>
+public class qiandao : MonoBehaviour
+{
+    public UnityEngine.UI.Text 已完成;
+    public List<GameObject> itemList;
+    public GameObject 签到系统;
+    public GameObject itemPrefab;
+    public GameObject 分享UI;
+    public void closeshareui()
+    {
+        分享UI.SetActive(false);
+
+    }
+    public void qiandaonow()
+    {
+        已完成.gameObject.SetActive(true);
+        // Only the day of the month is compared, so claiming on the same date a month later is
+        // refused as already done.
+        if (DateTime.Now.Day == PlayerPrefs.GetInt("qiandaotime"))
+        {
+            已完成.GetComponent<UnityEngine.UI.Text>().text = "今日已签到";
+            return;
+        }
+        int gem = 50;
+
+        int it = PlayerPrefs.GetInt("qiandao");
+        // Counts that are multiples of five pay 100 gems instead of 50; the count is read before
+        // it is advanced.
+        if (it == 5 || it == 10 || it == 15 || it == 20 || it == 25 || it == 30)
+        {
+            gem = 100;
+        }
+
+        int gemN = PlayerPrefs.GetInt("钻石");
+
+        PlayerPrefs.SetInt("钻石", gemN + gem);
+        分享UI.SetActive(true);
+        // The count runs 1 to 30, after 30 the next claim wraps it back to 1.
+        if (it < 30)
+        {
+            PlayerPrefs.SetInt("qiandao", it + 1);
+        }
+        else
+        {
+            PlayerPrefs.SetInt("qiandao", 1);
+        }
+        PlayerPrefs.SetInt("qiandaotime", DateTime.Now.Day);
+        foreach (Transform item in transform)
+        {
+            if (item.name != "签到item")
+            {
+                // Every child except the one named "签到item" must have a numeric name, or int.Parse
+                // throws.
+                int t = int.Parse(item.name);
+                if (t <= PlayerPrefs.GetInt("qiandao"))
+                {
+                    item.GetComponent<qiandaoitem>().state(1);
+                }
+                else
+                {
+                    item.GetComponent<qiandaoitem>().state(0);
+                }
+            }
+        }
+        Debug.LogError("qiandaonow");
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        Debug.LogError("time ==" + DateTime.Now.Day);
+        // Days before curDay show as claimed and curDay shows as claimable; with a count of 30 no
+        // day reaches state 2.
+        int curDay = PlayerPrefs.GetInt("qiandao") + 1;
+        for (int i = 1; i <= 30; i++)
+        {
+            var item = Instantiate(itemPrefab);
+            item.name = i + "";
+            item.transform.SetParent(transform);
+            item.transform.localScale = new Vector2(1, 1);
+            item.GetComponent<qiandaoitem>().setTitle(i);
+            if (i < curDay)
+            {
+                item.GetComponent<qiandaoitem>().state(1);
+            }
+            else if (i == curDay)
+            {
+                item.GetComponent<qiandaoitem>().state(2);
+            }
+            else
+            {
+                item.GetComponent<qiandaoitem>().state(0);
+            }
+
+            itemList.Add(item);
+
+        }
+    }
+    public void open()
+    {
+        签到系统.SetActive(true);
+       
+    }
+    public void close()
+    {
+        签到系统.SetActive(false);
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
