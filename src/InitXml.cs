@@ -181,6 +181,12 @@ public class InitXml : MonoBehaviour
 		return item_dic;
 	}
 	/// <summary>
+	/// The item row of that id; an unknown id throws KeyNotFoundException.
+	/// </summary>
+	public itemdic get_itemdic_byID(int id){
+		return item_dic[id];
+	}
+	/// <summary>
 	/// Keys are strings taken from the "key" attribute, and each entry holds the "en" and "jap"
 	/// texts. A repeated key throws ArgumentException from Dictionary.Add.
 	/// </summary>
@@ -297,6 +303,7 @@ public class InitXml : MonoBehaviour
 			myfun.ID = ID;
 			string question = xNode.Attributes.GetNamedItem("Question").Value;
 			myfun.Question = question;
+			myfun.question_dic.Add(question);
 			string answer1 = xNode.Attributes.GetNamedItem("Answer1").Value;
 			myfun.Answer1 = answer1;
 			string answer2 = xNode.Attributes.GetNamedItem("Answer2").Value;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// One quiz row: a question and four answers.
@@ -40,4 +41,8 @@ public class datidic : MonoBehaviour
 		get;
 		set;
 	}
+
+	public List<string> question_dic = new List<string>();
+
+	public List<string> question_enui = new List<string>();
 }

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Wires a scene in code, as the editor would: objects, their components, and the fields that
+/// point at them. A field that the scene leaves unwired is filled generically at the end.
+/// </summary>
+public abstract class SceneBuilder
+{
+    /// <summary>Prefabs sit under this inactive holder, so Find and Update pass them by.</summary>
+    protected readonly GameObject prefabs = Obj("预制体", null, false);
+    /// <summary>Objects whose children are the game's own list (a grid): no blank child goes in them.</summary>
+    protected readonly HashSet<GameObject> grids = new HashSet<GameObject>();
+
+    public abstract void Build();
+
+    public static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent.transform);
+        go.SetActive(active);
+        return go;
+    }
+
+    /// <summary>A child object holding a label with that text.</summary>
+    public static Text Label(GameObject parent, string name, string text = "")
+    {
+        Text label = Obj(name, parent).AddComponent<Text>();
+        label.text = text;
+        return label;
+    }
+
+    /// <summary>A prefab: an object under the inactive holder.</summary>
+    protected GameObject Prefab(string name) { return Obj(name, prefabs); }
+
+    /// <summary>Every object of the scene, active or not, the prefabs included.</summary>
+    public static IEnumerable<GameObject> AllObjects()
+    {
+        var stack = new Stack<Transform>(Runtime.roots.Select(r => r.transform).Reverse());
+        while (stack.Count > 0)
+        {
+            Transform t = stack.Pop();
+            yield return t.gameObject;
+            for (int i = t.childCount - 1; i >= 0; i--) stack.Push(t.GetChild(i));
+        }
+    }
+
+    /// <summary>An object of the scene by name, inactive ones too, but no prefab.</summary>
+    public static GameObject FindInScene(string name)
+    {
+        return AllObjects().FirstOrDefault(o => o.name == name && o.transform.root().name != "预制体");
+    }
+
+    /// <summary>
+    /// Fills each unwired object field of the game's components with a blank child named after
+    /// the field, holding the field's component type; components made so are filled in turn, to
+    /// a small depth.
+    /// </summary>
+    public void FillUnwired()
+    {
+        var queue = new Queue<(Component, int)>(AllObjects().SelectMany(o => o.components).Select(c => (c, 0)));
+        while (queue.Count > 0)
+        {
+            (Component c, int depth) = queue.Dequeue();
+            if (depth > 2 || c.GetType().Assembly != typeof(InitXml).Assembly) continue;
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    Type ft = f.FieldType;
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.GetValue(c) == null && !f.IsInitOnly)
+                    {
+                        // As the editor serializes them: a string or list is never null.
+                        if (ft == typeof(string)) f.SetValue(c, "");
+                        else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                    }
+                    bool isComponent = typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !(isComponent || ft == typeof(GameObject))
+                        || (UnityEngine.Object)f.GetValue(c) != null) continue;
+                    GameObject blank = Obj(f.Name, grids.Contains(c.gameObject) ? c.transform.parent?.gameObject : c.gameObject);
+                    if (ft == typeof(GameObject)) { f.SetValue(c, blank); continue; }
+                    Component nc = ft.IsAssignableFrom(typeof(RectTransform)) ? blank.transform : (Component)Activator.CreateInstance(ft, true);
+                    if (nc != blank.transform) Runtime.Attach(blank, nc);
+                    f.SetValue(c, nc);
+                    queue.Enqueue((nc, depth + 1));
+                }
+        }
+    }
+}
+
+static class TransformExtensions
+{
+    public static Transform root(this Transform t)
+    {
+        while (t.parent != null) t = t.parent;
+        return t;
+    }
+}
