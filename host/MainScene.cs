@@ -31,6 +31,17 @@ public partial class MainScene : SceneBuilder
         BuildFight();
         BuildShop();
         BuildGuide();
+        // Then each part points its fields at the other parts' objects, found by name.
+        LinkBag();
+        LinkClock();
+        LinkShelter();
+        LinkWorkshops();
+        LinkResearch();
+        LinkTrade();
+        LinkOuting();
+        LinkFight();
+        LinkShop();
+        LinkGuide();
     }
 
     partial void BuildBag();
@@ -43,6 +54,19 @@ public partial class MainScene : SceneBuilder
     partial void BuildFight();
     partial void BuildShop();
     partial void BuildGuide();
+    partial void LinkBag();
+    partial void LinkClock();
+    partial void LinkShelter();
+    partial void LinkWorkshops();
+    partial void LinkResearch();
+    partial void LinkTrade();
+    partial void LinkOuting();
+    partial void LinkFight();
+    partial void LinkShop();
+    partial void LinkGuide();
+
+    /// <summary>An object of this scene by name, inactive ones too, or null.</summary>
+    protected static GameObject Named(string name) { return FindInScene(name); }
 
     void BuildCore()
     {
