@@ -87,10 +87,9 @@ public class cailiaoku : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("钻石") >= dic.needTime) {
 			选中科技等级 = dic.level + 1;
 			PlayerPrefs.SetInt ("/keji/" + dic.type, 选中科技等级);
-			// This marks the row selected in the UI as done, which may differ from the type of the
-			// record being upgraded.
-			刚升级的科技类型= 选中科技类型;
-			setKejiNum (选中科技类型, 选中科技等级);
+			// Marks the upgraded row's type at its new level as done.
+			刚升级的科技类型= dic.type;
+			setKejiNum (dic.type, 选中科技等级);
 
 
 			PlayerPrefs.SetInt ("钻石", PlayerPrefs.GetInt ("钻石")-dic.needTime);

@@ -54,9 +54,8 @@ public class kejibanner : MonoBehaviour {
 		所需材料.gameObject.SetActive(false);
 		
 		Debug.LogError("uuuuuuuu" + this.transform.parent.transform.parent.name);
-		// Both sides of this test check the same image, so 科技图片4 is hidden only when 科技图片3 is
-		// assigned.
-		if(科技图片3!=null&&科技图片3!=null)
+		// The second and third material images stay hidden until show() fills them.
+		if(科技图片3!=null&&科技图片4!=null)
 		{
 			科技图片3.gameObject.SetActive(false);
 			科技图片4.gameObject.SetActive(false);

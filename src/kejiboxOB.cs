@@ -17,12 +17,12 @@ public class kejiboxOB : MonoBehaviour {
 			Debug.LogError("你选择了一个近战攻击科技"+ID+"         "+Random.Range(1,99999));
 			// Only melee and ranged attributes are stored; other attributes pass straight to the
 			// quest step.
-			PlayerPrefs.SetInt("近战攻击技能",ID);
+			PlayerPrefs.SetInt("科技近战",ID);
 		}
 		else if(attribute=="远程攻击")
 		{
 			Debug.LogError("你选择了一个远程攻击科技"+ID+"         "+Random.Range(1,99999));
-			PlayerPrefs.SetInt("远程攻击技能",ID);
+			PlayerPrefs.SetInt("科技远战",ID);
 		}
 		
 		//显示quest
