@@ -146,11 +146,10 @@ public partial class MainScene
         diamondPanel.SetActive(shop == null);
 
         GameObject fight = Named("战斗UI");
-        if (fight != null)
+        if (fight != null && fight.GetComponent<zhandou>() is zhandou battle)
         {
             foreach (GameObject go in new[] { techPickPanel, weaponChangeButton, battleEquipButton })
                 go.transform.SetParent(fight.transform);
-            zhandou battle = fight.GetComponent<zhandou>();
             battle.kejiUI = techPickPanel;
             battle.当前装备 = equipmentPanel;
             equipment.战斗UI = fight;
