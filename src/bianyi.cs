@@ -548,7 +548,7 @@ public class bianyi : MonoBehaviour {
                     前发1ob.SetActive(true);
 
                 }
-                else { 前发1ob.SetActive(true); }
+                else { 前发1ob.SetActive(false); }
                 if (Eye.Length > 1)
                 {
                     Debug.LogError("Eye ==="+ Eye);
@@ -609,7 +609,7 @@ public class bianyi : MonoBehaviour {
                     前发2ob.SetActive(true);
 
                 }
-                else { 前发2ob.SetActive(true); }
+                else { 前发2ob.SetActive(false); }
                 if (Eye.Length > 1)
                 {
 

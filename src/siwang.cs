@@ -75,7 +75,7 @@ public class siwang : MonoBehaviour {
         PlayerPrefs.SetInt("精神", grid.GetComponent<initItem>().精神上限);
         
         PlayerPrefs.SetInt("感染", 0);
-        PlayerPrefs.SetInt("体温", 20);
+        PlayerPrefs.SetInt("温度", 20);
 
         
 

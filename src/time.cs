@@ -449,7 +449,7 @@ public class time : MonoBehaviour {
 
                     else if (keyl == 7)
                     {
-                        PlayerPrefs.SetInt("体温", PlayerPrefs.GetInt("体温") + cc);
+                        PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + cc);
                     }
                 }
 
@@ -462,7 +462,7 @@ public class time : MonoBehaviour {
 
     /// <summary>
     /// Adds a value to one player stat by code: 1 stamina, 2 spirit, 3 infection, 4 fullness, 5
-    /// water, 6 health, 7 body heat. Other codes do nothing, and no limits are applied.
+    /// water, 6 health, 7 temperature. Other codes do nothing, and no limits are applied.
     /// </summary>
     private void foodattribute(int itemob_atribute_key, int atribute_value)
     {
@@ -499,7 +499,7 @@ public class time : MonoBehaviour {
 
         else if (itemob_atribute_key == 7)
         {
-            PlayerPrefs.SetInt("体温", PlayerPrefs.GetInt("体温") + atribute_value);
+            PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + atribute_value);
         }
 
     }

@@ -302,10 +302,10 @@ public class zhuangtai : MonoBehaviour {
                  bianyiOBList[i].SetActive(false);
              }
 		}
+        int c = 0;
         for (int i = 0; i < IDlist.Count; i++)
         {
             Debug.LogError("哇哈哈  IDlist.Count=="+IDlist.Count);
-            int c = 0;
             bianyiOBList[c].SetActive(false);
             if (IDlist[i]>0)
             {
