@@ -255,7 +255,6 @@ public class GameManager : MonoBehaviour
 			int exi = 0 ;
 			exi = 商人UI_交易前.GetComponent < shangrenpre > ().bag_to_shangrenpre ( SelectItem.GetComponent < item > ().itemId, 1 ) ;
 			if ( exi == 1 ) {
-				grid.GetComponent < initItem > ().costBagItem ( SelectItem.GetComponent < item > ().itemName, 1 ) ;
 				商人UI_交易前.GetComponent < shangrenpre > ().show () ;
 			}
 			return ;

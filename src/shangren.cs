@@ -162,7 +162,7 @@ public class shangren : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the ob1 slot is collected here; anything in ob2 stays where it is.
+    /// Collects both slots, ob1 and ob2, into the bag.
     /// </summary>
     public void 全部拾取()
     {
@@ -170,6 +170,10 @@ public class shangren : MonoBehaviour
         if (this.ob1.activeSelf == true)
         {
             this.getItem(this.ob1);
+        }
+        if (this.ob2.activeSelf == true)
+        {
+            this.getItem(this.ob2);
         }
 
         Debug.LogError("全部拾取");

@@ -115,6 +115,8 @@ public class shangrenpre : MonoBehaviour {
     {
         GameObject SaveOb = GameObject.Find("Save");
         Dictionary<int, itemdic> item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
+        // The first open (shangrenMsg.btnOnClick) reaches here before OnEnable has loaded the table.
+        this.shangren_dic = this.saveob.GetComponent<InitXml>().get_shangren_dic();
         shangrendic shangren = this.shangren_dic[ID];
 
         Debug.LogError("ID==" + ID + "shangren_dic ==" + shangren_dic.Count);
