@@ -113,8 +113,10 @@ public class buildingmsg : MonoBehaviour {
 	public void buildslef(){
 		PlayerPrefs.SetInt ("建筑"+名称.text,1);
 		GameObject go = GameObject.Find ("建筑界面");
-		// Only the first material slot is charged from the bag.
-		go.GetComponent<building> ().costItem (cailiao1_name,cailiao1_num);
+		// Every material slot is charged, from the bag and then the box, and the save is kept.
+		gridBag.GetComponent<initItem> ().costItem (cailiao1_name,cailiao1_num);
+		gridBag.GetComponent<initItem> ().costItem (cailiao2_name,cailiao2_num);
+		gridBag.GetComponent<initItem> ().costItem (cailiao3_name,cailiao3_num);
 		go.GetComponent<building> ().refreshBuildList();
 		Destroy (this.gameObject);
 	}

@@ -41,8 +41,6 @@ public class yushi : MonoBehaviour {
     public void xizao() {
         int vhour = PlayerPrefs.GetInt("hour");
         int LastTime = PlayerPrefs.GetInt(PlayerPrefsGet.浴室周期);
-        //测试用  去除时间限制
-        LastTime = 0;
         // Times are in-game hours read from "hour"; the cooldown is zhouqi hours.
         if ( vhour - LastTime >= this.zhouqi) {
             PlayerPrefs.SetInt(PlayerPrefsGet.浴室周期, PlayerPrefs.GetInt("hour"));
@@ -157,8 +155,11 @@ public class yushi : MonoBehaviour {
         int stats = PlayerPrefs.GetInt("/keji/25") + 1;
         Debug.LogError("yushi level =="+ stats);
         yushidic yushi = yushi_dic[stats];
-        // Slots are filled only while their amount is 0 or less. Once filled, they keep their
-        // values on later calls, so a level change does not update them.
+        // Slots are filled only while their amount is 0 or less, so they are emptied first; else
+        // each call would add the same restore to the next slot.
+        huifu1_num = 0;
+        huifu2_num = 0;
+        huifu3_num = 0;
         str_split(yushi.HuiFu);
         string shuxingText = string.Empty;
         if (huifu1_num > 0) {
