@@ -134,9 +134,9 @@ public class muchangmsg : MonoBehaviour
 
 			PlayerPrefs.SetInt (myType+"/box1/cailiao1_product", cailiao1_product);
 			PlayerPrefs.SetInt (myType+"/box1/cailiao1_num_product", cailiao1_num_product);
-			// Both product slots of the box are written from the first product fields.
-			PlayerPrefs.SetInt (myType+"/box1/cailiao2_product", cailiao1_product);
-			PlayerPrefs.SetInt (myType+"/box1/cailiao2_num_product", cailiao1_num_product);
+			// Each product goes to its own slot of the box.
+			PlayerPrefs.SetInt (myType+"/box1/cailiao2_product", cailiao2_product);
+			PlayerPrefs.SetInt (myType+"/box1/cailiao2_num_product", cailiao2_num_product);
 			// Stores the current global "hour" as the start time for this box.
 			PlayerPrefs.SetInt (myType+"/box1/hour", PlayerPrefs.GetInt ("hour"));
 			PlayerPrefs.SetInt (myType+"/box1/zhouqi", zhouqi);
@@ -156,8 +156,8 @@ public class muchangmsg : MonoBehaviour
 
 			PlayerPrefs.SetInt (myType+"/box2/cailiao1_product", cailiao1_product);
 			PlayerPrefs.SetInt (myType+"/box2/cailiao1_num_product", cailiao1_num_product);
-			PlayerPrefs.SetInt (myType+"/box2/cailiao2_product", cailiao1_product);
-			PlayerPrefs.SetInt (myType+"/box2/cailiao2_num_product", cailiao1_num_product);
+			PlayerPrefs.SetInt (myType+"/box2/cailiao2_product", cailiao2_product);
+			PlayerPrefs.SetInt (myType+"/box2/cailiao2_num_product", cailiao2_num_product);
 			PlayerPrefs.SetInt (myType+"/box2/hour", PlayerPrefs.GetInt ("hour"));
 			PlayerPrefs.SetInt (myType+"/box2/zhouqi", zhouqi);
 			if (myType == "陷阱") {
@@ -174,8 +174,8 @@ public class muchangmsg : MonoBehaviour
 			
 			PlayerPrefs.SetInt (myType+"/box3/cailiao1_product", cailiao1_product);
 			PlayerPrefs.SetInt (myType+"/box3/cailiao1_num_product", cailiao1_num_product);
-			PlayerPrefs.SetInt (myType+"/box3/cailiao2_product", cailiao1_product);
-			PlayerPrefs.SetInt (myType+"/box3/cailiao2_num_product", cailiao1_num_product);
+			PlayerPrefs.SetInt (myType+"/box3/cailiao2_product", cailiao2_product);
+			PlayerPrefs.SetInt (myType+"/box3/cailiao2_num_product", cailiao2_num_product);
 			PlayerPrefs.SetInt (myType+"/box3/hour", PlayerPrefs.GetInt ("hour"));
 			PlayerPrefs.SetInt (myType+"/box3/zhouqi", zhouqi);
 			if (myType == "陷阱") {
@@ -192,8 +192,8 @@ public class muchangmsg : MonoBehaviour
 			
 			PlayerPrefs.SetInt (myType+"/box4/cailiao1_product", cailiao1_product);
 			PlayerPrefs.SetInt (myType+"/box4/cailiao1_num_product", cailiao1_num_product);
-			PlayerPrefs.SetInt (myType+"/box4/cailiao2_product", cailiao1_product);
-			PlayerPrefs.SetInt (myType+"/box4/cailiao2_num_product", cailiao1_num_product);
+			PlayerPrefs.SetInt (myType+"/box4/cailiao2_product", cailiao2_product);
+			PlayerPrefs.SetInt (myType+"/box4/cailiao2_num_product", cailiao2_num_product);
 			PlayerPrefs.SetInt (myType+"/box4/hour", PlayerPrefs.GetInt ("hour"));
 			PlayerPrefs.SetInt (myType+"/box4/zhouqi", zhouqi);
 			if (myType == "陷阱") {

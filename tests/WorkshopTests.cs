@@ -1,0 +1,121 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The workshops: cooking in the kitchen, crafting at the work table, timed production.</summary>
+public class WorkshopTests
+{
+    /// <summary>
+    /// Opens a workshop's panel as the shelter hub's button does (buildingBtn.chuiju and the like,
+    /// another part of the scene): shows the panel and hides the shelter's screen.
+    /// </summary>
+    static void Open(Game game, string panel)
+    {
+        SceneBuilder.FindInScene(panel).SetActive(true);
+        SceneBuilder.FindInScene("主界面").SetActive(false);
+        game.Do("wait 1");
+    }
+
+    static string HoursFromNow(int hours) { return "hour = " + (PlayerPrefs.GetInt("hour") + hours); }
+
+    [Fact]
+    public void CookingADishTakesTheIngredientsAndTheHours()
+    {
+        Game game = Play.NewGame(2);
+        string later = HoursFromNow(2);
+        Open(game, "厨房界面");
+        // A bag tap moves the whole stack into a kitchen slot: 生肉x2, 土豆x3.
+        game.Do("click 生肉 showDes");
+        game.Do("click 土豆 showDes");
+        Assert.Contains("合成物品名: 土豆炖肉", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 costBtn 2");
+        game.Do("click 厨房界面 pengren");
+        game.Do("click 厨房界面 item_to_bag 合成物品");
+        game.Do("click 厨房界面 item_to_bag 物品2");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("土豆炖肉: 2", bag);
+        Assert.Contains("土豆: 1", bag);
+        Assert.DoesNotContain("生肉", bag);
+        // One hour a dish (cook row 1).
+        Assert.Equal(later, game.Do("prefs hour"));
+    }
+
+    [Fact]
+    public void TheKitchenBenchCraftsACanFromMeatAndIron()
+    {
+        Game game = Play.NewGame(2);
+        // Kills come only from fights; the bench opens at 10.
+        PlayerPrefs.SetInt("消灭怪物数量", 10);
+        string later = HoursFromNow(2);
+        game.Do("click 制造台按钮_厨房 OnClick");
+        Assert.Contains("物品名字: 罐头X1", game.Do("show 制造台界面"));
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Contains("itemNumtxt: 1", game.Do("show 制造产物"));
+        game.Do("click 制造产物 onClick");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("罐头: 1", bag);
+        Assert.Contains("生肉: 1", bag);
+        Assert.Contains("铁片: 2", bag);
+        Assert.Equal(later, game.Do("prefs hour"));
+    }
+
+    [Fact]
+    public void AProductionBoxGivesItsProductOnlyOnceItsHoursHavePassed()
+    {
+        Game game = Play.NewGame(2);
+        Open(game, "牧场界面");
+        game.Do("click 牧场列表 show 40001");
+        // The distiller's only recipe: 矿泉水x1 and 木头x1 give 蒸馏水x2 or x1 after 6 hours.
+        game.Do("click 牧场信息条(Clone) setBtn");
+        string box = game.Do("prefs 农田/box1/cailiao");
+        Assert.Contains("农田/box1/cailiao1_num_product = 2", box);
+        Assert.Contains("农田/box1/cailiao2_num_product = 1", box);
+        // Hours pass in the shelter (sleeping, another part): the clock is set here. At 5 of 6
+        // hours the box refuses and keeps its product.
+        PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 5);
+        game.Do("click 牧场列表 shouyi 1");
+        Assert.DoesNotContain("蒸馏水", game.Do("show Gridbag"));
+        Assert.Equal(box, game.Do("prefs 农田/box1/cailiao"));
+        PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 1);
+        game.Do("click 牧场列表 shouyi 1");
+        string bag = game.Do("show Gridbag");
+        Assert.Matches("(?m)^蒸馏水: [12]$", bag);
+        Assert.Contains("矿泉水: 2", bag);
+        Assert.Contains("木头: 7", bag);
+        Assert.Equal("", game.Do("prefs 农田/box1/cailiao"));
+    }
+
+    [Fact]
+    public void ARecipeWithAMissingIngredientIsRefused()
+    {
+        Game game = Play.NewGame(2);
+        // The make table's first recipe, 子弹, needs 铁片x1 and 火药x1: there is no 火药.
+        PlayerPrefs.SetInt("消灭怪物数量", 30);
+        string now = HoursFromNow(0);
+        game.Do("click 制造台按钮 OnClick");
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Equal("no active object 制造产物", game.Do("show 制造产物"));
+        Assert.Contains("铁片: 3", game.Do("show Gridbag"));
+        Assert.Equal(now, game.Do("prefs hour"));
+        // The wine barrel's first recipe, 酿果酒, needs 苹果x3: nothing is queued.
+        Open(game, "牧场界面");
+        game.Do("click 牧场列表 show 30001");
+        game.Do("click 牧场信息条(Clone) setBtn");
+        Assert.Equal("", game.Do("prefs 酿酒桶/"));
+    }
+
+    [Fact]
+    public void ATrapCatchesByTheChanceOfItsOwnBox()
+    {
+        Game game = Play.NewGame(2);
+        // A sure trap (a chance above every roll of 1-100), so the test holds for every draw.
+        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 101;
+        Open(game, "牧场界面");
+        game.Do("click 牧场列表 show 50001");
+        game.Do("click 陷阱 setBtn");
+        PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 24);
+        game.Do("click 牧场列表 shouyi 1");
+        // The bait was 生肉x1; the catch is 生肉x3 or 鸡蛋x2.
+        string bag = game.Do("show Gridbag");
+        Assert.True(bag.Contains("生肉: 4") || bag.Contains("鸡蛋: 2"), bag);
+    }
+}
