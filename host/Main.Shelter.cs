@@ -99,7 +99,11 @@ public partial class MainScene
         // The workshops' panels; each stays for the generic fill where its area is not built.
         hub.炊具 = Named("厨房界面");
         hub.科技 = Named("科技界面");
-        hub.牧场 = hub.牧场grid = Named("牧场界面");
+        hub.牧场 = Named("牧场界面");
+        hub.牧场grid = Named("牧场列表");
+        // The make table's tiers are tinted by what the bag and box hold.
+        hub.医疗包 = Named("制造台按钮_医疗箱") ?? hub.医疗包;
+        hub.厨房 = Named("制造台按钮_厨房") ?? hub.厨房;
         hub.外出 = Named("外出界面");
         buildList.箱子 = Named("箱子格子");
         hub.商人模型 = clock.商人模型;
