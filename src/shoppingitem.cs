@@ -17,14 +17,6 @@ public class shoppingitem : MonoBehaviour {
     public string 底框显示文字;
 
 
-    private void OnEnable()
-    {
-        // Cleared on every enable because InitImage only appends to it, so a re-shown entry would
-        // otherwise repeat its text.
-        底框显示文字 = string.Empty;
-    }
-
-
     public shoppingitem()
     {
 
@@ -41,10 +33,11 @@ public class shoppingitem : MonoBehaviour {
 
         SaveOb = GameObject.Find("Save");
         item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
-        // Fresh lists each call so calling InitImage again does not stack items from a previous
-        // parse.
+        // Fresh lists and text each call so calling InitImage again does not stack items from a
+        // previous parse.
         buyItemList = new List<int>();
         buyItemListCount = new List<int>();
+        底框显示文字 = string.Empty;
         str_split(itemid);
 
         img2.gameObject.SetActive(false);
