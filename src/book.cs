@@ -157,9 +157,8 @@ public class book : MonoBehaviour
         dati_dic = SaveOB.GetComponent<InitXml>().get_dati_dic();
         var indexStr = PlayerPrefs.GetString("indexStr") + string.Empty;
         var AnswerStr = PlayerPrefs.GetString("AnswerStr") + string.Empty;
-        // Only strings longer than 3 characters are rendered, so a short history leaves the
-        // previous text in place.
-        if (indexStr.Length > 3)
+        // An empty history leaves the previous text in place.
+        if (indexStr.Length > 0)
         {
             int i = 0;
 

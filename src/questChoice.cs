@@ -35,9 +35,9 @@ public class questChoice : MonoBehaviour {
 	public void show()
 	{
 		dati_dic=SaveOB.GetComponent<InitXml>().get_dati_dic();
-		// Int Range excludes the upper bound, so the last key never gets picked; keys are assumed
-		// to run from 1 to Count.
-		tempIndex=Random.Range(1,dati_dic.Count);
+		// Int Range excludes the upper bound, so Count+1 lets the last key be picked; keys are
+		// assumed to run from 1 to Count.
+		tempIndex=Random.Range(1,dati_dic.Count+1);
 		index1=tempIndex;
 		// index2 to index4 are computed but only index1 (equal to tempIndex) is used below.
 		index2=index1+Random.Range(10,50);
@@ -166,6 +166,7 @@ public class questChoice : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.5f);
 		transform.localPosition=new Vector2(transform.localPosition.x,0-1000);
+		zhandou.GetComponent<zhandou>().stop=1;
 		zhandou.GetComponent<zhandou>().attackmonster("1");
 	}
 	// Use this for initialization

@@ -138,7 +138,7 @@ public class shopping : MonoBehaviour
                     int maxLife = this.gridBag.GetComponent<initItem>().生命上限;
                     int maxMingli = this.gridBag.GetComponent<initItem>().精神上限;
                     PlayerPrefs.SetInt("生命", maxLife);
-                    PlayerPrefs.SetInt("饱腹", 100);
+                    PlayerPrefs.SetInt("满腹", 100);
                     PlayerPrefs.SetInt("水分", 100);
                     PlayerPrefs.SetInt("体力", 100);
                     PlayerPrefs.SetInt("精神", maxMingli);

@@ -13,6 +13,7 @@ public class wrongwords : MonoBehaviour
     void OnEnable()
     {
         string wrongString = "";
+        dati_dic = SaveOB.GetComponent<InitXml>().get_dati_dic();
         var datalist = dati_dic.Values.AsEnumerable().ToList();
         int len = datalist.Count;
         List<int> wronglist = new List<int>();

@@ -516,7 +516,7 @@ public class zhandou : MonoBehaviour
         {
             if (itemob_atribute_key == 20)
             {
-                equip1shecheng = itemob_atribute_value;
+                equip2shecheng = itemob_atribute_value;
                 装备2射程.text = "射程~ " + itemob_atribute_value;
             }
             if (itemob_atribute_key == 13 || itemob_atribute_key == 23 || itemob_atribute_key == 24)
