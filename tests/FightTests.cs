@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FightTests : IDisposable
+{
+    /// <summary>Every draw of the engine's Random gives its highest value.</summary>
+    class HighestDraws : System.Random
+    {
+        public override int Next(int min, int max) { return max - 1; }
+    }
+
+    public void Dispose() { UnityEngine.Random.generator = new System.Random(); }
+
+    static string Pref(Game game, string key)
+    {
+        string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
+        return line?.Substring(key.Length + 3);
+    }
+
+    /// <summary>A new game (the father), then the fight of that room of the supermarket.</summary>
+    static Game Fight(int room, Action before = null)
+    {
+        Game game = Play.NewGame(2);
+        // What the walk to the region and the room's hunt button save (issue 11).
+        PlayerPrefs.SetString("当前地图ABC", "超市");
+        PlayerPrefs.SetInt("temp_current_guanqia", room);
+        before?.Invoke();
+        game.Do("click UIManager 小地图战斗 " + room);
+        return game;
+    }
+
+    [Fact]
+    public void WinningAFightCountsTheKillClearsTheRoomAndStoresTheLoot()
+    {
+        // Room 2: one 普通丧尸 of 60 hp; each hit of tech 1 (the fist) does 20.
+        Game game = Fight(2);
+        Assert.Contains("怪物血量: 60/60", game.Do("show 战斗UI"));
+        game.Do("wait 25");
+        string screen = game.Do("show 战斗UI");
+        Assert.Contains("怪物血量: 40/60", screen);
+        Assert.Contains("战斗掉血文字: 20", screen);
+        game.Do("wait 40");
+        Assert.Equal("no active object 战斗UI", game.Do("show 战斗UI"));
+        Assert.Equal("1", Pref(game, "消灭怪物数量"));
+        Assert.Equal("1", Pref(game, "current_guanqia/2"));
+        // monster 1 drops 3001|1003 at most 2|1: all of it goes to the region's loot store.
+        Assert.Equal("3001|1003", Pref(game, "关卡/物品IDstr/超市"));
+        Assert.Equal("2|1", Pref(game, "关卡/物品数量str/超市"));
+    }
+
+    [Fact]
+    public void ARightAnswerAttacksAndAWrongOneGoesIntoTheNotebook()
+    {
+        Game game = Fight(2, () => UnityEngine.Random.generator = new HighestDraws());
+        // The highest draw asks the last question and deals Answer1 (right) to 答案4, Answer4 to 答案1.
+        game.Do("click 战斗UI chuti");
+        Assert.Contains("问题: 一年有多少个月？", game.Do("show 答题"));
+        game.Do("click 答题 answer 答案4");
+        game.Do("wait 6");
+        Assert.Contains("怪物血量: 40/60", game.Do("show 战斗UI"));
+
+        game.Do("click 战斗UI chuti");
+        game.Do("click 答题 answer 答案1");
+        game.Do("wait 6");
+        Assert.Contains("怪物血量: 40/60", game.Do("show 战斗UI"));
+        TextWriter console = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try { game.Do("click 错题本按钮 OnClick"); }
+        finally { Console.SetError(console); }
+        Assert.DoesNotContain("Exception", log.ToString());
+        string notebook = game.Do("show 错题本");
+        Assert.Contains("问题:一年有多少个月？", notebook);
+        Assert.Contains("正确:12", notebook);
+        Assert.Contains("错误:13", notebook);
+        Assert.DoesNotContain("无题提示", notebook);
+    }
+
+    [Fact]
+    public void DyingShowsTheDeathPanelAndDiamondsBuyLifeBack()
+    {
+        // Room 16: 尸王 strikes first; the highest draw never dodges.
+        Game game = Fight(16, () =>
+        {
+            PlayerPrefs.SetInt("生命", 1);
+            UnityEngine.Random.generator = new HighestDraws();
+        });
+        game.Do("wait 55");
+        Assert.True(int.Parse(Pref(game, "生命")) <= 0);
+        Assert.Equal(Vector3.zero, GameObject.Find("死亡UI").transform.localPosition);
+        Assert.Contains("可复活3次", game.Do("show 死亡UI"));
+
+        game.Do("click 死亡UI Btn2OnClick");
+        PlayerPrefs.SetInt("钻石", 199);
+        game.Do("click 复活提示 买了复活");
+        Assert.True(int.Parse(Pref(game, "生命")) <= 0);
+        PlayerPrefs.SetInt("钻石", 200);
+        game.Do("click 复活提示 买了复活");
+        Assert.Equal("0", Pref(game, "钻石"));
+        Assert.Equal("800", Pref(game, "生命"));
+        Assert.Equal("no active object 复活提示", game.Do("show 复活提示"));
+        Assert.Equal("no active object 死亡UI", game.Do("show 死亡UI"));
+    }
+
+    [Fact]
+    public void AFreeReviveReloadsTheGameAndWithNoneLeftTheEndGoesToTheTitle()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("生命", 0);
+        PlayerPrefs.SetInt("复活次数", 2);
+        game.Do("click 死亡UI fuhuo");
+        // "main" is loaded again; its profession panel wipes every saved key (zhiye.Start/OnEnable).
+        Assert.Equal(Game.MainSceneIndex, game.Scene);
+        Assert.Contains("职业名称", game.Do("show 职业界面"));
+
+        game.Do("click 职业界面 select 2");
+        game.Do("click 职业界面 makesureSelect");
+        PlayerPrefs.SetInt("生命", 0);
+        PlayerPrefs.SetInt("复活次数", 3);
+        game.Do("click 死亡UI fuhuo");
+        Assert.Equal("3", Pref(game, "复活次数"));
+        Assert.Equal("0", Pref(game, "生命"));
+        Assert.Equal("no active object 职业界面", game.Do("show 职业界面"));
+        game.Do("click 死亡UI Btn1OnClick");
+        Assert.Equal(Game.TitleSceneIndex, game.Scene);
+    }
+
+    [Fact]
+    public void EscapingEndsTheFightWithoutClearingTheRoom()
+    {
+        Game game = Fight(2);
+        game.Do("wait 5");
+        game.Do("click 战斗UI 逃跑");
+        Assert.Equal("no active object 战斗UI", game.Do("show 战斗UI"));
+        // The monster would have struck by now had the fight gone on.
+        game.Do("wait 120");
+        Assert.Equal("800", Pref(game, "生命"));
+        Assert.Null(Pref(game, "消灭怪物数量"));
+        Assert.Null(Pref(game, "current_guanqia/2"));
+    }
+
+    [Fact]
+    public void AWeaponWithNoAmmunitionFallsBack()
+    {
+        // The pistol (6002) chosen and pistol shooting (tech 6, bullets 6003) learned; the bag has neither.
+        Game game = Fight(2, () =>
+        {
+            PlayerPrefs.SetInt("选中装备1", 6002);
+            PlayerPrefs.SetInt("科技远战", 6);
+        });
+        Assert.Equal("6006", Pref(game, "选中装备1"));
+        game.Do("wait 25");
+        Assert.Equal("1", Pref(game, "科技远战"));
+        game.Do("wait 40");
+        Assert.Equal("no active object 战斗UI", game.Do("show 战斗UI"));
+        Assert.DoesNotContain("子弹", game.Do("show Gridbag"));
+    }
+}
