@@ -151,21 +151,30 @@ public class ShopTests
     }
 
     [Fact]
-    public void TheLicenceSellsOnceAndTheReviveCoinOnlyToTheDead()
+    public void TheLicenceOpensTheRanchOnceAndTheReviveCoinRevivesTheDead()
     {
         Game game = Play.NewGame(2);
         PlayerPrefs.SetInt("钻石", 500);
         game.Do("click UIManager 商城open");
         game.Do("click 牧场许可证 OnClick");
         game.Do("click 商城UI buy");
-        // buildingBtn opens the ranch on this key.
         Assert.Equal(1, Pref(game, "牧场许可证"));
         Assert.Equal(200, Pref(game, "钻石"));
         game.Do("click 商城UI buy");
         Assert.Equal(200, Pref(game, "钻石"));
-        // Affordable, but the death panel is closed: nothing is spent.
+        game.Do("click 商城UI BtnBack");
+        game.Do("click 建筑入口 muchang");
+        Assert.Contains("抬头文字: 牧场", game.Do("show 牧场界面"));
+        // At 0 life the death panel comes up; the coin restores the needs and closes it.
+        PlayerPrefs.SetInt("生命", 0);
+        PlayerPrefs.SetInt("满腹", 0);
+        game.Do("wait 1");
+        game.Do("click UIManager 商城open");
         game.Do("click 复活币 OnClick");
         game.Do("click 商城UI buy");
-        Assert.Equal(200, Pref(game, "钻石"));
+        Assert.Equal(0, Pref(game, "钻石"));
+        Assert.Equal(800, Pref(game, "生命"));
+        Assert.Equal(100, Pref(game, "满腹"));
+        Assert.Equal("no active object 死亡UI", game.Do("show 死亡UI"));
     }
 }
