@@ -224,7 +224,6 @@ public class SoundManager : MonoBehaviour {
     //音乐开关
     public void SoundSwitch()
     {
-        soundSwitch = PlayerPrefs.GetInt("SoundSwitch");
         if (soundSwitch == 0)
         {
             PlayerPrefs.SetInt("SoundSwitch", 1);

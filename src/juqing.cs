@@ -35,11 +35,6 @@ public class juqing : MonoBehaviour {
 			text = string.Empty;
 			gameObject.SetActive(false);
 		}
-		// This also hides the box while the message just started by bofang is still being typed,
-		// if it was the last in the queue; TypeText is then stopped with the inactive object.
-		if (juqingList.Count == 0) {
-			this.gameObject.SetActive(false);
-		}
 
 	}
 	/// <summary>

@@ -72,7 +72,7 @@ public class ClockTests
         Assert.Contains("体力 = 0", game.Do("prefs 体力"));
         Assert.True(Shown("无力"));
         game.Do("click 饥饿 OnClick");
-        Assert.Contains("tishiwenzi = 你的肚子已经在咕咕叫", game.Do("prefs tishiwenzi"));
+        Assert.Contains("word: 你的肚子已经在咕咕叫", game.Do("show 提示层"));
     }
 
     [Fact]
