@@ -793,7 +793,7 @@ public class InitXml : MonoBehaviour
 			string btn3 = xNode.Attributes.GetNamedItem("Buttontext3").Value;
 			myfun.Buttontext3 = btn3;
 			int monsterid = int.Parse(xNode.Attributes.GetNamedItem("monsterid").Value);
-			myfun.ID = monsterid;
+			myfun.monsterid = monsterid;
 			string openid = xNode.Attributes.GetNamedItem("openid").Value;
 			myfun.openid = openid;
 			string mapids = xNode.Attributes.GetNamedItem("mapIds").Value;

@@ -31,7 +31,6 @@ public class caiji : MonoBehaviour {
 	public GameObject 冒险ui ;
 	void Start () {
 		mapxiao_dic = saveob.GetComponent<InitXml> ().get_mapxiao_dic ();
-		show ();
 	}
 	/// <summary>
 	/// The static ID and count lists must be cleared first, because str_split appends to them on
@@ -116,9 +115,9 @@ public class caiji : MonoBehaviour {
 				ob2num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[1]]);
 				ob2numtxt.text = ob2num+"";
 
-				List<int> lt = mapdic.IDList;
+				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob1ID);
+				int index = lt.IndexOf (ob2ID);
 				lt_total[index] = lt_total[index] - ob2num;
 
 				mapdic.TotalList = lt_total;
@@ -131,9 +130,9 @@ public class caiji : MonoBehaviour {
 				ob3num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[2]]);
 				ob3numtxt.text = ob3num+"";
 
-				List<int> lt = mapdic.IDList;
+				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob1ID);
+				int index = lt.IndexOf (ob3ID);
 				lt_total[index] = lt_total[index] - ob3num;
 
 				mapdic.TotalList = lt_total;
@@ -149,9 +148,9 @@ public class caiji : MonoBehaviour {
 				ob4num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[3]]);
 				ob4numtxt.text = ob4num+"";
 
-				List<int> lt = mapdic.IDList;
+				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob1ID);
+				int index = lt.IndexOf (ob4ID);
 				lt_total[index] = lt_total[index] - ob4num;
 
 				mapdic.TotalList = lt_total;

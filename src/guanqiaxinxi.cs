@@ -32,8 +32,7 @@ public class guanqiaxinxi : MonoBehaviour
         // The flag is set before onClick runs, so the button handler sees it during this click.
         PlayerPrefs.SetInt("btnGetTxt", 1);
         btn.GetComponent<btnGetTxt>().onClick();
-        // Advances the game clock by costTime. Nothing in this class ever assigns costTime, so it
-        // stays 0 here.
+        // Advances the game clock by costTime, the travel minutes that show works out.
         GameObject.Find("活过的天数").GetComponent<time>().addmin(costTime);
         gameObject.SetActive(false);
     }
@@ -176,6 +175,7 @@ public class guanqiaxinxi : MonoBehaviour
         {
             distance = 1;
         }
+        costTime = distance;
 
         costHour = distance / 60;
 

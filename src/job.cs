@@ -169,7 +169,7 @@ public class job : MonoBehaviour {
 		for (int i = 0; i < needItemIDList.Count; i++) {
 			string name1 = get_item_name (needItemIDList [i]);
 			int inputNum = needItemNumList [i];
-			costItem (name1, inputNum);
+			背包.GetComponent<initItem> ().costItem (name1, inputNum);
 		}
 
 		Debug.LogError ("well done 任务完成了");

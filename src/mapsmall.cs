@@ -4,7 +4,8 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 
 /// <summary>
-/// Region view: lists the uncleared fights and the open tasks of the region chosen in mapMsg.出发.
+/// Region view: lists the uncleared fights, the gathering and scavenging rooms and the open tasks
+/// of the region chosen in mapMsg.出发.
 /// </summary>
 public class mapsmall : MonoBehaviour {
 	public List<int> sourceIds ;
@@ -102,6 +103,43 @@ public class mapsmall : MonoBehaviour {
 			if (狩猎数量 == 1) {
 				firstUI.GetComponent<diyiguanqia> ().show (dic, mapShouLie);
 			}
+		}
+
+		// Gathering and scavenging rooms, each template filled from its room's row: stamina from
+		// needPropertType ("1:8"), the tool and its durability from 耐久 ("6001:1"), hours per action.
+		for (int i = 0; i < sourceIds.Count; i++) {
+			if (sourceIds [i] == 0)
+				continue;
+			mapxiaodic dic = mapxiao_dic [sourceIds [i]];
+			GameObject mapCaiji = Instantiate (this.采集物模板) as GameObject;
+			采集物模板 room = mapCaiji.GetComponent<采集物模板> ();
+			room.ID = dic.ID;
+			room.体力需求 = str_split_int_tili (dic.needPropertType);
+			List<int> tool = str_split_NeedItem (dic.耐久);
+			if (tool.Count == 2) {
+				room.NeedItemID = tool [0];
+				room.耐久 = tool [1];
+			}
+			room.NeedTime = dic.perActionNeedTime;
+			room.name.text = dic.Name;
+			room.总量.text = dic.sourceTotalNum;
+			room.采集获得物.text = dic.sourcePerGetName;
+			room.需求.text = "体力" + room.体力需求;
+			mapCaiji.transform.SetParent (gridMapSmall.transform);
+			mapCaiji.transform.localScale = new Vector2 (1, 1);
+		}
+		for (int i = 0; i < shihuangIds.Count; i++) {
+			if (shihuangIds [i] == 0)
+				continue;
+			mapxiaodic dic = mapxiao_dic [shihuangIds [i]];
+			GameObject mapShihuang = Instantiate (this.拾荒模板) as GameObject;
+			拾荒模板 room = mapShihuang.GetComponent<拾荒模板> ();
+			room.ID = dic.ID;
+			room.体力需求 = str_split_int_tili (dic.needPropertType);
+			room.NeedTime = dic.perActionNeedTime;
+			room.需求.text = dic.Name + " 体力" + room.体力需求;
+			mapShihuang.transform.SetParent (gridMapSmall.transform);
+			mapShihuang.transform.localScale = new Vector2 (1, 1);
 		}
 
 		// With every fight cleared the panel is emptied and no tasks are listed at all.
