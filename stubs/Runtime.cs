@@ -48,26 +48,38 @@ namespace UnityEngine
             if (newParent is null) roots.Add(t.gameObject); else newParent.children.Add(t);
         }
 
+        /// <summary>A name with '/' is a path, as Unity reads it: "A/B" is a B under an A, "/A" a root A.</summary>
         internal static GameObject Find(string name)
         {
+            string[] path = name.Split('/');
             foreach (GameObject root in roots.ToList())
             {
-                GameObject found = FindIn(root.transform, name);
+                GameObject found = FindIn(root.transform, path);
                 if (found is not null) return found;
             }
             return null;
         }
 
-        static GameObject FindIn(Transform t, string name)
+        static GameObject FindIn(Transform t, string[] path)
         {
             if (t.destroyed || !t.gameObject.activeSelfFlag) return null;
-            if (t.gameObject.name == name) return t.gameObject;
+            if (OnPath(t, path)) return t.gameObject;
             foreach (Transform c in t.children.ToList())
             {
-                GameObject found = FindIn(c, name);
+                GameObject found = FindIn(c, path);
                 if (found is not null) return found;
             }
             return null;
+        }
+
+        static bool OnPath(Transform t, string[] path)
+        {
+            for (int i = path.Length - 1; i >= 0; i--, t = t.parentTransform)
+            {
+                if (i == 0 && path.Length > 1 && path[0] == "") return t is null;
+                if (t is null || t.gameObject.name != path[i]) return false;
+            }
+            return true;
         }
 
         // ---- activation ----

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class OutingTests
+{
+    /// <summary>The hub's 外出 button; where the shelter part is absent, what that button does.</summary>
+    static void OpenMap(Game game)
+    {
+        if (game.Do("click 建筑入口 waichu") == "") return;
+        GameObject map = SceneBuilder.FindInScene("外出界面");
+        map.SetActive(true);
+        map.GetComponent<mapsource>().show();
+        game.Frame();
+    }
+
+    /// <summary>Taps the region's map button, sets off from its info panel, and walks there.</summary>
+    static void Travel(Game game, string region)
+    {
+        Assert.Equal("", game.Do("click \"建筑按钮/" + region + "\" onClick"));
+        Assert.Equal("", game.Do("click 关卡信息UI openUI"));
+        game.Do("wait 40");
+    }
+
+    /// <summary>A new game at 8 in the morning (the night's random encounters stay out of the way).</summary>
+    static Game Morning()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("hour", 8);
+        return game;
+    }
+
+    static Game InSupermarket()
+    {
+        Game game = Morning();
+        OpenMap(game);
+        Travel(game, "超市");
+        return game;
+    }
+
+    static int Pref(Game game, string key)
+    {
+        string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
+        return line == null ? 0 : int.Parse(line.Substring(key.Length + 3));
+    }
+
+    /// <summary>The counts on screen ("name: count" lines), by name.</summary>
+    static Dictionary<string, int> Counts(string shown)
+    {
+        return shown.Split('\n').Select(l => l.Split(": ")).Where(p => p.Length == 2 && int.TryParse(p[1], out _))
+            .ToDictionary(p => p[0], p => int.Parse(p[1]));
+    }
+
+    static int Total(string shown) { return Counts(shown).Values.Sum(); }
+
+    [Fact]
+    public void TravellingToARegionTakesTheWalkAndListsItsRooms()
+    {
+        Game game = Play.NewGame(2);
+        OpenMap(game);
+        Assert.Contains("tx: 超市", game.Do("show 建筑按钮"));
+        Assert.Equal("", game.Do("click 建筑按钮/超市 onClick"));
+        Assert.Contains("达到时间: 2时25分", game.Do("show 关卡信息UI"));
+        Assert.Equal("", game.Do("click 关卡信息UI openUI"));
+        game.Do("wait 40");
+        // From hour 1: 2h25m on the way, then the region's hour on arrival.
+        Assert.Equal(4, Pref(game, "hour"));
+        Assert.Equal(25, Pref(game, "minute"));
+        string region = game.Do("show 冒险界面");
+        Assert.Contains("titleMsg: 普通丧尸", region);
+        Assert.Contains("name: 停车场草丛", region);
+        Assert.Contains("需求: 超市货架 体力10", region);
+        Assert.Contains("Name_txt: 老王", region);
+    }
+
+    [Fact]
+    public void GatheringSpendsStaminaAndTimeAndPutsTheDropsInTheBag()
+    {
+        Game game = InSupermarket();
+        int hour = Pref(game, "hour"), stamina = Pref(game, "体力"), bag = Total(game.Do("show Gridbag"));
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        // 2 hours and 8 stamina for the room, as much again for the gathering; 10 stamina an hour.
+        Assert.Equal(hour + 4, Pref(game, "hour"));
+        Assert.Equal(stamina - 56, Pref(game, "体力"));
+        int drops = Total(game.Do("show 采集ui"));
+        Assert.True(drops > 0);
+        game.Do("click 采集ui 全部拾取");
+        Assert.Equal(bag + drops, Total(game.Do("show Gridbag")));
+    }
+
+    [Fact]
+    public void ScavengingSpendsStaminaAndTimeAndPutsTheFindsInTheBag()
+    {
+        Game game = InSupermarket();
+        int hour = Pref(game, "hour"), stamina = Pref(game, "体力"), bag = Total(game.Do("show Gridbag"));
+        Assert.Equal("", game.Do("click 拾荒模板(Clone) 拾荒"));
+        Assert.Equal(hour + 2, Pref(game, "hour"));
+        Assert.Equal(stamina - 30, Pref(game, "体力"));
+        int finds = Total(game.Do("show 拾荒ui"));
+        Assert.True(finds > 0);
+        game.Do("click 拾荒ui 全部拾取");
+        Assert.Equal(bag + finds, Total(game.Do("show Gridbag")));
+        game.Do("click 拾荒ui 返回");
+        Assert.Contains("name: 停车场草丛", game.Do("show 冒险界面"));
+    }
+
+    [Fact]
+    public void AQuestHandedInTakesItsItemsAndGivesItsReward()
+    {
+        Game game = InSupermarket();
+        Assert.Equal("", game.Do("click 任务模板(Clone) 任务"));
+        Assert.Contains("按钮描述1: 给他2个面包", game.Do("show 小地图任务ui"));
+        game.Do("click 小地图任务ui doneJob1");
+        string reward = game.Do("show 任务奖励UI");
+        Assert.Contains("ob1: 1", reward);
+        Assert.Contains("ob2: 10", reward);
+        // Taking the reward rebuilds the bag from the save: the bread stays handed in.
+        game.Do("click 任务奖励UI 全部拾取");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("面包: 1", bag);
+        Assert.Contains("战地药包: 2", bag);
+        Assert.Contains("子弹: 10", bag);
+        Assert.Equal(1, Pref(game, "bag_item_1_count"));
+        Assert.Equal(1, Pref(game, "job/14"));
+    }
+
+    [Fact]
+    public void AQuestsFightOpensInItsMonstersRoom()
+    {
+        Game game = InSupermarket();
+        game.Do("click 任务模板(Clone) 任务");
+        TextWriter stderr = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try { game.Do("click 小地图任务ui doneJob3"); }
+        finally { Console.SetError(stderr); }
+        // The fight itself is the fight part's; UIManager opens it for job 14's monster room, 16.
+        Assert.Contains("小地图战斗16", log.ToString());
+    }
+
+    [Fact]
+    public void WalkingHomePutsTheBagInTheBox()
+    {
+        Game game = InSupermarket();
+        game.Do("click 冒险界面 btnBack");
+        int hour = Pref(game, "hour");
+        Travel(game, "Jamba Juice");
+        Assert.Equal("no active object 外出界面", game.Do("show 外出界面"));
+        Assert.Equal("", game.Do("prefs bag_item"));
+        string box = game.Do("prefs box_item");
+        Assert.Contains("= 1001|3", box);
+        Assert.Contains("= 6001|1", box);
+        // 1h35m on the way, then the shelter's hour.
+        Assert.Equal(hour + 2, Pref(game, "hour"));
+    }
+
+    [Fact]
+    public void TooLittleStaminaRefusesGatheringScavengingAndFighting()
+    {
+        Game game = InSupermarket();
+        int hour = Pref(game, "hour");
+        PlayerPrefs.SetInt("体力", 8);
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        Assert.Equal("", game.Do("click 拾荒模板(Clone) 拾荒"));
+        Assert.Equal("", game.Do("click 关卡详情 btnSure"));
+        Assert.Equal(8, Pref(game, "体力"));
+        Assert.Equal(hour, Pref(game, "hour"));
+        Assert.Contains("name: 停车场草丛", game.Do("show 冒险界面"));
+    }
+
+    [Fact]
+    public void GatheringWithoutTheRoomsToolIsRefused()
+    {
+        Game game = Morning();
+        PlayerPrefs.SetInt("job/mapIds/4", 1);
+        // Home first: the bag, the 木棒 with it, goes into the box.
+        OpenMap(game);
+        Travel(game, "Jamba Juice");
+        OpenMap(game);
+        Travel(game, "警察局");
+        int hour = Pref(game, "hour");
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        Assert.Equal("no active object 采集ui", game.Do("show 采集ui"));
+        Assert.Equal(hour, Pref(game, "hour"));
+    }
+
+    [Fact]
+    public void AQuestWaitsForItsPredecessor()
+    {
+        Game game = Morning();
+        PlayerPrefs.SetInt("job/mapIds/3", 1);
+        OpenMap(game);
+        Travel(game, "医院");
+        Assert.DoesNotContain("小李", game.Do("show 冒险界面"));
+        game.Do("click 冒险界面 btnBack");
+        PlayerPrefs.SetInt("job/14", 1);
+        Travel(game, "医院");
+        Assert.Contains("Name_txt: 小李", game.Do("show 冒险界面"));
+    }
+
+    [Fact]
+    public void EachOfSeveralDropsCountsDownItsOwnItemsStock()
+    {
+        Game game = InSupermarket();
+        string[] kinds = { "木头", "草药", "蘑菇" };
+        int[] stock = { 30, 20, 20 };
+        string click = "click 采集物模板(Clone) 采集";
+        // One or two of the room's three kinds drop: gather until two do.
+        for (int i = 0; ; i++)
+        {
+            Assert.True(i < 30, "never two drops");
+            PlayerPrefs.SetInt("hour", 8);
+            PlayerPrefs.SetInt("体力", 500);
+            Dictionary<string, int> before = Counts(game.Do("show Gridbag"));
+            Assert.Equal("", game.Do(click));
+            click = "click 采集ui 再来一次";
+            Dictionary<string, int> drops = Counts(game.Do("show 采集ui"));
+            game.Do("click 采集ui 全部拾取");
+            Dictionary<string, int> after = Counts(game.Do("show Gridbag"));
+            int[] left = game.Do("prefs smallmap/5/作物数").Split(" = ")[1].Split('|').Select(int.Parse).ToArray();
+            // The drops after the first count down the stock, each its own kind.
+            Assert.Equal(drops.Values.Sum() - drops["OB1"], stock.Sum() - left.Sum());
+            for (int k = 0; k < 3; k++)
+                Assert.Contains(stock[k] - left[k], new[] { 0, after.GetValueOrDefault(kinds[k]) - before.GetValueOrDefault(kinds[k]) });
+            stock = left;
+            if (drops.Count >= 2) break;
+        }
+    }
+}
