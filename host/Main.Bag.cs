@@ -54,6 +54,7 @@ public partial class MainScene
         box.加号 = plusPrefab;
         box.mask = Obj("mask", boxPanel, false);
         box.升级UI = Obj("升级UI", boxPanel, false);
+        box.主界面建筑 = home;
         gameManager.BoxUI = boxPanel;
         gameManager.BoxGrid = boxGrid;
         gameManager.加号 = plusPrefab;
@@ -65,20 +66,5 @@ public partial class MainScene
         yiliaoxiang medkitButton = medkit.AddComponent<yiliaoxiang>();
         medkitButton.GameManager = gameManagerObject;
         medkitButton.tx = Label(medkit, "tx");
-    }
-
-    partial void LinkBag()
-    {
-        // GameManager.select routes a tap to whichever of these panels is open: a part that isn't
-        // in the scene leaves a hidden stand-in, since a blank would be active.
-        gameManager.ChujuUI = gameManager.ChujuUI ?? Named("厨房界面") ?? Obj("ChujuUI", gameManagerObject, false);
-        gameManager.通用掉落模板 = gameManager.通用掉落模板 ?? Named("通用掉落模板") ?? Obj("通用掉落模板", gameManagerObject, false);
-        gameManager.商人UI = gameManager.商人UI ?? Named("商人UI") ?? Obj("商人UI", gameManagerObject, false);
-        gameManager.商人UI_交易前 = gameManager.商人UI_交易前 ?? Named("商人UI_交易前") ?? Obj("商人UI_交易前", gameManagerObject, false);
-        gameManager.商人UI_交易后 = gameManager.商人UI_交易后 ?? Named("商人UI_交易后") ?? Obj("商人UI_交易后", gameManagerObject, false);
-        gameManager.任务奖励UI = gameManager.任务奖励UI ?? Named("任务奖励UI") ?? Obj("任务奖励UI", gameManagerObject, false);
-        gameManager.战斗UI = gameManager.战斗UI ?? Named("战斗UI") ?? Obj("战斗UI", gameManagerObject, false);
-        box.科技UI = Named("科技界面");
-        box.主界面建筑 = Named("主界面的建筑");
     }
 }

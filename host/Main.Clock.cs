@@ -15,6 +15,8 @@ public partial class MainScene
         clock.季节背景 = Obj("季节背景", clockObject).AddComponent<Image>();
         clock.时间背景 = Obj("时间背景", clockObject).AddComponent<Image>();
         clock.wenduji = Obj("wenduji", clockObject).AddComponent<Image>();
+        // The trader's 3D model stands at the shelter on a trader's day (the hub shows it too).
+        clock.商人模型 = Obj("商人模型", null, false);
 
         // The status bar: needs bars and labels, the discomfort label, the status icons.
         renwuzhuangtai bar = statusBar.GetComponent<renwuzhuangtai>();
@@ -124,13 +126,6 @@ public partial class MainScene
         entry.img.AddComponent<Image>();
         entry.leveltxt = Label(skill, "等级");
         skills.jinengprefab = skill;
-    }
-
-    partial void LinkClock()
-    {
-        // The trader's 3D model stands at the shelter (buildingBtn shows it too).
-        GameObject model = Named("商人模型");
-        if (model != null) clock.商人模型 = model;
     }
 
     /// <summary>A part of the look: an object holding its image, hidden until the look draws it.</summary>

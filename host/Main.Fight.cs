@@ -11,6 +11,7 @@ public partial class MainScene
     GameObject fightPanel, quizPanel, notebook, rewardPanel, deathPanel;
     zhandou fight;
     zhandoudrop reward;
+    FightController controller;
 
     partial void BuildFight()
     {
@@ -41,19 +42,14 @@ public partial class MainScene
         Label(hitText, "战斗掉血文字");
         fight.敌方掉血提示 = hitText;
 
-        // The enemy: FightController puts a copy of the model prefab under it (the child of the
-        // monster's model index is shown); zhandou renames it "enemy" when a fight starts.
-        GameObject enemy = Obj("怪物", fightPanel);
-        enemy.AddComponent<EnemyActionScript>();
-        grids.Add(enemy);
-        fight.EnemyOB = enemy;
+        // The enemy's model: FightController puts a copy under the enemy (the outing's "enemy",
+        // which stands in the chosen room) and shows the child of the monster's model index.
         GameObject model = Prefab("敌人模型");
         model.AddComponent<Animator>();
         Obj("模型0", model);
         Obj("Root_jnt", model);
-        FightController controller = Obj("FightController").AddComponent<FightController>();
+        controller = Obj("FightController").AddComponent<FightController>();
         controller.enemyList = new[] { model };
-        controller.enemyRoot = enemy.transform;
         fight.FightController = controller.gameObject;
 
         // The quiz stays active and slides on screen (chuti) and off again (y -1000) once answered.
@@ -86,7 +82,7 @@ public partial class MainScene
         words.wrongwordstxt = Label(notebook, "错题列表");
         quiz.BookOb = notebook;
         // The shelter's screen has the button that opens the notebook (book.openUI).
-        Obj("错题本按钮", home).AddComponent<PanelButton>().onClick = pages.openUI;
+        Button("错题本按钮", home, pages.openUI);
 
         // A won fight opens the loot step, which hands the monster's drops to the region's loot store.
         rewardPanel = Obj("战斗胜利后资源界面", canvas, false);
@@ -132,53 +128,18 @@ public partial class MainScene
 
     partial void LinkFight()
     {
+        // The enemy in the region's room: zhandou shows it and names it "enemy" again.
+        GameObject enemy = Named("enemy");
+        enemy.AddComponent<EnemyActionScript>();
+        grids.Add(enemy);
+        controller.enemyRoot = enemy.transform;
+        fight.EnemyOB = enemy;
         // Back to the region view after an escape or a won fight, or to the task after a task's fight.
         fight.冒险ui = Named("冒险界面");
         reward.小地图UI = Named("冒险界面");
         reward.任务UI = Named("小地图任务ui");
-        fight.kejiUI = Named("科技选择");
-        notebook.GetComponent<book>().主界面的建筑 = Named("主界面的建筑") ?? home;
-        // The gear panel (issue 9) starts closed; chuti asks no question while it is open.
-        fight.当前装备 = Named("当前装备") ?? Obj("当前装备", fightPanel, false);
-
-        // A fight needs parts of other issues to run at all: the camera switch (14), the box that
-        // initItem.getItemNum counts after the bag (5) and the region's loot store (11). While one
-        // is missing, a bare one stands in; the merged part replaces it.
-        GameObject camera = Named("Main Camera");
-        if (camera.GetComponent<CameraControl>() == null) camera.AddComponent<CameraControl>();
-        fight.摄像机 = camera;
-        if (Named("箱子界面") == null)
-        {
-            MyBox box = Obj("箱子界面", canvas, false).AddComponent<MyBox>();
-            box.SaveOb = save;
-            box.空格子 = emptySlotPrefab;
-            box.gridBox = bag.箱子 = Obj("箱子格子", box.gameObject);
-            grids.Add(box.gridBox);
-            bag.箱子UI = box.gameObject;
-        }
-        GameObject loot = Named("通用掉落模板");
-        if (loot == null)
-        {
-            loot = Obj("通用掉落模板", canvas, false);
-            gameManager.通用掉落模板 = loot;
-            dropPannel store = loot.AddComponent<dropPannel>();
-            store.saveob = save;
-            store.gridbag = gridbag;
-            store.背包 = bagPanel;
-            for (int i = 1; i <= 8; i++)
-                typeof(dropPannel).GetField("ob" + i).SetValue(store, Obj("OB" + i, loot, false).AddComponent<Image>().gameObject);
-        }
-        reward.dropPannel = loot;
+        reward.dropPannel = Named("通用掉落模板");
+        fight.摄像机 = Named("Main Camera");
+        notebook.GetComponent<book>().主界面的建筑 = home;
     }
-}
-
-/// <summary>
-/// A button whose OnClick the editor wired to a method of a hidden panel: `click` reaches only
-/// active objects, so the tap goes through the button.
-/// </summary>
-public class PanelButton : MonoBehaviour
-{
-    public System.Action onClick;
-
-    public void OnClick() { onClick(); }
 }

@@ -11,14 +11,6 @@ using UnityEngine.UI;
 /// </summary>
 public partial class MainScene
 {
-    /// <summary>A button whose OnClick calls the handlers the editor wired to it.</summary>
-    public class GuideButton : MonoBehaviour
-    {
-        public Action onClick;
-
-        public void OnClick() { onClick(); }
-    }
-
     /// <summary>The toast's animation: its last key frame calls AnimMsgDelScript.deleteObj.</summary>
     public class ToastAnimation : MonoBehaviour
     {
@@ -61,8 +53,7 @@ public partial class MainScene
         }
         tutorial.BigImage = Obj("大图", tutorialPanel).AddComponent<Image>();
         tutorial.介绍文字 = Label(tutorialPanel, "介绍文字");
-        GameObject open = Obj("教程按钮", bar);
-        open.AddComponent<GuideButton>().onClick = tutorial.open;
+        GameObject open = Button("教程按钮", bar, tutorial.open);
         Translated(open, "Text", "教程", true);
 
         // About: its body text is not in the lan table.
@@ -70,8 +61,7 @@ public partial class MainScene
         aboutUs about = aboutPanel.AddComponent<aboutUs>();
         Translated(aboutPanel, "标题", "关于我们", false);
         Translated(aboutPanel, "正文", "一家小小的独立游戏工作室。", false);
-        open = Obj("关于我们按钮", bar);
-        open.AddComponent<GuideButton>().onClick = about.openUI;
+        open = Button("关于我们按钮", bar, about.openUI);
         Translated(open, "Text", "关于我们", true);
 
         GameObject clear = Obj("清除数据", bar);
@@ -109,26 +99,19 @@ public partial class MainScene
 
     partial void LinkGuide()
     {
-        // The music loop pauses while the loot panel after a fight is open.
-        sound.GetComponent<SoundManager>().UI_战斗胜利后资源界面 = Named("通用掉落模板") ?? Obj("UI_战斗胜利后资源界面", sound, false);
-
         // The attribute page's sound buttons: each tap flips the saved setting and swaps the pair.
-        zhuangtai page = Named("人物头像")?.GetComponent<zhuangtai>();
-        if (page != null)
-        {
-            声音控制 pairs = page.状态ui.AddComponent<声音控制>();
-            pairs.音效开启按钮 = page.音效开;
-            pairs.音效关闭按钮 = page.音效关;
-            pairs.音乐开启按钮 = page.音乐开;
-            pairs.音乐关闭按钮 = page.音乐关;
-            page.音效开.AddComponent<GuideButton>().onClick = () => { page.点击音效按钮(); pairs.音效关闭(); };
-            page.音效关.AddComponent<GuideButton>().onClick = () => { page.点击音效按钮(); pairs.音效开启(); };
-            page.音乐开.AddComponent<GuideButton>().onClick = () => { page.点击音乐按钮(); pairs.音乐关闭(); };
-            page.音乐关.AddComponent<GuideButton>().onClick = () => { page.点击音乐按钮(); pairs.音乐开启(); };
-        }
+        zhuangtai page = Named("人物头像").GetComponent<zhuangtai>();
+        声音控制 pairs = page.状态ui.AddComponent<声音控制>();
+        pairs.音效开启按钮 = page.音效开;
+        pairs.音效关闭按钮 = page.音效关;
+        pairs.音乐开启按钮 = page.音乐开;
+        pairs.音乐关闭按钮 = page.音乐关;
+        page.音效开.AddComponent<Tap>().onClick = () => { page.点击音效按钮(); pairs.音效关闭(); };
+        page.音效关.AddComponent<Tap>().onClick = () => { page.点击音效按钮(); pairs.音效开启(); };
+        page.音乐开.AddComponent<Tap>().onClick = () => { page.点击音乐按钮(); pairs.音乐关闭(); };
+        page.音乐关.AddComponent<Tap>().onClick = () => { page.点击音乐按钮(); pairs.音乐开启(); };
         // The escape icon of the fight screen shows only in English.
-        GameObject fight = Named("战斗UI");
-        if (fight != null) Obj("逃跑图标", fight).AddComponent<taopaoicon>();
+        Obj("逃跑图标", Named("战斗UI")).AddComponent<taopaoicon>();
     }
 
     static GameObject CameraView(GameObject parent, string name, bool active)

@@ -30,8 +30,8 @@ public partial class MainScene
         // The enemy stands in the room of the region last chosen; it starts at the shelter.
         GameObject enemy = Obj("enemy");
         findroom room = enemy.AddComponent<findroom>();
-        room.enemy = Obj("怪物模型", enemy);
-        room.ca = Obj("房间镜头", enemy);
+        room.enemy = enemy;
+        room.ca = Obj("房间镜头", world);
         room.target = regions[0];
         room.point = regions[0].transform.GetChild(0).gameObject;
 
@@ -202,21 +202,8 @@ public partial class MainScene
         // The fight (issue 12) and the camera that the guide part drives.
         uiManager.战斗ui = Named("战斗UI");
         outing.摄像机 = Named("Main Camera");
-        // Coming home shows again what the hub hid on the way out.
-        outing.建筑ob = Named("建筑入口")?.GetComponent<buildingBtn>()?.主界面建筑 ?? home;
-        // Walking home moves the bag into the box (GameManager.BoxUI, the bag part's 箱子界面);
-        // while that part is absent a bare box stands in.
-        if (gameManager.BoxUI == null)
-        {
-            gameManager.BoxUI = Obj("箱子界面", canvas, false);
-            MyBox box = gameManager.BoxUI.AddComponent<MyBox>();
-            box.SaveOb = save;
-            box.gridBag = gridbag;
-            box.箱子物品 = itemPrefab;
-            box.空格子 = emptySlotPrefab;
-            box.gridBox = Obj("箱子格子", gameManager.BoxUI);
-            grids.Add(box.gridBox);
-        }
+        // Coming home shows again the shelter's screen that the hub hid on the way out.
+        outing.建筑ob = home;
         quest.箱子 = Named("箱子格子");
     }
 }

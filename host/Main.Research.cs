@@ -13,21 +13,6 @@ public partial class MainScene
     kejibox techPick;
     kejiable research;
 
-    /// <summary>
-    /// A button that the editor wires to the equipment panel's openUI (or openUI2 in battle): the
-    /// panel is hidden until then, so a click on the panel itself can't reach it.
-    /// </summary>
-    public class EquipmentButton : MonoBehaviour
-    {
-        public zhuangbeigenghuan panel;
-        public bool inBattle;
-
-        public void OnClick()
-        {
-            if (inBattle) panel.openUI2(); else panel.openUI();
-        }
-    }
-
     partial void BuildResearch()
     {
         GameObject Icon(GameObject parent, string name)
@@ -54,8 +39,8 @@ public partial class MainScene
         row.des = Label(weaponRow, "武器描述");
         row.Icon = Icon(weaponRow, "图标");
         equipment.bannerWeapon = weaponRow;
-        EquipmentButton open = Obj("装备按钮", home).AddComponent<EquipmentButton>();
-        open.panel = equipment;
+        // The panel is hidden, so its buttons call openUI (at home) and openUI2 (in battle).
+        Button("装备按钮", home, equipment.openUI);
 
         // In battle: the change button offers four techs as cards; the card's chooser panel is
         // three levels above it (kejiboxOB hides transform.parent.parent.parent).
@@ -71,10 +56,7 @@ public partial class MainScene
         WeaponChange change = weaponChangeButton.AddComponent<WeaponChange>();
         change.kejiUI = techPickPanel;
         change.kejiboxGrid = cards;
-        battleEquipButton = Obj("更换装备", canvas);
-        EquipmentButton openInBattle = battleEquipButton.AddComponent<EquipmentButton>();
-        openInBattle.panel = equipment;
-        openInBattle.inBattle = true;
+        battleEquipButton = Button("更换装备", canvas, equipment.openUI2);
 
         // The research screen: tabs 0-4 are the selected looks, 5-9 the tab buttons by bigType
         // (kejiable.btnListOnclick); its list holds the rows that show() fills in turn.
@@ -112,55 +94,24 @@ public partial class MainScene
     partial void LinkResearch()
     {
         // The box's openkeji and the hub's keji open the research screen; research tidies the box.
-        GameObject box = Named("箱子界面"), hub = Named("建筑入口");
-        if (box != null)
-        {
-            research.箱子UI = box;
-            box.GetComponent<MyBox>().科技UI = researchPanel;
-        }
-        else
-        {
-            // Alone, a hidden stand-in of the bag part's box, for the bag counts and costs
-            // (initItem.getItemNum tidies the box first) and the tidy after research.
-            GameObject standIn = Obj("箱子界面", canvas, false);
-            MyBox boxStandIn = standIn.AddComponent<MyBox>();
-            boxStandIn.SaveOb = save;
-            boxStandIn.gridBag = gridbag;
-            boxStandIn.gridBox = Obj("箱子格子", standIn);
-            grids.Add(boxStandIn.gridBox);
-            boxStandIn.空格子 = emptySlotPrefab;
-            boxStandIn.箱子物品 = itemPrefab;
-            bag.箱子 = boxStandIn.gridBox;
-            bag.箱子UI = research.箱子UI = standIn;
-        }
-        if (hub != null) hub.GetComponent<buildingBtn>().科技 = researchPanel;
+        GameObject box = Named("箱子界面");
+        research.箱子UI = box;
+        box.GetComponent<MyBox>().科技UI = researchPanel;
+        Named("建筑入口").GetComponent<buildingBtn>().科技 = researchPanel;
         // The shop's cailiaokuOpen shows the diamond techs as one of its pages.
         GameObject shop = Named("商城UI");
-        if (shop != null)
-        {
-            diamondPanel.transform.SetParent(shop.transform);
-            shop.GetComponent<shopping>().cailiaoku = diamondPanel;
-        }
-        // With no part in the scene to open them, these screens are left shown.
-        researchPanel.SetActive(box == null && hub == null);
-        diamondPanel.SetActive(shop == null);
+        diamondPanel.transform.SetParent(shop.transform);
+        shop.GetComponent<shopping>().cailiaoku = diamondPanel;
 
+        // In battle: the tech pick and the gear panel, which pauses the fight.
         GameObject fight = Named("战斗UI");
-        if (fight != null && fight.GetComponent<zhandou>() is zhandou battle)
-        {
-            foreach (GameObject go in new[] { techPickPanel, weaponChangeButton, battleEquipButton })
-                go.transform.SetParent(fight.transform);
-            battle.kejiUI = techPickPanel;
-            battle.当前装备 = equipmentPanel;
-            equipment.战斗UI = fight;
-        }
-        GameObject quiz = Named("答题");
-        if (quiz != null) techPick.questOB = equipment.答题选择 = quiz;
-        else
-        {
-            // The quiz rests off-screen (questChoice puts it at y -1000), which lets the panel open.
-            equipment.答题选择 = Obj("答题选择", equipmentPanel);
-            equipment.答题选择.transform.localPosition = new Vector2(0, -1000);
-        }
+        foreach (GameObject go in new[] { techPickPanel, weaponChangeButton, battleEquipButton })
+            go.transform.SetParent(fight.transform);
+        zhandou battle = fight.GetComponent<zhandou>();
+        battle.kejiUI = techPickPanel;
+        battle.当前装备 = equipmentPanel;
+        equipment.战斗UI = fight;
+        equipment.主界面建筑 = home;
+        techPick.questOB = equipment.答题选择 = Named("答题");
     }
 }

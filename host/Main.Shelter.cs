@@ -12,14 +12,6 @@ public partial class MainScene
     buildingBtn hub;
     building buildList;
 
-    /// <summary>A button whose OnClick shows a panel (GameObject.SetActive(true)), as the editor wires it.</summary>
-    class ShelterPanelButton : MonoBehaviour
-    {
-        public GameObject panel;
-
-        public void OnClick() { panel.SetActive(true); }
-    }
-
     partial void BuildShelter()
     {
         // The hub: its icons show once their 建筑标记<name> flag is set (the box always shows).
@@ -47,12 +39,6 @@ public partial class MainScene
         hub.医疗包 = Icon("制造台");
         hub.DistillOB = Icon("蒸馏器");
         hub.WineOB = Icon("酿酒桶");
-        // The unlock hints: a box moved on screen (y 0) and off it (y -800).
-        hub.提示框 = Obj("提示框", hubObject);
-        hub.提示框.transform.localPosition = new Vector3(0, -800, 0);
-        yindaokuang hint = hub.提示框.AddComponent<yindaokuang>();
-        hint.t1 = Label(hub.提示框, "t1");
-        hint.t2 = Label(hub.提示框, "t2");
         // The story line types itself out, then hides.
         hub.剧情OB = Obj("剧情OB", canvas, false);
         juqing story = hub.剧情OB.AddComponent<juqing>();
@@ -91,31 +77,23 @@ public partial class MainScene
         yushi bath = bathPanel.AddComponent<yushi>();
         bath.SaveOb = save;
         bath.浴室UI = bathPanel;
-        Obj("浴室按钮", hubObject).AddComponent<ShelterPanelButton>().panel = bathPanel;
+        Button("浴室按钮", hubObject, () => bathPanel.SetActive(true));
     }
 
     partial void LinkShelter()
     {
-        // The workshops' panels; each stays for the generic fill where its area is not built.
+        // The workshops' panels, the outing screen, the unlock hints and the home camera.
         hub.炊具 = Named("厨房界面");
         hub.科技 = Named("科技界面");
         hub.牧场 = Named("牧场界面");
         hub.牧场grid = Named("牧场列表");
-        // The make table's tiers are tinted by what the bag and box hold.
-        hub.医疗包 = Named("制造台按钮_医疗箱") ?? hub.医疗包;
-        hub.厨房 = Named("制造台按钮_厨房") ?? hub.厨房;
         hub.外出 = Named("外出界面");
+        hub.提示框 = Named("引导提示框");
+        hub.摄像机 = Named("Main Camera");
+        // The make table's tiers are tinted by what the bag and box hold.
+        hub.医疗包 = Named("制造台按钮_医疗箱");
+        hub.厨房 = Named("制造台按钮_厨房");
         buildList.箱子 = Named("箱子格子");
         hub.商人模型 = clock.商人模型;
-        // The hub turns the home camera on as it opens: the guide's CameraControl, added here when absent.
-        hub.摄像机 = Named("Main Camera");
-        if (hub.摄像机.GetComponent<CameraControl>() == null) hub.摄像机.AddComponent<CameraControl>();
-        // The bag counts the box's stacks too, through the bag area's MyBox (initItem.箱子UI): a bare
-        // hidden one, added here when absent.
-        if (bag.箱子UI == null)
-        {
-            bag.箱子UI = Obj("箱子UI", bagPanel, false);
-            bag.箱子UI.AddComponent<MyBox>().SaveOb = save;
-        }
     }
 }

@@ -15,14 +15,6 @@ public partial class MainScene
     protected baoshiku gems;
     protected showgift gift;
 
-    /// <summary>A button whose tap calls a method of another, maybe hidden, panel, as a Button's OnClick does.</summary>
-    class ShopButton : MonoBehaviour
-    {
-        public Action onClick;
-
-        public void OnClick() { onClick(); }
-    }
-
     /// <summary>The screen is read as text: each shop entry is named after its row, which the player reads.</summary>
     class ShopRowNames : MonoBehaviour
     {
@@ -90,9 +82,7 @@ public partial class MainScene
         gift.tishi = Label(giftPanel, "tishi");
         gift.五角星 = Obj("五角星", giftPanel);
         gift.五角星.AddComponent<Image>();
-        GameObject giftButton = Obj("礼物按钮", home);
-        giftButton.AddComponent<showgiftdoudong>();
-        giftButton.AddComponent<ShopButton>().onClick = gift.openUI;
+        Button("礼物按钮", home, gift.openUI).AddComponent<showgiftdoudong>();
 
         // The sign-in: its calendar grid holds only the day cells, which qiandao names 1..30.
         GameObject signIn = Obj("签到系统", canvas, false);
@@ -111,7 +101,7 @@ public partial class MainScene
         day.showImage = cell.AddComponent<Image>();
         day.签到完成 = Label(cell, "签到完成", "已签到").gameObject;
         days.itemPrefab = cell;
-        Obj("签到按钮", home).AddComponent<ShopButton>().onClick = days.open;
+        Button("签到按钮", home, days.open);
     }
 
     /// <summary>A diamond pack's button: the store answers, then calls the success or failure callback.</summary>
@@ -128,10 +118,10 @@ public partial class MainScene
 
     partial void LinkShop()
     {
-        // The revive coin sells only while the death panel is open: a missing one is a hidden stand-in.
-        shop.死亡UI = Named("死亡UI") ?? Obj("死亡UI", shopObject, false);
+        // The revive coin sells only while the death panel is open.
+        shop.死亡UI = Named("死亡UI");
         shop.cailiaoku = Named("材料库界面");
         gems.属性UI = Named("属性界面");
-        gift.主界面建筑UI = Named("主界面的建筑");
+        gift.主界面建筑UI = home;
     }
 }

@@ -124,17 +124,9 @@ public partial class MainScene
 
     partial void LinkTrade()
     {
-        // The shelter's hub, hidden while trading (the core's shelter screen while it isn't here).
-        GameObject hub = Named("建筑入口") ?? home;
-        preTrader.主界面的建筑 = hub;
-        afterTrader.主界面建筑 = hub;
-        marketStalls.主界面建筑 = hub;
-
-        // GameManager.select checks these panels of other areas around the trader's; when their area
-        // isn't here, they stand shut instead of as active blanks.
-        if (gameManager.ChujuUI == null) gameManager.ChujuUI = Obj("ChujuUI(空)", gameManagerObject, false);
-        if (gameManager.通用掉落模板 == null) gameManager.通用掉落模板 = Obj("通用掉落模板(空)", gameManagerObject, false);
-        if (gameManager.任务奖励UI == null) gameManager.任务奖励UI = Obj("任务奖励UI(空)", gameManagerObject, false);
-        if (gameManager.BoxUI == null) gameManager.BoxUI = Obj("BoxUI(空)", gameManagerObject, false);
+        // The shelter's screen, hidden while trading.
+        preTrader.主界面的建筑 = home;
+        afterTrader.主界面建筑 = home;
+        marketStalls.主界面建筑 = home;
     }
 }

@@ -147,22 +147,6 @@ public partial class MainScene
 
     partial void LinkWorkshops()
     {
-        // The bag counts stock in the box as well (initItem.getItemNum fills an empty box grid
-        // through MyBox.zhengli); without the bag's box (issue 5) a bare hidden one stands in.
-        if (bag.箱子UI == null)
-        {
-            GameObject boxPanel = Obj("箱子界面", canvas, false);
-            GameObject boxGrid = Obj("箱子格子", boxPanel);
-            grids.Add(boxGrid);
-            MyBox box = boxPanel.AddComponent<MyBox>();
-            box.SaveOb = save;
-            box.gridBox = boxGrid;
-            box.gridBag = gridbag;
-            box.空格子 = emptySlotPrefab;
-            box.箱子物品 = itemPrefab;
-            bag.箱子 = boxGrid;
-            bag.箱子UI = boxPanel;
-        }
         workTable.箱子 = Named("箱子格子");
         production.箱子 = Named("箱子格子");
     }

@@ -140,7 +140,7 @@ public partial class MainScene : SceneBuilder
         newDay.daytx = Label(clock.第几天UI, "daytx");
         newDay.des = Label(clock.第几天UI, "des");
         newDay.shangrenDes = Label(clock.第几天UI, "shangrenDes");
-        home = Obj("主界面", canvas, false);
+        home = Obj("主界面的建筑", canvas, false);
 
         professionPanel = Obj("职业界面", canvas);
         zhiye profession = professionPanel.AddComponent<zhiye>();

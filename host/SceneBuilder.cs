@@ -34,6 +34,14 @@ public abstract class SceneBuilder
         return label;
     }
 
+    /// <summary>A button object whose OnClick does what the editor wired.</summary>
+    public static GameObject Button(string name, GameObject parent, Action onClick)
+    {
+        GameObject button = Obj(name, parent);
+        button.AddComponent<Tap>().onClick = onClick;
+        return button;
+    }
+
     /// <summary>A prefab: an object under the inactive holder.</summary>
     protected GameObject Prefab(string name) { return Obj(name, prefabs); }
 
@@ -90,6 +98,17 @@ public abstract class SceneBuilder
                 }
         }
     }
+}
+
+/// <summary>
+/// A button as the editor wires it: its OnClick calls what the scene set, on any object, hidden
+/// ones too, which a player's click by name can't reach.
+/// </summary>
+public class Tap : MonoBehaviour
+{
+    public Action onClick;
+
+    public void OnClick() { onClick(); }
 }
 
 static class TransformExtensions

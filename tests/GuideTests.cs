@@ -31,7 +31,7 @@ public class GuideTests
         Assert.Contains("t1: 酒桶-解锁条件：消灭丧尸(12|20)", hint);
         Assert.Contains("t2: 酒桶可以制作生肉、蘑菇等物品", hint);
         Assert.Equal(0, box.localPosition.y);
-        Assert.Contains("Text: 床", game.Do("show 主界面"));
+        Assert.Contains("Text: 床", game.Do("show 主界面的建筑"));
         game.Do("click 引导提示框 closeUI");
         Assert.Equal(-800, box.localPosition.y);
     }

@@ -115,20 +115,20 @@ public class ShelterTests
     {
         Game game = Play.NewGame(2);
         game.Do("click 建筑入口 keji");
-        Assert.Contains("t1: 科技-解锁条件：消灭丧尸(0|3)", Lines(game.Do("show 提示框")));
+        Assert.Contains("t1: 科技-解锁条件：消灭丧尸(0|3)", Lines(game.Do("show 引导提示框")));
         // The ranch waits for a licence from the shop.
         game.Do("click 建筑入口 muchang");
-        Assert.Contains("Text: 床", game.Do("show 主界面"));
+        Assert.Contains("Text: 床", game.Do("show 主界面的建筑"));
         PlayerPrefs.SetInt("消灭怪物数量", 9);
         BackHome(game);
         game.Do("click 建筑入口 chuiju");
-        Assert.Contains("t1: 厨房-解锁条件：消灭丧尸(9|10)", Lines(game.Do("show 提示框")));
-        Assert.Contains("Text: 床", game.Do("show 主界面"));
+        Assert.Contains("t1: 厨房-解锁条件：消灭丧尸(9|10)", Lines(game.Do("show 引导提示框")));
+        Assert.Contains("Text: 床", game.Do("show 主界面的建筑"));
 
         PlayerPrefs.SetInt("消灭怪物数量", 10);
         BackHome(game);
         game.Do("click 建筑入口 chuiju");
-        Assert.Equal("no active object 主界面", game.Do("show 主界面"));
+        Assert.Equal("no active object 主界面的建筑", game.Do("show 主界面的建筑"));
     }
 
     [Fact]

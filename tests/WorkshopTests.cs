@@ -5,14 +5,15 @@ using Xunit;
 public class WorkshopTests
 {
     /// <summary>
-    /// Opens a workshop's panel as the shelter hub's button does (buildingBtn.chuiju and the like,
-    /// another part of the scene): shows the panel and hides the shelter's screen.
+    /// Opens a workshop with the shelter hub's button, with kills enough to unlock it: the hub
+    /// counts them as the shelter's screen comes back from the bed.
     /// </summary>
-    static void Open(Game game, string panel)
+    static void Open(Game game, string hubButton)
     {
-        SceneBuilder.FindInScene(panel).SetActive(true);
-        SceneBuilder.FindInScene("主界面").SetActive(false);
-        game.Do("wait 1");
+        PlayerPrefs.SetInt("消灭怪物数量", 40);
+        game.Do("click 建筑入口 bed");
+        game.Do("click 床界面 btnBack");
+        game.Do("click 建筑入口 " + hubButton);
     }
 
     static string HoursFromNow(int hours) { return "hour = " + (PlayerPrefs.GetInt("hour") + hours); }
@@ -22,7 +23,7 @@ public class WorkshopTests
     {
         Game game = Play.NewGame(2);
         string later = HoursFromNow(2);
-        Open(game, "厨房界面");
+        Open(game, "chuiju");
         // A bag tap moves the whole stack into a kitchen slot: 生肉x2, 土豆x3.
         game.Do("click 生肉 showDes");
         game.Do("click 土豆 showDes");
@@ -62,8 +63,7 @@ public class WorkshopTests
     public void AProductionBoxGivesItsProductOnlyOnceItsHoursHavePassed()
     {
         Game game = Play.NewGame(2);
-        Open(game, "牧场界面");
-        game.Do("click 牧场列表 show 40001");
+        Open(game, "nongtian");
         // The distiller's only recipe: 矿泉水x1 and 木头x1 give 蒸馏水x2 or x1 after 6 hours.
         game.Do("click 牧场信息条(Clone) setBtn");
         string box = game.Do("prefs 农田/box1/cailiao");
@@ -97,8 +97,7 @@ public class WorkshopTests
         Assert.Contains("铁片: 3", game.Do("show Gridbag"));
         Assert.Equal(now, game.Do("prefs hour"));
         // The wine barrel's first recipe, 酿果酒, needs 苹果x3: nothing is queued.
-        Open(game, "牧场界面");
-        game.Do("click 牧场列表 show 30001");
+        Open(game, "niangjiutong");
         game.Do("click 牧场信息条(Clone) setBtn");
         Assert.Equal("", game.Do("prefs 酿酒桶/"));
     }
@@ -109,8 +108,7 @@ public class WorkshopTests
         Game game = Play.NewGame(2);
         // A sure trap (a chance above every roll of 1-100), so the test holds for every draw.
         GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 101;
-        Open(game, "牧场界面");
-        game.Do("click 牧场列表 show 50001");
+        Open(game, "xianjing");
         game.Do("click 陷阱 setBtn");
         PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 24);
         game.Do("click 牧场列表 shouyi 1");
