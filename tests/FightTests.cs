@@ -1,19 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class FightTests : IDisposable
+public class FightTests
 {
-    /// <summary>Every draw of the engine's Random gives its highest value.</summary>
-    class HighestDraws : System.Random
-    {
-        public override int Next(int min, int max) { return max - 1; }
-    }
-
-    public void Dispose() { UnityEngine.Random.generator = new System.Random(); }
-
     static string Pref(Game game, string key)
     {
         string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
@@ -51,19 +44,32 @@ public class FightTests : IDisposable
         Assert.Equal("2|1", Pref(game, "关卡/物品数量str/超市"));
     }
 
+    /// <summary>The quiz's questions (dati/chuzhong.xml) and their right answers (Answer1).</summary>
+    static readonly Dictionary<string, string> RightAnswers = new Dictionary<string, string>
+    {
+        ["水在标准大气压下的沸点是多少摄氏度？"] = "100", ["中国的首都是哪座城市？"] = "北京", ["一年有多少个月？"] = "12",
+    };
+
+    /// <summary>The question on screen, and the label holding a right (or a wrong) answer with its text.</summary>
+    static (string question, string label, string answer) Ask(Game game, bool right)
+    {
+        game.Do("click 战斗UI chuti");
+        var shown = game.Do("show 答题").Split('\n').Select(l => l.Split(": ")).ToDictionary(p => p[0], p => p[1]);
+        string question = shown["问题"];
+        string label = new[] { "答案1", "答案2", "答案3", "答案4" }.First(a => (shown[a] == RightAnswers[question]) == right);
+        return (question, label, shown[label]);
+    }
+
     [Fact]
     public void ARightAnswerAttacksAndAWrongOneGoesIntoTheNotebook()
     {
-        Game game = Fight(2, () => UnityEngine.Random.generator = new HighestDraws());
-        // The highest draw asks the last question and deals Answer1 (right) to 答案4, Answer4 to 答案1.
-        game.Do("click 战斗UI chuti");
-        Assert.Contains("问题: 一年有多少个月？", game.Do("show 答题"));
-        game.Do("click 答题 answer 答案4");
+        Game game = Fight(2);
+        game.Do("click 答题 answer " + Ask(game, true).label);
         game.Do("wait 6");
         Assert.Contains("怪物血量: 40/60", game.Do("show 战斗UI"));
 
-        game.Do("click 战斗UI chuti");
-        game.Do("click 答题 answer 答案1");
+        (string question, string label, string wrong) = Ask(game, false);
+        game.Do("click 答题 answer " + label);
         game.Do("wait 6");
         Assert.Contains("怪物血量: 40/60", game.Do("show 战斗UI"));
         TextWriter console = Console.Error;
@@ -73,21 +79,17 @@ public class FightTests : IDisposable
         finally { Console.SetError(console); }
         Assert.DoesNotContain("Exception", log.ToString());
         string notebook = game.Do("show 错题本");
-        Assert.Contains("问题:一年有多少个月？", notebook);
-        Assert.Contains("正确:12", notebook);
-        Assert.Contains("错误:13", notebook);
+        Assert.Contains("问题:" + question, notebook);
+        Assert.Contains("正确:" + RightAnswers[question], notebook);
+        Assert.Contains("错误:" + wrong, notebook);
         Assert.DoesNotContain("无题提示", notebook);
     }
 
     [Fact]
     public void DyingShowsTheDeathPanelAndDiamondsBuyLifeBack()
     {
-        // Room 16: 尸王 strikes first; the highest draw never dodges.
-        Game game = Fight(16, () =>
-        {
-            PlayerPrefs.SetInt("生命", 1);
-            UnityEngine.Random.generator = new HighestDraws();
-        });
+        // Room 16: 尸王 strikes first; with no 闪避 the player never dodges.
+        Game game = Fight(16, () => PlayerPrefs.SetInt("生命", 1));
         game.Do("wait 55");
         Assert.True(int.Parse(Pref(game, "生命")) <= 0);
         Assert.Equal(Vector3.zero, GameObject.Find("死亡UI").transform.localPosition);

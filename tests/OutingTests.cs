@@ -1,21 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class OutingTests
 {
-    /// <summary>The hub's 外出 button; where the shelter part is absent, what that button does.</summary>
-    static void OpenMap(Game game)
-    {
-        if (game.Do("click 建筑入口 waichu") == "") return;
-        GameObject map = SceneBuilder.FindInScene("外出界面");
-        map.SetActive(true);
-        map.GetComponent<mapsource>().show();
-        game.Frame();
-    }
+    static void OpenMap(Game game) { game.Do("click 建筑入口 waichu"); }
 
     /// <summary>Taps the region's map button, sets off from its info panel, and walks there.</summary>
     static void Travel(Game game, string region)
@@ -132,13 +123,9 @@ public class OutingTests
     {
         Game game = InSupermarket();
         game.Do("click 任务模板(Clone) 任务");
-        TextWriter stderr = Console.Error;
-        var log = new StringWriter();
-        Console.SetError(log);
-        try { game.Do("click 小地图任务ui doneJob3"); }
-        finally { Console.SetError(stderr); }
-        // The fight itself is the fight part's; UIManager opens it for job 14's monster room, 16.
-        Assert.Contains("小地图战斗16", log.ToString());
+        game.Do("click 小地图任务ui doneJob3");
+        // Job 14's monster room is 16, 尸王's.
+        Assert.Contains("怪物名字: 尸王", game.Do("show 战斗UI"));
     }
 
     [Fact]
