@@ -101,14 +101,11 @@ public class ResearchTests
     public void PickingATechInBattleSetsTheKeyTheFightReads()
     {
         Game game = Play.NewGame(2);
-        // With 木棒术 researched, each of the four cards is it or the fists: redraw until one is 木棒术.
-        PlayerPrefs.SetInt("/keji/2", 1);
         game.Do("click UIManager 小地图战斗 2");
-        for (int i = 0; i < 40; i++)
-        {
-            game.Do("click 更换近程武器 OnClick");
-            if (game.Do("click 木棒术 OnClick") == "") break;
-        }
-        Assert.Equal(3, Pref("科技近战"));
+        // 木棒术 was the melee tech; with no tech researched, every card offered is the fists (tech 1).
+        PlayerPrefs.SetInt("科技近战", 3);
+        game.Do("click 更换近程武器 OnClick");
+        Assert.Equal("", game.Do("click 拳头 OnClick"));
+        Assert.Equal(1, Pref("科技近战"));
     }
 }
