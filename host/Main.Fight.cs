@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The fight (issue 12): the battle screen 战斗UI with its gauges, the enemy that FightController
+/// The fight: the battle screen 战斗UI with its gauges, the enemy that FightController
 /// dresses, the quiz 答题 with its countdown bar, the notebook 错题本, the loot step
 /// 战斗胜利后资源界面, and the death panels 死亡UI and 复活提示.
 /// </summary>

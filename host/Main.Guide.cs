@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The guide (issue 14): the tutorial pages (教程界面), the unlock hint box (引导提示框), the toast
+/// The guide: the tutorial pages (教程界面), the unlock hint box (引导提示框), the toast
 /// layer (提示层), the settings bar with its translated labels, the tutorial, about, clear-data and
 /// GM buttons, the sound switches, and the camera views on "Main Camera".
 /// </summary>

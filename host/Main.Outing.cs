@@ -199,7 +199,7 @@ public partial class MainScene
 
     partial void LinkOuting()
     {
-        // The fight (issue 12) and the camera that the guide part drives.
+        // The fight, and the camera views.
         uiManager.战斗ui = Named("战斗UI");
         outing.摄像机 = Named("Main Camera");
         // Coming home shows again the shelter's screen that the hub hid on the way out.

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The trade (issue 10): the trader's screen 商人UI with its pre-trade panel (shangrenpre, the goods,
+/// The trade: the trader's screen 商人UI with its pre-trade panel (shangrenpre, the goods,
 /// the four offer slots and the stock list) and its after-trade panel (shangren), the clock's trader
 /// 商人OB, and the market 集市 with its four traders.
 /// </summary>

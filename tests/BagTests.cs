@@ -1,15 +1,9 @@
 using System.Linq;
 using Xunit;
+using static Play;
 
 public class BagTests
 {
-    /// <summary>A saved int, read from the prefs command.</summary>
-    static int Pref(Game game, string key)
-    {
-        string line = game.Do("prefs " + key).Split('\n').First(l => l.StartsWith(key + " = "));
-        return int.Parse(line.Substring(key.Length + 3));
-    }
-
     [Fact]
     public void EatingBreadShowsItsDetailsRaisesTheNeedsAndShrinksTheStack()
     {

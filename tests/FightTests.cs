@@ -17,7 +17,7 @@ public class FightTests
     static Game Fight(int room, Action before = null)
     {
         Game game = Play.NewGame(2);
-        // What the walk to the region and the room's hunt button save (issue 11).
+        // What the walk to the region and the room's hunt button save.
         PlayerPrefs.SetString("当前地图ABC", "超市");
         PlayerPrefs.SetInt("temp_current_guanqia", room);
         before?.Invoke();

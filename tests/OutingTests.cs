@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class OutingTests
 {
@@ -30,12 +31,6 @@ public class OutingTests
         OpenMap(game);
         Travel(game, "超市");
         return game;
-    }
-
-    static int Pref(Game game, string key)
-    {
-        string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
-        return line == null ? 0 : int.Parse(line.Substring(key.Length + 3));
     }
 
     /// <summary>The counts on screen ("name: count" lines), by name.</summary>

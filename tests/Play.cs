@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 // The engine's state is static: the tests run one at a time.
@@ -23,5 +24,12 @@ static class Play
         game.Do("click 职业界面 select " + profession);
         game.Do("click 职业界面 makesureSelect");
         return game;
+    }
+
+    /// <summary>A saved int, as the prefs command prints it; 0 when the key is not saved.</summary>
+    public static int Pref(Game game, string key)
+    {
+        string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
+        return line == null ? 0 : int.Parse(line.Substring(key.Length + 3));
     }
 }

@@ -1,16 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class ShopTests
 {
-    /// <summary>A saved int, read from the prefs command (0 when unset, as PlayerPrefs gives).</summary>
-    static int Pref(Game game, string key)
-    {
-        string line = game.Do("prefs " + key).Split('\n').FirstOrDefault(l => l.StartsWith(key + " = "));
-        return line == null ? 0 : int.Parse(line.Substring(key.Length + 3));
-    }
-
     /// <summary>The toast: its queued text, or the hint layer once that shows it.</summary>
     static string Toast(Game game) { return game.Do("prefs tishiwenzi") + game.Do("show 提示层"); }
 

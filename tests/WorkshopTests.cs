@@ -69,7 +69,7 @@ public class WorkshopTests
         string box = game.Do("prefs 农田/box1/cailiao");
         Assert.Contains("农田/box1/cailiao1_num_product = 2", box);
         Assert.Contains("农田/box1/cailiao2_num_product = 1", box);
-        // Hours pass in the shelter (sleeping, another part): the clock is set here. At 5 of 6
+        // Hours pass in the shelter (sleeping): the clock is set here. At 5 of 6
         // hours the box refuses and keeps its product.
         PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 5);
         game.Do("click 牧场列表 shouyi 1");
