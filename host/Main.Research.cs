@@ -15,13 +15,6 @@ public partial class MainScene
 
     partial void BuildResearch()
     {
-        GameObject Icon(GameObject parent, string name)
-        {
-            GameObject icon = Obj(name, parent);
-            icon.AddComponent<Image>();
-            return icon;
-        }
-
         // The equipment panel lists the owned weapon techs, one bannerWeapon row each.
         equipmentPanel = Obj("当前装备", canvas, false);
         equipment = equipmentPanel.AddComponent<zhuangbeigenghuan>();

@@ -19,14 +19,6 @@ public partial class MainScene
         BuildProduction();
     }
 
-    /// <summary>An object with an image, as the code loads item icons into.</summary>
-    static GameObject Icon(string name, GameObject parent, bool active = true)
-    {
-        GameObject go = Obj(name, parent, active);
-        go.AddComponent<Image>();
-        return go;
-    }
-
     void BuildKitchen()
     {
         // While the kitchen shows, a bag tap puts the stack in a free slot (GameManager.select).
@@ -43,11 +35,11 @@ public partial class MainScene
         kitchen.材料 = Label(kitchenPanel, "材料");
         kitchen.升级按钮 = Obj("升级按钮", kitchenPanel);
         // item_to_bag tells the slots apart by these names; each slot shows its count.
-        kitchen.物品1 = Icon("物品1", kitchenPanel, false);
+        kitchen.物品1 = Icon(kitchenPanel, "物品1", false);
         kitchen.物品1数量 = Label(kitchen.物品1, "物品1数量");
-        kitchen.物品2 = Icon("物品2", kitchenPanel, false);
+        kitchen.物品2 = Icon(kitchenPanel, "物品2", false);
         kitchen.物品2数量 = Label(kitchen.物品2, "物品2数量");
-        kitchen.合成物品 = Icon("合成物品", kitchenPanel, false);
+        kitchen.合成物品 = Icon(kitchenPanel, "合成物品", false);
         kitchen.物品3数量 = Label(kitchen.合成物品, "物品3数量");
         // The bar shows once the two ingredients make a recipe: the dish, how many, the hours.
         kitchen.烹饪制作条 = Obj("烹饪制作条", kitchenPanel, false);
@@ -74,7 +66,7 @@ public partial class MainScene
         workTable.边框信息所需时间 = Label(workTablePanel, "边框信息所需时间");
         workTable.数字 = Label(workTablePanel, "数字");
         // The crafted item waits here until tapped into the bag.
-        GameObject output = Icon("制造产物", workTablePanel, false);
+        GameObject output = Icon(workTablePanel, "制造产物", false);
         itemget take = output.AddComponent<itemget>();
         take.背包 = gridbag;
         take.itemNumtxt = Label(output, "itemNumtxt");
@@ -91,7 +83,7 @@ public partial class MainScene
         // kitchen bench and the make table.
         foreach ((string name, int minNum) in new[] { ("制造台按钮_医疗箱", 10001), ("制造台按钮_厨房", 20001), ("制造台按钮", 30001) })
         {
-            maketableBtn tier = Icon(name, home).AddComponent<maketableBtn>();
+            maketableBtn tier = Icon(home, name).AddComponent<maketableBtn>();
             tier.minNum = minNum;
             tier.主界面建筑 = home;
             tier.制造台 = workTablePanel;
@@ -120,7 +112,7 @@ public partial class MainScene
         for (int i = 0; i < 4; i++)
         {
             frames[i] = Obj("物品框" + (i + 1), productionPanel);
-            boxes[i] = Icon("box" + (i + 1), frames[i], false);
+            boxes[i] = Icon(frames[i], "box" + (i + 1), false);
             bars[i] = Obj("进度条" + (i + 1), Obj("进度" + (i + 1), frames[i], false));
         }
         production.物品框1 = frames[0];

@@ -34,6 +34,14 @@ public abstract class SceneBuilder
         return label;
     }
 
+    /// <summary>A child object holding an image, as the code loads icons into.</summary>
+    public static GameObject Icon(GameObject parent, string name, bool active = true)
+    {
+        GameObject icon = Obj(name, parent, active);
+        icon.AddComponent<Image>();
+        return icon;
+    }
+
     /// <summary>A button object whose OnClick does what the editor wired.</summary>
     public static GameObject Button(string name, GameObject parent, Action onClick)
     {
