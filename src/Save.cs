@@ -59,6 +59,7 @@ public class Save : MonoBehaviour {
         }
 
         grid.GetComponent<initItem>().bag_restore();
+        grid.GetComponent<initItem>().属性刷新();
     }
 
     /// <summary>
