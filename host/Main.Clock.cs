@@ -76,10 +76,11 @@ public partial class MainScene
         look.耳朵2 = Part(portrait, "耳朵2", out look.耳朵2ob);
         look.表情2 = Obj("表情2", portrait);
 
-        // The attribute page: stats, the six trait slots, the sound buttons.
+        // The attribute page fills its stats, the six trait slots and the sound buttons each time it opens.
         GameObject page = Obj("属性界面", canvas, false);
         GameObject skillsPage = Obj("技能界面", canvas, false);
-        zhuangtai attributes = portrait.AddComponent<zhuangtai>();
+        zhuangtai attributes = page.AddComponent<zhuangtai>();
+        portrait.AddComponent<Tap>().onClick = attributes.openBtn;
         attributes.saveob = save;
         attributes.grid = gridbag;
         attributes.状态ui = page;

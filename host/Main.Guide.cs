@@ -100,7 +100,7 @@ public partial class MainScene
     partial void LinkGuide()
     {
         // The attribute page's sound buttons: each tap flips the saved setting and swaps the pair.
-        zhuangtai page = Named("人物头像").GetComponent<zhuangtai>();
+        zhuangtai page = Named("属性界面").GetComponent<zhuangtai>();
         声音控制 pairs = page.状态ui.AddComponent<声音控制>();
         pairs.音效开启按钮 = page.音效开;
         pairs.音效关闭按钮 = page.音效关;

@@ -117,8 +117,9 @@ public class zhiye : MonoBehaviour {
         职业天赋.text ="职业属性:"+ str;
         开局携带.text = "开局携带:" + zhiye_dic[Num].item;
         List<int> skillList = fenge.str_to_int(zhiye_dic[Num].skillid);
-        // Skill unlock flags are only ever set here and never cleared, so switching roles keeps
-        // the previous role's skills until the prefs are wiped.
+        // Skill unlock flags are set here; the role shown before loses its own, so only the
+        // chosen role's skills stay.
+        if (职业选择 > 0) foreach (int id in fenge.str_to_int(zhiye_dic[职业选择].skillid)) PlayerPrefs.DeleteKey("jineng/" + id);
         for (int i = 1;i <= skillList.Count;i++){
             PlayerPrefs.SetInt("jineng/"+skillList[i-1],1);
         }
@@ -168,13 +169,17 @@ public class zhiye : MonoBehaviour {
         string str = dic1.talent;
         miaoshu.text = str;
         gameObject.SetActive(false);
+        下底框.SetActive(true);
+        始终存在.SetActive(true);
         NextUI.SetActive(true);
     }
 	
 	void Start ()
 	{
-        // This wipes every saved PlayerPrefs key each time the screen starts, which means all
-        // progress.
+        // A player who has already chosen goes on with the saved game, once everything is awake.
+        if (PlayerPrefs.GetInt("我已经选过人") == 1) { initRole(); return; }
+        // Otherwise this wipes every saved PlayerPrefs key each time the screen starts, which
+        // means all progress.
         PlayerPrefs.DeleteAll();
 		Debug.LogError("职业选择开始!!!" + gameObject.name);
 		zhiye_dic = saveob.GetComponent<InitXml>().get_zhiye_dic();
@@ -183,7 +188,9 @@ public class zhiye : MonoBehaviour {
 
     void OnEnable()
     {
-        // OnEnable repeats the wipe, so reopening this screen also resets saved data.
+        // A player who has already chosen (a revive reloads the scene) keeps the saved game.
+        if (PlayerPrefs.GetInt("我已经选过人") == 1) return;
+        // Otherwise OnEnable repeats the wipe, so reopening this screen also resets saved data.
         PlayerPrefs.DeleteAll();
         Debug.LogError("职业选择开始!!!" + gameObject.name);
         zhiye_dic = saveob.GetComponent<InitXml>().get_zhiye_dic();

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -40,22 +41,27 @@ public class ClockTests
     }
 
     [Fact]
-    public void TheAttributePageShowsEveryTraitAndTheSkills()
+    public void TheAttributePageShowsTheChosenProfessionEveryTraitAndItsSkills()
     {
         Game game = Play.NewGame(2);
-        game.Do("click 人物头像 openBtn");
+        game.Do("click 人物头像 OnClick");
+        // The father's row (zhiye row 1), not the mother's that the panel showed first.
+        Assert.Contains("体质: 6\n感知: 3\n魅力: 2\n运气: 3\n灵巧: 4", game.Do("show 属性界面"));
+        Assert.Contains("闪避: 0", game.Do("show 属性界面"));
         // The father's shadow, hair and (shown as light) eye traits; his forehead, horn and ears
         // are marked not to show.
         Assert.True(Shown("特性1") && Shown("特性2") && Shown("特性3"));
         Assert.False(Shown("特性4") || Shown("特性5") || Shown("特性6"));
-        game.Do("click 人物头像 onclickBianyi 1");
+        game.Do("click 属性界面 onclickBianyi 1");
         Assert.Contains("brief1: 爸爸的默认头发。", game.Do("show 属性界面"));
 
-        game.Do("click 人物头像 gotojineng");
+        game.Do("click 属性界面 gotojineng");
         Assert.False(Shown("属性界面"));
+        // His own skills only (1 and 2), not the mother's 3 and 4.
+        Assert.Equal("jineng/1 = 1\njineng/2 = 1", game.Do("prefs jineng/"));
         game.Do("click 技能(Clone) onclick");
         string skills = game.Do("show 技能界面");
-        Assert.Contains("等级: Lv1", skills);
+        Assert.Equal(2, skills.Split('\n').Count(l => l == "等级: Lv1"));
         Assert.Contains("技能名称: 坚韧", skills);
     }
 

@@ -108,24 +108,25 @@ public class FightTests
     }
 
     [Fact]
-    public void AFreeReviveReloadsTheGameAndWithNoneLeftTheEndGoesToTheTitle()
+    public void AFreeReviveGoesOnWithTheSavedGameAndWithNoneLeftTheEndGoesToTheTitle()
     {
         Game game = Play.NewGame(2);
         PlayerPrefs.SetInt("生命", 0);
-        PlayerPrefs.SetInt("复活次数", 2);
         game.Do("click 死亡UI fuhuo");
-        // "main" is loaded again; its profession panel wipes every saved key (zhiye.Start/OnEnable).
+        // "main" is loaded again, and the profession panel lets the chosen game go on.
         Assert.Equal(Game.MainSceneIndex, game.Scene);
-        Assert.Contains("职业名称", game.Do("show 职业界面"));
+        Assert.Equal("no active object 职业界面", game.Do("show 职业界面"));
+        Assert.Equal("1", Pref(game, "复活次数"));
+        Assert.Contains("生命文字: 500/800", game.Do("show 下底框"));
+        Assert.Contains("面包: 3", game.Do("show Gridbag"));
+        Assert.Contains("Text: 床", game.Do("show 建筑入口"));
 
-        game.Do("click 职业界面 select 2");
-        game.Do("click 职业界面 makesureSelect");
         PlayerPrefs.SetInt("生命", 0);
         PlayerPrefs.SetInt("复活次数", 3);
         game.Do("click 死亡UI fuhuo");
         Assert.Equal("3", Pref(game, "复活次数"));
         Assert.Equal("0", Pref(game, "生命"));
-        Assert.Equal("no active object 职业界面", game.Do("show 职业界面"));
+        Assert.Contains("word: 复活次数已用完", game.Do("show 提示层"));
         game.Do("click 死亡UI Btn1OnClick");
         Assert.Equal(Game.TitleSceneIndex, game.Scene);
     }

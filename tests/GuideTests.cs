@@ -96,7 +96,7 @@ public class GuideTests
     public void TheSoundButtonsFlipTheirSettingAndTheMusicSwitchStopsTheMusic()
     {
         Game game = Play.NewGame(2);
-        game.Do("click 人物头像 openBtn");
+        game.Do("click 人物头像 OnClick");
         game.Do("click 音效开 OnClick");
         Assert.Equal(2, PlayerPrefs.GetInt("音效"));
         Assert.True(Shown("音效关") && !Shown("音效开"));
