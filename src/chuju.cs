@@ -149,6 +149,15 @@ public class chuju : MonoBehaviour
 		PlayerPrefs.SetInt("厨房物品1num", PlayerPrefs.GetInt("厨房物品1num") - this.costNum);
 		PlayerPrefs.SetInt("厨房物品2num", PlayerPrefs.GetInt("厨房物品2num") - this.costNum);
 		PlayerPrefs.SetInt("厨房合成物品num", PlayerPrefs.GetInt("厨房合成物品num") + this.costNum);
+		// A used-up slot is free again: enterchufang fills a slot whose id is gone.
+		if (PlayerPrefs.GetInt("厨房物品1num") <= 0)
+		{
+			PlayerPrefs.DeleteKey("厨房物品1id");
+		}
+		if (PlayerPrefs.GetInt("厨房物品2num") <= 0)
+		{
+			PlayerPrefs.DeleteKey("厨房物品2id");
+		}
 		PlayerPrefs.SetInt("进度条", this.costTime * this.costNum);
 		this.时间ob.GetComponent<time>().addHour(this.costTime * this.costNum);
 		// costNum is reset to 0, so a second tap without raising the count cooks nothing.
@@ -387,7 +396,7 @@ public class chuju : MonoBehaviour
 			this.str_split(chujudic2.Cailiao);
 			this.材料.text = this.cailiaostr;
 		}
-		// Counts of "0" hide the slot after the combine check, even when an id is still stored.
+		// Counts of "0" hide the slot after the combine check.
 		this.show_item_combine();
 		if (this.物品1数量.text == "0")
 		{

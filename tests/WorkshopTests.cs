@@ -41,6 +41,29 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void AUsedUpSlotTakesTheNextIngredient()
+    {
+        Game game = Play.NewGame(2);
+        Open(game, "chuiju");
+        game.Do("click 生肉 showDes");
+        game.Do("click 土豆 showDes");
+        game.Do("click 厨房界面 costBtn 2");
+        game.Do("click 厨房界面 pengren");
+        game.Do("click 厨房界面 item_to_bag 合成物品");
+        game.Do("click 厨房界面 item_to_bag 物品2");
+        // The meat's slot is used up: water and the potato fill both slots again.
+        game.Do("click 矿泉水 showDes");
+        game.Do("click 土豆 showDes");
+        Assert.Contains("合成物品名: 土豆汤", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 costBtn 2");
+        game.Do("click 厨房界面 pengren");
+        game.Do("click 厨房界面 item_to_bag 合成物品");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("土豆炖肉: 2", bag);
+        Assert.Contains("土豆汤: 1", bag);
+    }
+
+    [Fact]
     public void TheKitchenBenchCraftsACanFromMeatAndIron()
     {
         Game game = Play.NewGame(2);
