@@ -246,7 +246,7 @@ public class maketable : MonoBehaviour
 			PlayerPrefs.SetInt("进度条", 1);
 			TimeOB.GetComponent<time>().addHour(tempcosttime*costNum);
 			
-			int productNum=信息条.GetComponent<maketablemsg>().productNum;
+			int productNum=信息条.GetComponent<maketablemsg>().productNum*costNum;
 			
 			合成物品.SetActive(true);
 			合成物品.GetComponent<itemget>().productId=tempProductId;

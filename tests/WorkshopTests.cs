@@ -83,6 +83,21 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void EachBatchGivesItsProduct()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("消灭怪物数量", 10);
+        game.Do("click 制造台按钮_厨房 OnClick");
+        // Two batches of the first row, 罐头X1: 生肉x2 and 铁片x2 give 罐头x2.
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 btnNewItem");
+        game.Do("click 制造产物 onClick");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("罐头: 2", bag);
+        Assert.Contains("铁片: 1", bag);
+    }
+
+    [Fact]
     public void AProductionBoxGivesItsProductOnlyOnceItsHoursHavePassed()
     {
         Game game = Play.NewGame(2);
