@@ -232,6 +232,7 @@ public class time : MonoBehaviour {
             商人按钮.SetActive(false);
             商人模型.SetActive(false);
             商人OB.GetComponent<shangrenMsg>().shangrenId = 0;
+            PlayerPrefs.DeleteKey("shangrenid");
         }
 
 

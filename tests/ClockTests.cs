@@ -40,6 +40,19 @@ public class ClockTests
     }
 
     [Fact]
+    public void ADayWithoutATraderKeepsTheButtonHiddenAtHome()
+    {
+        Game game = Play.NewGame(2);
+        game.Do("click 活过的天数 addHour 24");
+        Assert.True(Shown("商人按钮"));
+        // Day 3 has no trader; coming back from the bed redraws the home screen.
+        game.Do("click 活过的天数 addHour 24");
+        game.Do("click 建筑入口 bed");
+        game.Do("click 床界面 btnBack");
+        Assert.False(Shown("商人按钮"));
+    }
+
+    [Fact]
     public void TheAttributePageShowsEveryTraitAndTheSkills()
     {
         Game game = Play.NewGame(2);
