@@ -175,7 +175,8 @@ public class shangrenpre : MonoBehaviour {
 
     /// <summary>
     /// Return codes: 3 means no good is selected, 1 means the items were placed, 0 means all four
-    /// slots hold other items. A matching slot stacks onto its count before any free slot is used.
+    /// slots hold other items or the offer would pass what the player holds. A matching slot
+    /// stacks onto its count before any free slot is used.
     /// </summary>
     public int bag_to_shangrenpre(int itemID, int itemNum)
     {
@@ -188,8 +189,11 @@ public class shangrenpre : MonoBehaviour {
 
         List<int> sellList = fenge.str_to_int(shangren.demand);
         int isOk = 0;
+        // What the player holds, as jiaoyi's costItem takes it: the bag, then the box.
+        int held = this.gridbag.GetComponent<initItem>().getItemNum(this.saveob.GetComponent<InitXml>().get_itemdic()[itemID].Name);
         if (this.ob1.activeSelf ==true && this.ob1ID == itemID)
         {
+            if (ob1num + itemNum > held) return 0;
             ob1num += itemNum; isOk = 1;
             show();
             return isOk;
@@ -197,18 +201,21 @@ public class shangrenpre : MonoBehaviour {
 
         if (this.ob2.activeSelf == true && this.ob2ID == itemID)
         {
+            if (ob2num + itemNum > held) return 0;
             ob2num += itemNum; isOk = 1;
             show();
             return isOk;
         }
         if (this.ob3.activeSelf == true && this.ob3ID == itemID)
         {
+            if (ob3num + itemNum > held) return 0;
             ob3num += itemNum; isOk = 1;
             show();
             return isOk;
         }
         if (this.ob4.activeSelf == true && this.ob4ID == itemID)
         {
+            if (ob4num + itemNum > held) return 0;
             ob4num += itemNum; isOk = 1;
             show();
             return isOk;

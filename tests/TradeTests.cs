@@ -62,6 +62,15 @@ public class TradeTests
     }
 
     [Fact]
+    public void AnOfferStopsAtWhatThePlayerHolds()
+    {
+        Game game = AtTheTrader();
+        game.Do("click 商人UI_交易前 selectGoods 0");
+        for (int i = 0; i < 4; i++) game.Do("click 面包 showDes");
+        Assert.Contains("OB1数量: 3", game.Do("show 商人UI"));
+    }
+
+    [Fact]
     public void TakeAllEmptiesBothSlots()
     {
         Game game = AtTheTrader();
