@@ -41,6 +41,29 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void AUsedUpSlotTakesTheNextIngredient()
+    {
+        Game game = Play.NewGame(2);
+        Open(game, "chuiju");
+        game.Do("click 生肉 showDes");
+        game.Do("click 土豆 showDes");
+        game.Do("click 厨房界面 costBtn 2");
+        game.Do("click 厨房界面 pengren");
+        game.Do("click 厨房界面 item_to_bag 合成物品");
+        game.Do("click 厨房界面 item_to_bag 物品2");
+        // The meat's slot is used up: water and the potato fill both slots again.
+        game.Do("click 矿泉水 showDes");
+        game.Do("click 土豆 showDes");
+        Assert.Contains("合成物品名: 土豆汤", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 costBtn 2");
+        game.Do("click 厨房界面 pengren");
+        game.Do("click 厨房界面 item_to_bag 合成物品");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("土豆炖肉: 2", bag);
+        Assert.Contains("土豆汤: 1", bag);
+    }
+
+    [Fact]
     public void TheKitchenBenchCraftsACanFromMeatAndIron()
     {
         Game game = Play.NewGame(2);
@@ -57,6 +80,21 @@ public class WorkshopTests
         Assert.Contains("生肉: 1", bag);
         Assert.Contains("铁片: 2", bag);
         Assert.Equal(later, game.Do("prefs hour"));
+    }
+
+    [Fact]
+    public void EachBatchGivesItsProduct()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("消灭怪物数量", 10);
+        game.Do("click 制造台按钮_厨房 OnClick");
+        // Two batches of the first row, 罐头X1: 生肉x2 and 铁片x2 give 罐头x2.
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 btnNewItem");
+        game.Do("click 制造产物 onClick");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("罐头: 2", bag);
+        Assert.Contains("铁片: 1", bag);
     }
 
     [Fact]
