@@ -506,7 +506,7 @@ public class initItem : MonoBehaviour
                                 temp.GetComponent<item>().count = temp.GetComponent<item>().count - 1;
                                 temp.GetComponent<item>().耐久临时 = PlayerPrefs.GetInt("bag_item_" + i + "_naijiu");
 
-                                temp.GetComponent<item>().showDes();
+                                temp.GetComponent<item>().showDes3();
 
                                 if (temp.GetComponent<item>().count == 0)
                                 {
@@ -522,7 +522,7 @@ public class initItem : MonoBehaviour
 
                             PlayerPrefs.SetInt("bag_item_" + i + "_naijiu", temp.GetComponent<item>().耐久临时);
                             PlayerPrefs.SetInt("bag_item_" + i + "_count", temp.GetComponent<item>().count);
-                            temp.GetComponent<item>().showDes();
+                            temp.GetComponent<item>().showDes3();
                         }
                         else
                         {
@@ -558,7 +558,7 @@ public class initItem : MonoBehaviour
                                     PlayerPrefs.GetInt("bag_item_" + i + "_count");
                                 temp.GetComponent<item>().耐久临时 =
                                     PlayerPrefs.GetInt("bag_item_" + i + "_naijiu");
-                                temp.GetComponent<item>().showDes();
+                                temp.GetComponent<item>().showDes3();
                                 if (temp.GetComponent<item>().count == 0)
                                 {
                                     DestroyImmediate(temp);
@@ -576,7 +576,7 @@ public class initItem : MonoBehaviour
                                         string.Empty + temp.GetComponent<item>().耐久临时 + "/" +
                                         temp.GetComponent<item>().耐久;
 
-                                temp.GetComponent<item>().showDes();
+                                temp.GetComponent<item>().showDes3();
                             }
 
                             if (itemid > 0)

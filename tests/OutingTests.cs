@@ -170,6 +170,21 @@ public class OutingTests
     }
 
     [Fact]
+    public void GatheringWithTheRoomsToolWearsItAndKeepsItInTheBag()
+    {
+        Game game = Morning();
+        PlayerPrefs.SetInt("job/mapIds/4", 1);
+        OpenMap(game);
+        Travel(game, "警察局");
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        // The 木棒, kit slot 7, loses 1 of its 50 耐久.
+        Assert.Equal(49, Pref(game, "bag_item_7_naijiu"));
+        Assert.Contains("木棒: 1", game.Do("show Gridbag"));
+        Assert.True(Total(game.Do("show 采集ui")) > 0);
+        Assert.DoesNotContain("6001", game.Do("prefs 关卡/物品IDstr"));
+    }
+
+    [Fact]
     public void AQuestWaitsForItsPredecessor()
     {
         Game game = Morning();
