@@ -75,7 +75,7 @@ public class GameManager : MonoBehaviour
 		// Every bag entry with this name is selected and then used.
 		foreach ( Transform item in grid.transform ) {
 			if ( item.name == "战地药包" ) {
-				select ( item.transform.gameObject ) ;
+				SelectItem = item.transform.gameObject ;
 				useItem () ;
 			}
 		}

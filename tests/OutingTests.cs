@@ -114,6 +114,18 @@ public class OutingTests
     }
 
     [Fact]
+    public void TheMedkitInARegionHealsInsteadOfStoringThePack()
+    {
+        Game game = InSupermarket();
+        PlayerPrefs.SetInt("生命", 500);
+        game.Do("click 医疗箱 OnClick");
+        // Row 5001: Atribute="6:200".
+        Assert.Equal(700, Pref(game, "生命"));
+        Assert.Equal("tx: X0", game.Do("show 医疗箱"));
+        Assert.DoesNotContain("5001", game.Do("prefs 关卡/物品IDstr"));
+    }
+
+    [Fact]
     public void AQuestsFightOpensInItsMonstersRoom()
     {
         Game game = InSupermarket();
