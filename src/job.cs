@@ -305,8 +305,7 @@ public class job : MonoBehaviour {
     {
 
         string ss = string.Empty;
-        // Starts empty, so the shortage check below never triggers and option 2 always completes.
-        List<string> s = new List<string>();
+        List<string> s = buzu();
         for(var i = 0; i < s.Count; i ++)
         {
             ss += s[i];

@@ -18,16 +18,16 @@ public class OutingTests
     }
 
     /// <summary>A new game at 8 in the morning (the night's random encounters stay out of the way).</summary>
-    static Game Morning()
+    static Game Morning(int profession = 2)
     {
-        Game game = Play.NewGame(2);
+        Game game = Play.NewGame(profession);
         PlayerPrefs.SetInt("hour", 8);
         return game;
     }
 
-    static Game InSupermarket()
+    static Game InSupermarket(int profession = 2)
     {
-        Game game = Morning();
+        Game game = Morning(profession);
         OpenMap(game);
         Travel(game, "超市");
         return game;
@@ -111,6 +111,24 @@ public class OutingTests
         Assert.Contains("子弹: 10", bag);
         Assert.Equal(1, Pref(game, "bag_item_1_count"));
         Assert.Equal(1, Pref(game, "job/14"));
+    }
+
+    [Fact]
+    public void AQuestsAttributeTestRewardsOnlyTheProfessionThatMeetsIt()
+    {
+        // Job 14 asks for 体质5: the mother has 3, the father 6.
+        Game mother = InSupermarket(1);
+        mother.Do("click 任务模板(Clone) 任务");
+        mother.Do("click 小地图任务ui doneJob2");
+        Assert.Contains("word: 体质不足", mother.Do("show 提示层"));
+        Assert.Equal("no active object 任务奖励UI", mother.Do("show 任务奖励UI"));
+        Assert.Equal(0, Pref(mother, "job/14"));
+
+        Game father = InSupermarket(2);
+        father.Do("click 任务模板(Clone) 任务");
+        father.Do("click 小地图任务ui doneJob2");
+        Assert.Contains("npcdes: 你帮老王把物资搬进了安全的仓库，他送给你一些物资。", father.Do("show 任务奖励UI"));
+        Assert.Equal(1, Pref(father, "job/14"));
     }
 
     [Fact]
