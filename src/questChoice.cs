@@ -113,7 +113,7 @@ public class questChoice : MonoBehaviour {
 	/// <summary>
 	/// Ignored when the battle object is inactive. Every field matching the correct answer gets a
 	/// tick, then a right answer attacks, a wrong one records the question and chosen answer in the
-	/// book and misses.
+	/// book and the wrong-answer list, and misses.
 	/// </summary>
 	public void answer(Text Tx)
 	{
@@ -151,6 +151,9 @@ public class questChoice : MonoBehaviour {
 				num = 4;
 			}
 			BookOb.GetComponent<book> ().insert (tempIndex, num);
+			int cishu = PlayerPrefs.GetInt ("错误次数");
+			PlayerPrefs.SetString ("wrongwords" + cishu, wenti + "," + daan1 + "," + daan2 + "," + daan3 + "," + daan4 + "," + new List<int> (dati_dic.Keys).IndexOf (tempIndex));
+			PlayerPrefs.SetInt ("错误次数", cishu + 1);
 			StartCoroutine (cuowu ());
 		}
 	}

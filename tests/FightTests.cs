@@ -86,6 +86,22 @@ public class FightTests
     }
 
     [Fact]
+    public void TheWrongAnswerListShowsEachWronglyAnsweredQuestion()
+    {
+        Game game = Fight(2);
+        var questions = new List<string>();
+        for (int i = 0; i < 2; i++)
+        {
+            (string question, string label, _) = Ask(game, false);
+            questions.Add(question);
+            game.Do("click 答题 answer " + label);
+            game.Do("wait 6");
+        }
+        game.Do("click 错题本按钮 OnClick");
+        Assert.Contains("错题列表: 1." + questions[0] + "\n  2." + questions[1], game.Do("show 错题本"));
+    }
+
+    [Fact]
     public void DyingShowsTheDeathPanelAndDiamondsBuyLifeBack()
     {
         // Room 16: 尸王 strikes first; with no 闪避 the player never dodges.
