@@ -113,8 +113,8 @@ public class time : MonoBehaviour {
         int min_cunchu = PlayerPrefs.GetInt("minute");
         min_cunchu = min_cunchu + min_temp;
 
-        // Carry happens only above 60, so a stored value of exactly 60 stays as 60 minutes.
-        if (min_cunchu > 60)
+        // Carries an hour at 60 or more.
+        if (min_cunchu >= 60)
         {
             min_cunchu = min_cunchu - 60;
             hour_temp = hour_temp + 1;

@@ -165,8 +165,9 @@ public class OutingTests
         string box = game.Do("prefs box_item");
         Assert.Contains("= 1001|3", box);
         Assert.Contains("= 6001|1", box);
-        // 1h35m on the way, then the shelter's hour.
-        Assert.Equal(hour + 2, Pref(game, "hour"));
+        // 1h35m on the way from 10:25 ends on the hour, then the shelter's hour.
+        Assert.Equal(hour + 3, Pref(game, "hour"));
+        Assert.Equal(0, Pref(game, "minute"));
     }
 
     [Fact]
