@@ -18,16 +18,16 @@ public class OutingTests
     }
 
     /// <summary>A new game at 8 in the morning (the night's random encounters stay out of the way).</summary>
-    static Game Morning()
+    static Game Morning(int profession = 2)
     {
-        Game game = Play.NewGame(2);
+        Game game = Play.NewGame(profession);
         PlayerPrefs.SetInt("hour", 8);
         return game;
     }
 
-    static Game InSupermarket()
+    static Game InSupermarket(int profession = 2)
     {
-        Game game = Morning();
+        Game game = Morning(profession);
         OpenMap(game);
         Travel(game, "超市");
         return game;
@@ -114,6 +114,36 @@ public class OutingTests
     }
 
     [Fact]
+    public void AQuestsAttributeTestRewardsOnlyTheProfessionThatMeetsIt()
+    {
+        // Job 14 asks for 体质5: the mother has 3, the father 6.
+        Game mother = InSupermarket(1);
+        mother.Do("click 任务模板(Clone) 任务");
+        mother.Do("click 小地图任务ui doneJob2");
+        Assert.Contains("word: 体质不足", mother.Do("show 提示层"));
+        Assert.Equal("no active object 任务奖励UI", mother.Do("show 任务奖励UI"));
+        Assert.Equal(0, Pref(mother, "job/14"));
+
+        Game father = InSupermarket(2);
+        father.Do("click 任务模板(Clone) 任务");
+        father.Do("click 小地图任务ui doneJob2");
+        Assert.Contains("npcdes: 你帮老王把物资搬进了安全的仓库，他送给你一些物资。", father.Do("show 任务奖励UI"));
+        Assert.Equal(1, Pref(father, "job/14"));
+    }
+
+    [Fact]
+    public void TheMedkitInARegionHealsInsteadOfStoringThePack()
+    {
+        Game game = InSupermarket();
+        PlayerPrefs.SetInt("生命", 500);
+        game.Do("click 医疗箱 OnClick");
+        // Row 5001: Atribute="6:200".
+        Assert.Equal(700, Pref(game, "生命"));
+        Assert.Equal("tx: X0", game.Do("show 医疗箱"));
+        Assert.DoesNotContain("5001", game.Do("prefs 关卡/物品IDstr"));
+    }
+
+    [Fact]
     public void AQuestsFightOpensInItsMonstersRoom()
     {
         Game game = InSupermarket();
@@ -135,8 +165,9 @@ public class OutingTests
         string box = game.Do("prefs box_item");
         Assert.Contains("= 1001|3", box);
         Assert.Contains("= 6001|1", box);
-        // 1h35m on the way, then the shelter's hour.
-        Assert.Equal(hour + 2, Pref(game, "hour"));
+        // 1h35m on the way from 10:25 ends on the hour, then the shelter's hour.
+        Assert.Equal(hour + 3, Pref(game, "hour"));
+        Assert.Equal(0, Pref(game, "minute"));
     }
 
     [Fact]
@@ -167,6 +198,21 @@ public class OutingTests
         Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
         Assert.Equal("no active object 采集ui", game.Do("show 采集ui"));
         Assert.Equal(hour, Pref(game, "hour"));
+    }
+
+    [Fact]
+    public void GatheringWithTheRoomsToolWearsItAndKeepsItInTheBag()
+    {
+        Game game = Morning();
+        PlayerPrefs.SetInt("job/mapIds/4", 1);
+        OpenMap(game);
+        Travel(game, "警察局");
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        // The 木棒, kit slot 7, loses 1 of its 50 耐久.
+        Assert.Equal(49, Pref(game, "bag_item_7_naijiu"));
+        Assert.Contains("木棒: 1", game.Do("show Gridbag"));
+        Assert.True(Total(game.Do("show 采集ui")) > 0);
+        Assert.DoesNotContain("6001", game.Do("prefs 关卡/物品IDstr"));
     }
 
     [Fact]
