@@ -66,6 +66,8 @@ public partial class MainScene
         research.Gridbag = gridbag;
         research.时间ob = clockObject;
         research.MyList = new List<GameObject>();
+        // Back to what it covered: the box, when the box opened it, else the shelter's screen.
+        Button("返回", researchPanel, () => { researchPanel.SetActive(false); (boxPanel.activeSelf ? home : boxPanel).SetActive(true); });
         for (int i = 1; i <= 4; i++)
         {
             GameObject bar = Obj("科技条" + i, list, false);

@@ -78,6 +78,7 @@ public partial class MainScene
         recipe.所需材料 = Label(row, "所需材料");
         recipe.描述内容 = Label(row, "描述内容");
         workTable.制造台信息条 = row;
+        Button("返回", workTablePanel, () => { workTablePanel.SetActive(false); home.SetActive(true); });
 
         // The tiers, each opening its id range once enough zombies are killed: the med box, the
         // kitchen bench and the make table.

@@ -128,7 +128,7 @@ public partial class MainScene : SceneBuilder
         clock.jijieTx = Label(clockObject, "jijieTx");
         clock.shichenTx = Label(clockObject, "shichenTx");
         gameManager.timeOB = clockObject;
-        // A trader's day shows the trader's button; a new day shows its popup.
+        // A trader's day shows the trader's button; a new day shows its popup, which its 关闭 closes.
         clock.商人按钮 = Obj("商人按钮", clockObject, false);
         clock.商人OB = Obj("商人OB", clock.商人按钮);
         shangrenMsg trader = clock.商人OB.AddComponent<shangrenMsg>();
@@ -140,6 +140,7 @@ public partial class MainScene : SceneBuilder
         newDay.daytx = Label(clock.第几天UI, "daytx");
         newDay.des = Label(clock.第几天UI, "des");
         newDay.shangrenDes = Label(clock.第几天UI, "shangrenDes");
+        Button("关闭", clock.第几天UI, () => clock.第几天UI.SetActive(false));
         home = Obj("主界面的建筑", canvas, false);
 
         professionPanel = Obj("职业界面", canvas);
