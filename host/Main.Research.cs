@@ -32,6 +32,7 @@ public partial class MainScene
         row.des = Label(weaponRow, "武器描述");
         row.Icon = Icon(weaponRow, "图标");
         equipment.bannerWeapon = weaponRow;
+        equipment.grid.AddComponent<RowNames>().label = r => r.GetComponent<bannerWeapon>().name.text;
         // The panel is hidden, so its buttons call openUI (at home) and openUI2 (in battle).
         Button("装备按钮", home, equipment.openUI);
 

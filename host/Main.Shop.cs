@@ -15,15 +15,6 @@ public partial class MainScene
     protected baoshiku gems;
     protected showgift gift;
 
-    /// <summary>The screen is read as text: each shop entry is named after its row, which the player reads.</summary>
-    class ShopRowNames : MonoBehaviour
-    {
-        void Update()
-        {
-            foreach (Transform row in transform) row.name = row.GetComponent<shoppingitem>().name;
-        }
-    }
-
     static readonly int[] PackAmounts = { 60, 300, 980 };
 
     partial void BuildShop()
@@ -41,7 +32,8 @@ public partial class MainScene
         shop.shop = Obj("商品", shopObject);
         shop.gridShop = Obj("商品列表", shop.shop);
         grids.Add(shop.gridShop);
-        shop.gridShop.AddComponent<ShopRowNames>();
+        // Each entry is named after its product, which 商品名 shows once picked (its label lists the contents).
+        shop.gridShop.AddComponent<RowNames>().label = r => r.GetComponent<shoppingitem>().name;
         shop.商品名 = Label(shop.shop, "商品名");
         shop.购买价格 = Label(shop.shop, "购买价格");
         shop.shopItemDes = Label(shop.shop, "shopItemDes");

@@ -78,6 +78,7 @@ public partial class MainScene
         recipe.所需材料 = Label(row, "所需材料");
         recipe.描述内容 = Label(row, "描述内容");
         workTable.制造台信息条 = row;
+        workTableGrid.AddComponent<RowNames>().label = r => r.GetComponent<maketablemsg>().物品名字.text;
         Button("返回", workTablePanel, () => { workTablePanel.SetActive(false); home.SetActive(true); });
 
         // The tiers, each opening its id range once enough zombies are killed: the med box, the
@@ -136,6 +137,7 @@ public partial class MainScene
         product.周期 = Label(row, "周期");
         product.描述内容 = Label(row, "描述内容");
         production.牧场信息条 = row;
+        productionGrid.AddComponent<RowNames>().label = r => r.GetComponent<muchangmsg>().物品名字.text;
     }
 
     partial void LinkWorkshops()

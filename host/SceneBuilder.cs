@@ -119,6 +119,22 @@ public class Tap : MonoBehaviour
     public void OnClick() { onClick(); }
 }
 
+/// <summary>
+/// A list that the code fills with copies of a prefab, each named "&lt;prefab&gt;(Clone)": each
+/// such row is named after the label the player reads on it, so a click by name reaches it. A row
+/// that the code names itself keeps its name.
+/// </summary>
+public class RowNames : MonoBehaviour
+{
+    public Func<Transform, string> label;
+
+    void Update()
+    {
+        foreach (Transform row in transform)
+            if (row.name.EndsWith("(Clone)")) row.name = label(row);
+    }
+}
+
 static class TransformExtensions
 {
     public static Transform root(this Transform t)

@@ -85,16 +85,15 @@ public class ResearchTests
     public void PickingAWeaponTechOnTheEquipmentPanelSetsTheKeyTheFightReads()
     {
         Game game = Play.NewGame(2);
-        // 木棒术 was researched and picked before.
+        // 木棒术 was researched; the fists are picked until another row is.
         PlayerPrefs.SetInt("/keji/2", 1);
-        PlayerPrefs.SetInt("科技近战", 3);
         game.Do("click 装备按钮 OnClick");
         string panel = game.Do("show 当前装备");
         Assert.Contains("武器名: 拳头", panel);
         Assert.Contains("武器名: 木棒术", panel);
-        // The first row is the fists.
-        game.Do("click bannerWeapon(Clone) OnClick");
         Assert.Equal(1, Pref("科技近战"));
+        game.Do("click 木棒术 OnClick");
+        Assert.Equal(3, Pref("科技近战"));
     }
 
     [Fact]

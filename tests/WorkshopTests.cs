@@ -65,7 +65,7 @@ public class WorkshopTests
         Game game = Play.NewGame(2);
         Open(game, "nongtian");
         // The distiller's only recipe: 矿泉水x1 and 木头x1 give 蒸馏水x2 or x1 after 6 hours.
-        game.Do("click 牧场信息条(Clone) setBtn");
+        game.Do("click 蒸馏净水 setBtn");
         string box = game.Do("prefs 农田/box1/cailiao");
         Assert.Contains("农田/box1/cailiao1_num_product = 2", box);
         Assert.Contains("农田/box1/cailiao2_num_product = 1", box);
@@ -98,7 +98,7 @@ public class WorkshopTests
         Assert.Equal(now, game.Do("prefs hour"));
         // The wine barrel's first recipe, 酿果酒, needs 苹果x3: nothing is queued.
         Open(game, "niangjiutong");
-        game.Do("click 牧场信息条(Clone) setBtn");
+        game.Do("click 酿果酒 setBtn");
         Assert.Equal("", game.Do("prefs 酿酒桶/"));
     }
 
