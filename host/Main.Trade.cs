@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The trade: the trader's screen 商人UI with its pre-trade panel (shangrenpre, the goods,
 /// the four offer slots and the stock list) and its after-trade panel (shangren), the clock's trader
-/// 商人OB, and the market 集市 with its four traders.
+/// button 商人按钮, and the market 集市 with its four traders.
 /// </summary>
 public partial class MainScene
 {

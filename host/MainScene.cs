@@ -128,9 +128,9 @@ public partial class MainScene : SceneBuilder
         clock.jijieTx = Label(clockObject, "jijieTx");
         clock.shichenTx = Label(clockObject, "shichenTx");
         gameManager.timeOB = clockObject;
-        // A trader's day shows the trader's button; a new day shows its popup, which its 关闭 closes.
-        clock.商人按钮 = Obj("商人按钮", clockObject, false);
-        clock.商人OB = Obj("商人OB", clock.商人按钮);
+        // A trader's day shows the trader's button, which opens his trade (shangrenMsg, hiding
+        // itself, as on the market's stalls); a new day shows its popup, which its 关闭 closes.
+        clock.商人OB = clock.商人按钮 = Obj("商人按钮", clockObject, false);
         shangrenMsg trader = clock.商人OB.AddComponent<shangrenMsg>();
         trader.saveob = save;
         trader.grid = gridbag;

@@ -7,7 +7,7 @@ public class TradeTests
     {
         Game game = Play.NewGame(2);
         game.Do("click 活过的天数 addHour 24");
-        game.Do("click 商人OB btnOnClick");
+        game.Do("click 商人按钮 btnOnClick");
         return game;
     }
 
