@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -74,7 +75,8 @@ public abstract class SceneBuilder
     /// <summary>
     /// Fills each unwired object field of the game's components with a blank child named after
     /// the field, holding the field's component type; components made so are filled in turn, to
-    /// a small depth.
+    /// a small depth. A field that the game's own code assigns is set at run time: it stays empty,
+    /// as a scene leaves it.
     /// </summary>
     public void FillUnwired()
     {
@@ -96,7 +98,7 @@ public abstract class SceneBuilder
                     }
                     bool isComponent = typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract;
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !(isComponent || ft == typeof(GameObject))
-                        || (UnityEngine.Object)f.GetValue(c) != null) continue;
+                        || (UnityEngine.Object)f.GetValue(c) != null || assigned.Contains(f)) continue;
                     GameObject blank = Obj(f.Name, grids.Contains(c.gameObject) ? c.transform.parent?.gameObject : c.gameObject);
                     if (ft == typeof(GameObject)) { f.SetValue(c, blank); continue; }
                     Component nc = ft.IsAssignableFrom(typeof(RectTransform)) ? blank.transform : (Component)Activator.CreateInstance(ft, true);
@@ -105,6 +107,36 @@ public abstract class SceneBuilder
                     queue.Enqueue((nc, depth + 1));
                 }
         }
+    }
+
+    /// <summary>The fields that the game's methods store to (stfld in their code); constructors' field initializers aside.</summary>
+    static readonly HashSet<FieldInfo> assigned = AssignedFields();
+
+    static HashSet<FieldInfo> AssignedFields()
+    {
+        var opcodes = typeof(OpCodes).GetFields().Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+        var fields = new HashSet<FieldInfo>();
+        const BindingFlags all = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        foreach (MethodInfo m in typeof(InitXml).Assembly.GetTypes().SelectMany(t => t.GetMethods(all)))
+        {
+            byte[] il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+            for (int i = 0; i < il.Length;)
+            {
+                OpCode op = opcodes[il[i] == 0xFE ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
+                i += op.Size;
+                if (op == OpCodes.Stfld) fields.Add(m.Module.ResolveField(BitConverter.ToInt32(il, i)));
+                i += op.OperandType switch
+                {
+                    OperandType.InlineNone => 0,
+                    OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                    OperandType.InlineVar => 2,
+                    OperandType.InlineI8 or OperandType.InlineR => 8,
+                    OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i),
+                    _ => 4,
+                };
+            }
+        }
+        return fields;
     }
 }
 
