@@ -56,11 +56,11 @@ public partial class MainScene
         GameObject open = Button("教程按钮", bar, tutorial.open);
         Translated(open, "Text", "教程", true);
 
-        // About: its body text is not in the lan table.
+        // About: its body is a plain label, as its text is not in the lan table.
         GameObject aboutPanel = Obj("关于我们", canvas, false);
         aboutUs about = aboutPanel.AddComponent<aboutUs>();
         Translated(aboutPanel, "标题", "关于我们", false);
-        Translated(aboutPanel, "正文", "一家小小的独立游戏工作室。", false);
+        Label(aboutPanel, "正文", "一家小小的独立游戏工作室。");
         open = Button("关于我们按钮", bar, about.openUI);
         Translated(open, "Text", "关于我们", true);
 

@@ -81,13 +81,13 @@ public class GuideTests
     }
 
     [Fact]
-    public void ALabelMissingFromTheLanTableIsBlanked()
+    public void AboutShowsItsTextAndCloses()
     {
         Game game = Play.NewGame(2);
         game.Do("click 关于我们按钮 OnClick");
         string[] about = Lines(game.Do("show 关于我们"));
         Assert.Contains("标题: 关于我们", about);
-        Assert.Contains("正文: ", about);
+        Assert.Contains("正文: 一家小小的独立游戏工作室。", about);
         game.Do("click 关于我们 closeUI");
         Assert.False(Shown("关于我们"));
     }
