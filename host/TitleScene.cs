@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Build index 0: the title screen with its start button and loader, the story pages that load
-/// the main scene, and the walking zombie.
+/// the main scene (or its button 跳过, which wipes the save first), and the walking zombie.
 /// </summary>
 public class TitleScene : SceneBuilder
 {
@@ -28,5 +28,8 @@ public class TitleScene : SceneBuilder
         pages.ui2 = Obj("故事2", story, false);
         Label(pages.ui2, "文字", "为了孩子，你必须活下去。");
         pages.ui3 = Obj("故事3", story, false);
+        // The story's button that goes straight to the game, wiping the save.
+        tomainUI skip = Obj("跳过", story).AddComponent<tomainUI>();
+        Label(skip.gameObject, "文字", "跳过");
     }
 }
