@@ -32,6 +32,7 @@ public partial class MainScene
         row.des = Label(weaponRow, "武器描述");
         row.Icon = Icon(weaponRow, "图标");
         equipment.bannerWeapon = weaponRow;
+        equipment.grid.AddComponent<RowNames>().label = r => r.GetComponent<bannerWeapon>().name.text;
         // The panel is hidden, so its buttons call openUI (at home) and openUI2 (in battle).
         Button("装备按钮", home, equipment.openUI);
 
@@ -66,6 +67,8 @@ public partial class MainScene
         research.Gridbag = gridbag;
         research.时间ob = clockObject;
         research.MyList = new List<GameObject>();
+        // Back to what it covered: the box, when the box opened it, else the shelter's screen.
+        Button("返回", researchPanel, () => { researchPanel.SetActive(false); (boxPanel.activeSelf ? home : boxPanel).SetActive(true); });
         for (int i = 1; i <= 4; i++)
         {
             GameObject bar = Obj("科技条" + i, list, false);
