@@ -62,6 +62,22 @@ public class caiji : MonoBehaviour {
 		// Fenzu values from 1000 to 1999 pick a random subset of distinct drops. Any other value
 		// uses fixed chances per slot.
 		if (fenzu >= 1000 && fenzu < 2000) {
+			string tiliStr = mapdic.needPropertType;
+			int tili = str_split_int_tili (tiliStr);
+			Debug.LogError ("tili===="+tili+"PlayerPrefs.GetInt (体力)"+PlayerPrefs.GetInt ("体力"));
+			// Stamina must be strictly greater than the cost. Having exactly the cost counts as
+			// too little. A refused gather drops nothing and spends no time.
+			if (tili < PlayerPrefs.GetInt ("体力")) {
+				int now = PlayerPrefs.GetInt ("体力");
+				PlayerPrefs.SetInt ("体力", now - tili);
+			} else {
+				if (fenge.checklan () == "en") {
+					fenge.tishi ("Physical deficiency!");
+				} else {
+					fenge.tishi ("体力不足，无法采集!");
+				}
+				return;
+			}
 			//随机排序0，1，2，3值的数组
 			List<int> asList_1 = new List<int>();
 			if(构建_物品ID列表.Count >= 1)
@@ -82,10 +98,8 @@ public class caiji : MonoBehaviour {
 			}
 			//生成一个掉落物品的list集
 			List<int> ls = new List<int>();
-			// The exclusive upper bound means at most Count-1 items drop. With 4 candidates it
-			// picks 1 to 3, so the fourth branch below is not reached, and with 1 candidate it
-			// picks none.
-			int change_temp = UnityEngine.Random.Range(1, asList_1.Count);
+			// From 1 to all of the candidates drop.
+			int change_temp = UnityEngine.Random.Range(1, asList_1.Count + 1);
 			for(int i = 0;i < change_temp;i++)
 			{
 				Debug.LogError("i=="+i);
@@ -104,8 +118,12 @@ public class caiji : MonoBehaviour {
 				ob1num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[0]]);
 				ob1numtxt.text = ob1num+"";
 
-				List<int> lt = mapdic.TotalList;
-				mapdic.TotalList = lt;
+				List<int> lt = 构建_物品ID列表;
+				List<int> lt_total = mapdic.TotalList;
+				int index = lt.IndexOf (ob1ID);
+				lt_total[index] = lt_total[index] - ob1num;
+
+				mapdic.TotalList = lt_total;
 				mapxiao_dic[ID] = mapdic;
 				drop (ob1, ob1ID,ob1num);
 			}
@@ -170,26 +188,7 @@ public class caiji : MonoBehaviour {
 			PlayerPrefs.SetString ("smallmap/" + ID + "/作物数", tot);
 			saveob.GetComponent<InitXml> ().mapxiao_dic = mapxiao_dic;
 			GameObject go = GameObject.Find ("活过的天数");
-			// Time is advanced and the cache is written back before stamina is checked, so a
-			// failed attempt still costs time and still keeps the drops already shown.
 			go.GetComponent<time> ().addHour (mapdic.perActionNeedTime);
-
-			string tiliStr = mapdic.needPropertType;
-			int tili = str_split_int_tili (tiliStr);
-			Debug.LogError ("tili===="+tili+"PlayerPrefs.GetInt (体力)"+PlayerPrefs.GetInt ("体力"));
-			// Stamina must be strictly greater than the cost. Having exactly the cost counts as
-			// too little.
-			if (tili < PlayerPrefs.GetInt ("体力")) {
-				int now = PlayerPrefs.GetInt ("体力");
-				PlayerPrefs.SetInt ("体力", now - tili);
-			} else {
-				if (fenge.checklan () == "en") {
-					fenge.tishi ("Physical deficiency!");
-				} else {
-					fenge.tishi ("体力不足，无法采集!");
-				}
-				return;
-			}
 		} else {
 			int 物品数量 =构建_物品数量列表.Count;
 			int 掉落数 = 0;

@@ -182,6 +182,17 @@ public class OutingTests
         Assert.Equal(8, Pref(game, "体力"));
         Assert.Equal(hour, Pref(game, "hour"));
         Assert.Contains("name: 停车场草丛", game.Do("show 冒险界面"));
+
+        // 30 is enough for the room (2 hours and 8), but leaves 2 for the gathering's 8: nothing drops.
+        PlayerPrefs.SetInt("体力", 30);
+        int bag = Total(game.Do("show Gridbag"));
+        Assert.Equal("", game.Do("click 采集物模板(Clone) 采集"));
+        Assert.Contains("word: 体力不足，无法采集!", game.Do("show 提示层"));
+        Assert.Equal(0, Total(game.Do("show 采集ui")));
+        game.Do("click 采集ui 全部拾取");
+        Assert.Equal(bag, Total(game.Do("show Gridbag")));
+        Assert.Equal(hour + 2, Pref(game, "hour"));
+        Assert.Equal("", game.Do("prefs smallmap/5/作物数"));
     }
 
     [Fact]
@@ -236,10 +247,10 @@ public class OutingTests
         string[] kinds = { "木头", "草药", "蘑菇" };
         int[] stock = { 30, 20, 20 };
         string click = "click 采集物模板(Clone) 采集";
-        // One or two of the room's three kinds drop: gather until two do.
+        // One to all three of the room's kinds drop: gather until all three do.
         for (int i = 0; ; i++)
         {
-            Assert.True(i < 30, "never two drops");
+            Assert.True(i < 40, "never three drops");
             PlayerPrefs.SetInt("hour", 8);
             PlayerPrefs.SetInt("体力", 500);
             Dictionary<string, int> before = Counts(game.Do("show Gridbag"));
@@ -249,12 +260,12 @@ public class OutingTests
             game.Do("click 采集ui 全部拾取");
             Dictionary<string, int> after = Counts(game.Do("show Gridbag"));
             int[] left = game.Do("prefs smallmap/5/作物数").Split(" = ")[1].Split('|').Select(int.Parse).ToArray();
-            // The drops after the first count down the stock, each its own kind.
-            Assert.Equal(drops.Values.Sum() - drops["OB1"], stock.Sum() - left.Sum());
+            // Every drop, the first too, counts down the stock of its own kind.
+            Assert.Equal(drops.Values.Sum(), stock.Sum() - left.Sum());
             for (int k = 0; k < 3; k++)
-                Assert.Contains(stock[k] - left[k], new[] { 0, after.GetValueOrDefault(kinds[k]) - before.GetValueOrDefault(kinds[k]) });
+                Assert.Equal(after.GetValueOrDefault(kinds[k]) - before.GetValueOrDefault(kinds[k]), stock[k] - left[k]);
             stock = left;
-            if (drops.Count >= 2) break;
+            if (drops.Count == 3) break;
         }
     }
 }
