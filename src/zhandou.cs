@@ -673,13 +673,13 @@ public class zhandou : MonoBehaviour
         // Sets stop back to 0 before damage is applied, so the gauges start again on the next
         // frame.
         stop = 0;
+        MyAttack = grid.GetComponent<initItem>().近战攻击;
         // Range(0, 99) with ints gives 0 to 98, so a 暴击 of 99 or more always crits.
         if (UnityEngine.Random.Range(0, 99) < grid.GetComponent<initItem>().暴击)
         {
             temp4 = true;
             MyAttack = (MyAttack * grid.GetComponent<initItem>().爆数) / 100;
         }
-        MyAttack = grid.GetComponent<initItem>().近战攻击;
         kejidic temp_keji_dic;
         if (PlayerPrefs.GetInt("当前技能状态") == 1)
         {
@@ -792,11 +792,12 @@ public class zhandou : MonoBehaviour
     /// <summary>
     /// Monster attack, triggered when the enemy gauge fills. Dodge ends it with no damage.
     /// Otherwise Atk is cut by 防御 percent, set to at least 1, and raised by 20. There is a 10%
-    /// chance it is halved after the hint is built, so the hint shows the full value. Atk is kept
-    /// between attacks, so the reduction stacks every turn.
+    /// chance it is halved after the hint is built, so the hint shows the full value. This works on
+    /// a copy of Atk, so every attack starts again from the monster's own attack.
     /// </summary>
     public void monsterAttack()
     {
+        int Atk = this.Atk;
         GameObject.Find("Sound").GetComponent<SoundManager>().OnClick(GameObject.Find("Sound").GetComponent<SoundManager>().僵尸攻击);
         EnemyOB.GetComponent<EnemyActionScript>().Action1();
         string tishi = "";
@@ -943,12 +944,12 @@ public class zhandou : MonoBehaviour
     {
         Debug.LogError("dropAward()+dropMostNumList.Count" + dropMostNumList.Count);
         // The three drop lists are matched by index, and dropPercentList and dropMostNumList must
-        // be at least as long as dropItemIDList. The roll is 0 to 99 and the test uses <=, so a 0%
-        // entry still drops 1 time in 100. The count is 1 to the maximum, inclusive.
+        // be at least as long as dropItemIDList. The roll is 0 to 99 and the test uses <, so an
+        // entry of N% drops N times in 100. The count is 1 to the maximum, inclusive.
         for (int i = 0; i < dropItemIDList.Count; i++)
         {
             int tempint = UnityEngine.Random.Range(0, 100);
-            if (tempint <= dropPercentList[i])
+            if (tempint < dropPercentList[i])
             {
                 int tempdropnum = UnityEngine.Random.Range(1, dropMostNumList[i] + 1);
 

@@ -44,6 +44,25 @@ public class FightTests
         Assert.Equal("2|1", Pref(game, "关卡/物品数量str/超市"));
     }
 
+    [Fact]
+    public void EachMonsterAttackStartsFromTheMonstersOwnAttack()
+    {
+        // Room 16: 尸王, atk 20 (40 with the fight's +20). With the father's 防御 of 12 each hit takes
+        // 40 * 88 / 100 + 20 = 55, or half of that (27) one time in ten.
+        Game game = Fight(16);
+        var hits = new List<int>();
+        int life = 800;
+        for (int i = 0; hits.Count < 3; i++)
+        {
+            Assert.True(i < 300, "fewer than three hits");
+            game.Do("wait 1");
+            int now = int.Parse(Pref(game, "生命"));
+            if (now != life) hits.Add(life - now);
+            life = now;
+        }
+        Assert.All(hits, hit => Assert.Contains(hit, new[] { 55, 27 }));
+    }
+
     /// <summary>The quiz's questions (dati/chuzhong.xml) and their right answers (Answer1).</summary>
     static readonly Dictionary<string, string> RightAnswers = new Dictionary<string, string>
     {
