@@ -18,18 +18,17 @@ public class monsterfight : MonoBehaviour {
 	public List<int> dropMostNumList = new List<int>();
 	public List<int> dropPercentList = new List<int>();
 	public Dictionary<int, monster> monster_dic;
-	
+	int nai = 100;//玩家生命
 	
 	void Start () {
 		
 	}
 	/// <summary>
-	/// nai starts at 100 on every call and Atk is taken off once, so the player dies exactly when
-	/// Atk is 100 or more; Hp drops by 10 per call.
+	/// nai, the player's health, starts at 100 and keeps what each call takes off it: Atk per call,
+	/// and the player dies once it reaches 0. Hp drops by 10 per call.
 	/// </summary>
 	public void attackmonster(GameObject me){
 		int dmg = 10;
-		int nai = 100;
 		Hp = Hp - dmg;
 		nai -= Atk;
 
@@ -56,10 +55,10 @@ public class monsterfight : MonoBehaviour {
 		// The three drop lists must have equal length; a shorter percent or count list throws.
 		for(int i=0;i<dropItemIDList.Count;i++){
 			
-			// Range(0,100) gives 0..99 and the test is <=, so a percent of 30 drops on 31 of 100
-			// rolls and 0 still drops on 1 roll.
+			// Range(0,100) gives 0..99 and the test is <, so a percent of 30 drops on 30 of 100
+			// rolls and 0 never drops.
 			int QueRandom = Random.Range(0,100);// 抽取0-100随机概率值，再判断，掉落c 或者不掉落
-				if(QueRandom<=dropPercentList[i]){
+				if(QueRandom<dropPercentList[i]){
 					// The upper bound is exclusive, so the count runs 1..max; a max below 1 always
 					// yields 1.
 					int QueRandom2 = Random.Range(1,dropMostNumList[i]+1); // 抽取1-c物品的随机数
