@@ -113,9 +113,8 @@ public class mapsource : MonoBehaviour {
 			mapbndi.GetComponent<mapMsg> ().副本描述文字.text = dic.content;
 			mapbndi.GetComponent<mapMsg> ().zhandouIds = fenge.str_to_int(zhandou);
 
-			// npcIds is only assigned for strings longer than one character, so a single-digit id
-			// leaves the prefab's own list in place.
-			if(npcID.Length>1){
+			// Every id string is assigned; "0" gives [0], which mapsmall lists no task for.
+			if(npcID.Length>0){
 				mapbndi.GetComponent<mapMsg>().npcIds = fenge.str_to_int(npcID);
 			}
 		}
