@@ -67,6 +67,11 @@ public class jobdrop : MonoBehaviour {
 		ob2.SetActive (false);
 		ob3.SetActive (false);
 		ob4.SetActive (false);
+		// A hidden slot keeps no count, so show2 does not bring back an earlier reward's slot.
+		ob1num = 0;
+		ob2num = 0;
+		ob3num = 0;
+		ob4num = 0;
 
 		// Throws KeyNotFoundException if jobID is not in the job table.
 		jobdic jobdic=job_dic[jobID];
@@ -198,10 +203,15 @@ public class jobdrop : MonoBehaviour {
 		if (!ob1.activeSelf) {
 			ob1ID = itemID;
 			ob1num = itemNum;
-			// Writes by index, so this throws ArgumentOutOfRangeException when the list has no
-			// entry for slot 1.
-			物品ID [0]=itemID;
-			物品数量 [0]=itemNum;
+			// Slot 1 is appended when the list has no entry for it, as for slots 3 and 4; else
+			// its entry is written by index.
+			if (物品ID.Count < 1) {
+				物品ID.Add (itemID);
+				物品数量.Add (itemNum);
+			} else {
+				物品ID [0]=itemID;
+				物品数量 [0]=itemNum;
+			}
 			ob1.SetActive (true);
 			haveob = 1;
 			show2 ();
@@ -209,8 +219,13 @@ public class jobdrop : MonoBehaviour {
 		} else if (!ob2.activeSelf) {
 			ob2ID = itemID;
 			ob2num = itemNum;
-			物品ID [1]=itemID;
-			物品数量 [1]=itemNum;
+			if (物品ID.Count < 2) {
+				物品ID.Add (itemID);
+				物品数量.Add (itemNum);
+			} else {
+				物品ID [1]=itemID;
+				物品数量 [1]=itemNum;
+			}
 			ob2.SetActive (true);
 			haveob = 1;
 			show2 ();

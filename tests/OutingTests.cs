@@ -132,6 +132,33 @@ public class OutingTests
     }
 
     [Fact]
+    public void WhatIsLeftInAQuestsRewardDoesNotComeBackWithTheNext()
+    {
+        // The mother: job 14 by its bread, then job 15 (感知5) by her 感知6.
+        Game game = InSupermarket(1);
+        game.Do("click 任务模板(Clone) 任务");
+        game.Do("click 小地图任务ui doneJob1");
+        // Two bag stacks go into slots 3 and 4 and are left there.
+        game.Do("click 土豆 showDes");
+        game.Do("click 木头 showDes");
+        Assert.Contains("ob4: 8", game.Do("show 任务奖励UI"));
+        game.Do("click 任务奖励UI backBtn");
+        PlayerPrefs.SetInt("job/mapIds/3", 1);
+        game.Do("click 冒险界面 btnBack");
+        Travel(game, "医院");
+        game.Do("click 任务模板(Clone) 任务");
+        game.Do("click 小地图任务ui doneJob2");
+        game.Do("click 铁片 showDes");
+        Assert.Equal("npcname: 小李\nnpcdes: 你陪小李照顾了一夜病人，她送给你一些抗生素。\nob1: 2\nob2: 3\nob3: 3",
+            game.Do("show 任务奖励UI"));
+        game.Do("click 任务奖励UI 全部拾取");
+        Assert.Equal("no active object 任务奖励UI", game.Do("show 任务奖励UI"));
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("铁片: 3", bag);
+        Assert.DoesNotContain("木头", bag);
+    }
+
+    [Fact]
     public void TheMedkitInARegionHealsInsteadOfStoringThePack()
     {
         Game game = InSupermarket();
