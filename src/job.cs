@@ -63,6 +63,8 @@ public class job : MonoBehaviour {
 			需求1描述.text = needItemStr;
 		} else {
 			需求1描述.text = "无";
+			needItemIDList.Clear ();
+			needItemNumList.Clear ();
 		}
 
         if (curjob.attribute.Length > 1)
@@ -71,9 +73,8 @@ public class job : MonoBehaviour {
             Dictionary<string, int> dic = fenjie.str_split(curjob.attribute);
             foreach (var p in dic)
             {
-                // A new empty list on each pass, so the red branch is never taken and every
-                // attribute is shown in green.
-                List<string> tishiList = new List<string>();
+                // The attributes below the requirement, as doneJob2 checks them, are shown in red.
+                List<string> tishiList = buzu();
 
                 if (tishiList.IndexOf(p.Key) >= 0)
                 {
@@ -91,6 +92,10 @@ public class job : MonoBehaviour {
 
             }
             需求2描述.text = needStr;
+        }
+        else
+        {
+            需求2描述.text = "无";
         }
 
 		skillid = curjob.skillid;

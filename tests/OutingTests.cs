@@ -119,6 +119,7 @@ public class OutingTests
         // Job 14 asks for 体质5: the mother has 3, the father 6.
         Game mother = InSupermarket(1);
         mother.Do("click 任务模板(Clone) 任务");
+        Assert.Contains("需求2描述: <color=#ff0000>体质5</color>", mother.Do("show 小地图任务ui"));
         mother.Do("click 小地图任务ui doneJob2");
         Assert.Contains("word: 体质不足", mother.Do("show 提示层"));
         Assert.Equal("no active object 任务奖励UI", mother.Do("show 任务奖励UI"));
@@ -126,6 +127,7 @@ public class OutingTests
 
         Game father = InSupermarket(2);
         father.Do("click 任务模板(Clone) 任务");
+        Assert.Contains("需求2描述: <color=#53ab19>体质5</color>", father.Do("show 小地图任务ui"));
         father.Do("click 小地图任务ui doneJob2");
         Assert.Contains("npcdes: 你帮老王把物资搬进了安全的仓库，他送给你一些物资。", father.Do("show 任务奖励UI"));
         Assert.Equal(1, Pref(father, "job/14"));
