@@ -411,9 +411,9 @@ public class shangrenpre : MonoBehaviour {
             return;
         }
 
-        // At 1100 or more the text quotes dropNumF/100-1 items. For example, 1250 shows 11,
-        // although jiaoyi would give 12.
-        this.描述交换.text = "真是太慷慨了，我可以跟你交易" + (dropNumF/100-1) + "个" + item_dic[this.SelectItemId].Name + "!";
+        // At 1100 or more the text quotes dropNumF/100 items, as jiaoyi gives. For example, 1250
+        // shows 12.
+        this.描述交换.text = "真是太慷慨了，我可以跟你交易" + (dropNumF/100) + "个" + item_dic[this.SelectItemId].Name + "!";
     }
     /// <summary>
     /// Returns one unit from the clicked slot to the stored-goods list and hides the slot once its
@@ -497,9 +497,21 @@ public class shangrenpre : MonoBehaviour {
     public void 全部拾取()
     {
 
-        if (this.ob1.activeSelf == true)
+        while (this.ob1.activeSelf == true)
         {
             this.getItem(this.ob1);
+        }
+        while (this.ob2.activeSelf == true)
+        {
+            this.getItem(this.ob2);
+        }
+        while (this.ob3.activeSelf == true)
+        {
+            this.getItem(this.ob3);
+        }
+        while (this.ob4.activeSelf == true)
+        {
+            this.getItem(this.ob4);
         }
 
         Debug.LogError("全部拾取");
@@ -578,10 +590,21 @@ public class shangrenpre : MonoBehaviour {
         }
 
         // The result goes into the post-trade panel. If both of its slots are occupied,
-        // bag_to_shangren returns 0 and the goods are dropped, while the offered items below are
-        // still taken.
+        // bag_to_shangren returns 0 and the trade is refused before the offered items are taken.
         this.交易后ui.GetComponent<shangren>().ID = this.SelectItemId;
-        this.交易后ui.GetComponent<shangren>().bag_to_shangren(this.SelectItemId, dropNumF);
+        if (this.交易后ui.GetComponent<shangren>().bag_to_shangren(this.SelectItemId, dropNumF) == 0)
+        {
+            if (fenge.checklan() == "en")
+            {
+                fenge.tishi("Pick up the goods of the last trade first!");
+            }
+            else
+            {
+                fenge.tishi("请先拾取上次交易的物品!");
+            }
+
+            return;
+        }
 
         if (this.ob1.activeSelf == true)
         {

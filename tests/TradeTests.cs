@@ -85,4 +85,59 @@ public class TradeTests
         Assert.Contains("罐头: 2", bag);
         Assert.Contains("土豆: 3", bag);
     }
+
+    [Fact]
+    public void TakeAllBeforeTheTradeReturnsEveryOfferedUnit()
+    {
+        Game game = AtTheTrader();
+        game.Do("click 商人UI_交易前 selectGoods 0");
+        // 2 面包 from the first row of the stock list, then all 3 矿泉水, whose row drops out.
+        for (int i = 0; i < 2; i++) game.Do("click 库存1 OnClick");
+        for (int i = 0; i < 3; i++) game.Do("click 库存2 OnClick");
+        Assert.Contains("OB1数量: 2\nOB2数量: 3\n库存1: 1\n库存2: 2", game.Do("show 商人UI_交易前"));
+        game.Do("click 商人UI_交易前 全部拾取");
+        string offer = game.Do("show 商人UI_交易前");
+        Assert.DoesNotContain("OB", offer);
+        Assert.Contains("库存1: 3\n库存2: 3\n库存3: 2", offer);
+        Assert.Contains("描述交换: 请放入您要交易的物品", offer);
+    }
+
+    [Fact]
+    public void AGenerousOfferIsQuotedAsManyAsTheTradeGives()
+    {
+        // Day 5 brings trader 2 (军火贩子), whose first good is 子弹 (3): a 战地药包 (40) buys 13.
+        Game game = Play.NewGame(2);
+        game.Do("click 活过的天数 addHour 96");
+        game.Do("click 商人按钮 btnOnClick");
+        game.Do("click 商人UI_交易前 selectGoods 0");
+        game.Do("click 战地药包 showDes");
+        Assert.Contains("描述交换: 真是太慷慨了，我可以跟你交易13个子弹!", game.Do("show 商人UI"));
+        game.Do("click 商人UI_交易前 jiaoyi");
+        Assert.Equal("OB1数量: 13", game.Do("show 商人UI"));
+    }
+
+    [Fact]
+    public void ATradeWaitsWhileBothResultSlotsAreFull()
+    {
+        Game game = AtTheTrader();
+        Barter(game);
+        game.Do("click 土豆 showDes");
+        // An hour later the trader's button is back while his screen still holds both slots.
+        game.Do("click 活过的天数 addHour 1");
+        game.Do("click 商人按钮 btnOnClick");
+        game.Do("click 商人UI_交易前 selectGoods 0");
+        game.Do("click 战地药包 showDes");
+        game.Do("click 商人UI_交易前 jiaoyi");
+        Assert.Contains("word: 请先拾取上次交易的物品!", game.Do("show 提示层"));
+        Assert.Contains("战地药包: 1", game.Do("show Gridbag"));
+        // Once the slots are collected, the same trade goes through.
+        game.Do("click 商人UI_交易后 全部拾取");
+        game.Do("click 商人UI_交易前 jiaoyi");
+        Assert.Equal("OB1数量: 2", game.Do("show 商人UI_交易后"));
+        game.Do("click 商人UI_交易后 全部拾取");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("罐头: 4", bag);
+        Assert.Contains("土豆: 3", bag);
+        Assert.DoesNotContain("战地药包", bag);
+    }
 }
