@@ -52,6 +52,8 @@ public class loading : MonoBehaviour {
                 setProgressValue(showProgress);
                 yield return new WaitForEndOfFrame();
             }
+            // Waits a frame for the real progress to move on, so an unchanged value does not spin.
+            yield return new WaitForEndOfFrame();
         }
 
         //这个循环是为了演示效果，真是项目当中可以去掉这个循环
