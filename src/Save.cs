@@ -118,6 +118,8 @@ public class Save : MonoBehaviour {
         {
 
             list.Add(int.Parse(split_str));
+            // An item id with no count is one of that item.
+            SetAtribute(list[0], 1);
         }
 
 
