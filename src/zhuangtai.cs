@@ -241,8 +241,8 @@ public class zhuangtai : MonoBehaviour {
                 IDlist.Add(2);
             }
 
-            // In this branch a positive saved eye id is replaced by 29, while an unset (0) id is
-            // added as is; such entries are skipped by the > 0 check in the display loop below.
+            // In this branch a positive saved eye id is replaced by 29, and an unset (0) id takes
+            // the same 29 as its default.
             eobj1 = PlayerPrefs.GetInt("emote/Eye/id");
             if (eobj1 > 0)
             {
@@ -251,7 +251,7 @@ public class zhuangtai : MonoBehaviour {
             }
             else
             {
-                IDlist.Add(eobj1);
+                IDlist.Add(29);
             }
 
             eobj1 = PlayerPrefs.GetInt("emote/forehead/id");
@@ -324,6 +324,8 @@ public class zhuangtai : MonoBehaviour {
                     // match an asset file name there.
                     imageList[c].GetComponent<Image>().overrideSprite = Resources.Load("ui/jineng/" + eobj1.picture, typeof(Sprite)) as Sprite;
                     bianyiOBList[c].SetActive(true);
+                    // A slot's tap reads IDlist at the slot's index, so the drawn trait takes that place.
+                    IDlist[c] = IDlist[i];
                     c++;
                 }  
                 

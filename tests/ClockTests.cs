@@ -79,6 +79,30 @@ public class ClockTests
     }
 
     [Fact]
+    public void WithNoSavedEyeTheAttributePageShowsTheDefaultEyeTrait()
+    {
+        Game game = Play.NewGame(2);
+        game.Do("click 清除数据 OnClick");
+        game.Do("click 人物头像 OnClick");
+        // No saved look: the eye slot takes the same light (29) as a saved eye, and its text shows.
+        Assert.True(Shown("特性1") && Shown("特性2") && Shown("特性3"));
+        game.Do("click 属性界面 onclickBianyi 2");
+        Assert.Contains("brief1: 妈妈的默认眼睛。", game.Do("show 属性界面"));
+    }
+
+    [Fact]
+    public void ATappedTraitSlotDescribesTheTraitItShows()
+    {
+        Game game = Play.NewGame(2);
+        // A grown horn (16) is drawn in the fourth slot, after the hidden default forehead.
+        PlayerPrefs.SetInt("emote/horn/id", 16);
+        game.Do("click 人物头像 OnClick");
+        Assert.True(Shown("特性4") && !Shown("特性5"));
+        game.Do("click 属性界面 onclickBianyi 3");
+        Assert.Contains("brief1: 变异：长出小角。", game.Do("show 属性界面"));
+    }
+
+    [Fact]
     public void AnEmptyNeedDrainsHealthInsteadAndShowsItsIcon()
     {
         Game game = Play.NewGame(2);
