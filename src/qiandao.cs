@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives a 30-day check-in calendar; progress is the "qiandao" count and the last claim is stored
-/// as a day of the month in "qiandaotime".
+/// as its date (yyyyMMdd) in "qiandaotime".
 /// </summary>
 public class qiandao : MonoBehaviour
 {
@@ -21,9 +21,8 @@ public class qiandao : MonoBehaviour
     public void qiandaonow()
     {
         已完成.gameObject.SetActive(true);
-        // Only the day of the month is compared, so claiming on the same date a month later is
-        // refused as already done.
-        if (DateTime.Now.Day == PlayerPrefs.GetInt("qiandaotime"))
+        // The whole date is compared, so only a second claim on the same date is refused.
+        if (int.Parse(DateTime.Now.ToString("yyyyMMdd")) == PlayerPrefs.GetInt("qiandaotime"))
         {
             已完成.GetComponent<UnityEngine.UI.Text>().text = "今日已签到";
             return;
@@ -31,9 +30,9 @@ public class qiandao : MonoBehaviour
         int gem = 50;
 
         int it = PlayerPrefs.GetInt("qiandao");
-        // Counts that are multiples of five pay 100 gems instead of 50; the count is read before
-        // it is advanced.
-        if (it == 5 || it == 10 || it == 15 || it == 20 || it == 25 || it == 30)
+        // The day being claimed is the count plus one; days that are multiples of five pay 100
+        // gems instead of 50.
+        if (it == 4 || it == 9 || it == 14 || it == 19 || it == 24 || it == 29)
         {
             gem = 100;
         }
@@ -51,7 +50,7 @@ public class qiandao : MonoBehaviour
         {
             PlayerPrefs.SetInt("qiandao", 1);
         }
-        PlayerPrefs.SetInt("qiandaotime", DateTime.Now.Day);
+        PlayerPrefs.SetInt("qiandaotime", int.Parse(DateTime.Now.ToString("yyyyMMdd")));
         foreach (Transform item in transform)
         {
             if (item.name != "签到item")

@@ -44,7 +44,7 @@ public class qiandaoitem : MonoBehaviour
             签到完成.SetActive(true);
         }
         else if (num == 2) {
-            if (PlayerPrefs.GetInt("qiandaotime") != DateTime.Now.Day)
+            if (PlayerPrefs.GetInt("qiandaotime") != int.Parse(DateTime.Now.ToString("yyyyMMdd")))
             {
                
             }

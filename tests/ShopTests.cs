@@ -120,13 +120,30 @@ public class ShopTests
         game.Do("click 签到 qiandaonow");
         Assert.Equal(50, Pref(game, "钻石"));
         Assert.Contains("已完成: 今日已签到", game.Do("show 签到系统"));
-        // A count of five (read before it moves on) pays 100 on another day.
-        PlayerPrefs.SetInt("qiandao", 5);
-        PlayerPrefs.SetInt("qiandaotime", 0);
-        game.Do("click 签到 qiandaonow");
-        Assert.Equal(150, Pref(game, "钻石"));
         game.Do("click 签到 close");
         Assert.StartsWith("no active object", game.Do("show 签到系统"));
+    }
+
+    [Fact]
+    public void TheTenthSignInPays100AndTheSameDayNumberOfAnotherMonthIsNoRepeat()
+    {
+        Game game = Play.NewGame(2);
+        game.Do("click 签到按钮 OnClick");
+        // Nine days claimed, the last on this day number of a month before: the tenth day, marked
+        // x100 on the calendar, pays 100.
+        PlayerPrefs.SetInt("qiandao", 9);
+        PlayerPrefs.SetInt("qiandaotime", System.DateTime.Now.Day);
+        game.Do("click 签到 qiandaonow");
+        Assert.Equal(100, Pref(game, "钻石"));
+        Assert.Equal(10, Pref(game, "qiandao"));
+        Assert.Contains("giftNumTxt: x100", game.Do("show 10"));
+        // The eleventh day, a month after the tenth, pays 50; a second claim that day is refused.
+        PlayerPrefs.SetInt("qiandaotime", int.Parse(System.DateTime.Now.AddMonths(-1).ToString("yyyyMMdd")));
+        game.Do("click 签到 qiandaonow");
+        Assert.Equal(150, Pref(game, "钻石"));
+        game.Do("click 签到 qiandaonow");
+        Assert.Equal(150, Pref(game, "钻石"));
+        Assert.Contains("已完成: 今日已签到", game.Do("show 签到系统"));
     }
 
     [Fact]
