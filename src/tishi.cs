@@ -57,13 +57,13 @@ public class tishi : MonoBehaviour {
 
         if (PlayerPrefs.GetString("tishiwenzi2").Length > 0)
         {
-            if (tishiob2.active == true)
+            if (tishiob1.active == true)
                 return;
             string tishiwenzi2 = PlayerPrefs.GetString("tishiwenzi2");
             PlayerPrefs.DeleteKey("tishiwenzi2");
             tishiwenzi2 = tishiwenzi2.Replace("[", "<");
             tishiwenzi2 = tishiwenzi2.Replace("]", ">");
-            // Channels 2 and 3 check their own objects for activity but display through tishiob1.
+            // Channels 2 and 3 display through tishiob1, so they wait until it is hidden.
             GameObject newOB1 = (GameObject)tishiob1;
             newOB1.transform.SetParent(transform);
             newOB1.transform.position = new Vector2(transform.position.x, transform.position.y );
@@ -75,7 +75,7 @@ public class tishi : MonoBehaviour {
 
         if (PlayerPrefs.GetString("tishiwenzi3").Length > 0)
         {
-            if (tishiob3.active == true)
+            if (tishiob1.active == true)
                 return;
             string tishiwenzi3 = PlayerPrefs.GetString("tishiwenzi3");
             PlayerPrefs.DeleteKey("tishiwenzi3");
