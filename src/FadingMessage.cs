@@ -6,21 +6,24 @@ public class FadingMessage : MonoBehaviour
 	
 	
 	private float DURATION = 2.5f;
+	// Game time since this message was made.
+	private float elapsed;
 
 	public Text txt;
 	// Update is called once per frame
 	void Update()
 	{
-		// Time.time counts from game start, not from when this message was made.
-		if (Time.time > DURATION)
+		elapsed += Time.deltaTime;
+		if (elapsed > DURATION)
 		{
 			Destroy(gameObject);            
 		}
 		
 		
-		Color c = txt.material.color;
-		float fracComplete = Time.time / DURATION;
-		c.a = Mathf.Lerp(1.0f, 0.0f, 0f);
-		txt.material.color = c;
+		// The text's own colour fades; its material is the one all default UI shares.
+		Color c = txt.color;
+		float fracComplete = elapsed / DURATION;
+		c.a = Mathf.Lerp(1.0f, 0.0f, fracComplete);
+		txt.color = c;
 	}
 }
