@@ -62,9 +62,9 @@ public class book : MonoBehaviour
         var AnswerList = fenge.str_to_int(AnswerStr);
         if (indexList.Count > 0)
         {
-            // Integer division: 10 entries give pageAll 1, and 7 entries give 0, so the right
+            // Integer division: 10 entries give pageAll 1, and 7 or 8 entries give 0, so the right
             // button hides on the first page.
-            pageAll = indexList.Count / 8;
+            pageAll = (indexList.Count - 1) / 8;
             startNum = page *8 + 7;
             endNum = page *8;
             if (startNum >= indexList.Count) { startNum = indexList.Count - 1; }

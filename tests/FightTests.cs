@@ -102,6 +102,28 @@ public class FightTests
     }
 
     [Fact]
+    public void TheNotebookPagesOnlyWhileEntriesAreLeft()
+    {
+        // Eight wrong answers fill the first page: there is no next page.
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetString("indexStr", "1|2|3|1|2|3|1|2");
+        PlayerPrefs.SetString("AnswerStr", "2|2|2|2|2|2|2|2");
+        game.Do("click 错题本按钮 OnClick");
+        Assert.Equal("no active object 错题本/rightBtn", game.Do("show 错题本/rightBtn"));
+        game.Do("click 错题本 closeUI");
+
+        // A ninth one goes on the second page, alone.
+        PlayerPrefs.SetString("indexStr", "1|2|3|1|2|3|1|2|3");
+        PlayerPrefs.SetString("AnswerStr", "2|2|2|2|2|2|2|2|4");
+        game.Do("click 错题本按钮 OnClick");
+        game.Do("click 错题本 right");
+        string page = game.Do("show 错题本/tx1");
+        Assert.Contains("错误:13", page);
+        Assert.DoesNotContain("沸点", page);
+        Assert.Equal("no active object 错题本/rightBtn", game.Do("show 错题本/rightBtn"));
+    }
+
+    [Fact]
     public void DyingShowsTheDeathPanelAndDiamondsBuyLifeBack()
     {
         // Room 16: 尸王 strikes first; with no 闪避 the player never dodges.
