@@ -153,7 +153,7 @@ public class SoundManager : MonoBehaviour {
         }
       
 
-
+        au.clip = 当前背景音乐;
         au.Play();
 
         yield return new WaitForSeconds(2);
@@ -185,6 +185,7 @@ public class SoundManager : MonoBehaviour {
     //武器的攻击音效
     public void weapon(int weaponType)
     {
+        if (soundSwitch == 0) { return; }
 
         if (weaponType == 1)
         {
@@ -204,6 +205,7 @@ public class SoundManager : MonoBehaviour {
 	//使用道具的音效
 	public  void useItem(string sound)
 	{
+		if (soundSwitch == 0) { return; }
 		if (sound == "chidongxi")
 		{
 			au.PlayOneShot(食品音效);
