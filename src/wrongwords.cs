@@ -49,7 +49,10 @@ public class wrongwords : MonoBehaviour
                 // The sixth comma field is the question's position in dati_dic.Values, which
                 // relies on that enumeration order staying stable.
                 var part = datalist[int.Parse(错题答案[5])];
-                wrongString += (i - dicRow * 6 + 1) + "." + part.question_dic[0] + "\n";
+                if (fenge.checklan() != "en")
+                {
+                    wrongString += (i - dicRow * 6 + 1) + "." + part.question_dic[0] + "\n";
+                }
                 if (fenge.checklan() == "en")
                 {
                     wrongString += (i - dicRow * 6 + 1) + "." + part.question_enui[0] + "\n";
