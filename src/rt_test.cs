@@ -41,9 +41,10 @@ public class rt_test : MonoBehaviour
 			cam.transform.rotation=Quaternion.Euler(346,186,1);
 			RenderTexture rt = new RenderTexture(512,512,1,RenderTextureFormat.ARGB32);
 			cam.targetTexture = rt;
-			// Assigns the texture to the shared default UI material, so every Graphic using that
-			// material shows it.
-			Graphic.defaultGraphicMaterial.mainTexture = rt;
+			// Assigns the texture to a copy of the default UI material on this object's Graphic, so
+			// only this preview shows it.
+			GetComponent<Graphic>().material = Object.Instantiate(Graphic.defaultGraphicMaterial);
+			GetComponent<Graphic>().material.mainTexture = rt;
 			// Placed far above the world so the main scene stays out of view; "剧情图片" goes higher
 			// to avoid overlapping another preview.
 			Panel.transform.position =new Vector3(0f,10000f,0);
