@@ -47,12 +47,14 @@ public class Gradient : BaseMeshEffect
 		}
 
 		float uiElementHeight = topY - bottomY;
+		if (uiElementHeight == 0)
+			uiElementHeight = 1;
 		for (int i = 0; i < count; i++)
 		{
 			UIVertex uiVertex;
 			uiVertex = @UIVertexs[i];
 			// The ratio goes from 0 at the bottom to 1 at the top. For example, y 5 between 0 and
-			// 10 gives the middle colour. A flat mesh divides by zero.
+			// 10 gives the middle colour. A flat mesh divides by 1 and takes the bottom colour.
 			var color32 = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / uiElementHeight); 
 			uiVertex.color = color32; 
 			vh.SetUIVertex(uiVertex, i);
