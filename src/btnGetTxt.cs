@@ -87,8 +87,8 @@ public class btnGetTxt : MonoBehaviour
     {
         // The button follows the head only while isUpdate is set.
         if (!isUpdate) return;
-        distance = Vector3.Distance(head.position, ca.transform.position);
-        float x = distance / Vector3.Distance(head.position, ca.transform.position);
+        float now = Vector3.Distance(head.position, ca.transform.position);
+        float x = distance / now;
         Vector2 pos = ca.WorldToScreenPoint(head.position);//将世界坐标转换成UGUI可以使用的坐标
         thisBtn.rectTransform.position = pos;//最后赋值给要变换的目标
         thisBtn.rectTransform.localScale = Vector3.one * x;
