@@ -175,6 +175,9 @@ public class bed : MonoBehaviour
 		huifu1_num = 0;
 		huifu2_num = 0;
 		huifu3_num = 0;
+		xiaohao1_num = 0;
+		xiaohao2_num = 0;
+		xiaohao3_num = 0;
 
 		cailiao1 = 0;	
 		cailiao1_name = "";
@@ -419,7 +422,8 @@ public class bed : MonoBehaviour
 
 	/// <summary>
 	/// Stops if 满腹 is below num. Only 1, 4 and 8 give stamina or health; any other value only moves
-	/// time forward.
+	/// time forward. In winter the night burns costNum 木头, as the panel shows; without that much
+	/// wood the recovery is halved.
 	/// </summary>
 	public void sleep(int num)
 	{
@@ -437,6 +441,14 @@ public class bed : MonoBehaviour
 
 		}
 
+		int jianban = 1;
+		if (PlayerPrefs.GetString("当前季节")=="冬天") {
+			if (gridBag.GetComponent<initItem>().getItemNum("木头") >= costNum) {
+				gridBag.GetComponent<initItem>().costItem("木头", costNum);
+			} else {
+				jianban = 2;
+			}
+		}
 
 		TimeOB.GetComponent<time>().addHour(num);
 
@@ -445,17 +457,17 @@ public class bed : MonoBehaviour
 
 		if (num == 1) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 50);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 50 / jianban);
 
 		} else if (num == 4) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 100);
-			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 160);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 100 / jianban);
+			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 160 / jianban);
 
 		} else if (num == 8) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 200);
-			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 320);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 200 / jianban);
+			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 320 / jianban);
 
 		}
 			

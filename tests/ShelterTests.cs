@@ -56,6 +56,54 @@ public class ShelterTests
     }
 
     [Fact]
+    public void AWinterNightBurnsTheShownWoodOrRecoversAtHalfSpeed()
+    {
+        Game game = Play.NewGame(2);
+        // Day 271, the first day of winter.
+        PlayerPrefs.SetInt("hour", 270 * 24 - 1);
+        game.Do("click 活过的天数 addHour 1");
+        PlayerPrefs.SetInt("体力", 100);
+        PlayerPrefs.SetInt("生命", 300);
+        game.Do("click 建筑入口 bed");
+        string panel = game.Do("show 床界面");
+        Assert.Contains("冬日睡觉材料: <color=#53ab19>木头1</color>", Lines(panel));
+        Assert.Contains("冬日提示: 冬天睡觉需要燃料，如不消耗燃料则恢复速度减半", Lines(panel));
+        game.Do("click 床界面 sleep 8");
+        Assert.Contains("木头: 7", game.Do("show Gridbag"));
+        Assert.Equal(220, PlayerPrefs.GetInt("体力"));
+        Assert.Equal(620, PlayerPrefs.GetInt("生命"));
+
+        // Eight wood asked for, seven held: none is burnt and the night gives half.
+        for (int i = 0; i < 7; i++) game.Do("click 床界面 costBtn 2");
+        Assert.Contains("冬日睡觉材料2: <color=#ff0000>木头8</color>", Lines(game.Do("show 床界面")));
+        game.Do("click 床界面 sleep 8");
+        Assert.Contains("木头: 7", game.Do("show Gridbag"));
+        Assert.Equal(240, PlayerPrefs.GetInt("体力"));
+        Assert.Equal(780, PlayerPrefs.GetInt("生命"));
+    }
+
+    [Fact]
+    public void AnUpgradedBedKeepsItsLevelWhenTheGameGoesOn()
+    {
+        Game game = Play.NewGame(2);
+        // The 布料 the upgrade needs lies in the box; storing the bread draws the box anew.
+        PlayerPrefs.SetString("box_item_1", "3003|1");
+        game.Do("click 箱子界面 openboxandbag");
+        game.Do("click 面包 showDes");
+        game.Do("click 箱子界面 close");
+        game.Do("click 建筑入口 bed");
+        game.Do("click 床界面 levelup");
+        Assert.Contains("床铺名称: 旧床垫", Lines(game.Do("show 床界面")));
+        game.Do("click 床界面 btnBack");
+
+        PlayerPrefs.SetInt("生命", 0);
+        game.Do("click 死亡UI fuhuo");
+        game.Do("click 建筑入口 bed");
+        Assert.Contains("床铺名称: 旧床垫", Lines(game.Do("show 床界面")));
+        Assert.Equal(2, PlayerPrefs.GetInt("建筑床"));
+    }
+
+    [Fact]
     public void TooLittleFoodRefusesALongerSleep()
     {
         Game game = Play.NewGame(2);
