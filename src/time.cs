@@ -38,7 +38,7 @@ public class time : MonoBehaviour {
 
     /// <summary>
     /// On first run, temperature starts at 20. The icon bands are checked in order, so -20 gets its
-    /// own icon; 59 and values above 60 match no band and keep the previous icon.
+    /// own icon; values above 60 match no band and keep the previous icon.
     /// </summary>
     public void wendu() {
         if(PlayerPrefs.GetInt("温度初始化")==1){
@@ -69,7 +69,7 @@ public class time : MonoBehaviour {
             wenduji.overrideSprite = Resources.Load("ui/wendu5", typeof(Sprite)) as Sprite;
         }
 
-        else if (PlayerPrefs.GetInt("温度") < 59)
+        else if (PlayerPrefs.GetInt("温度") < 60)
         {
             wenduji.overrideSprite = Resources.Load("ui/wendu6", typeof(Sprite)) as Sprite;
         }
@@ -272,9 +272,9 @@ public class time : MonoBehaviour {
         }
         else
         {
-            // Wraps into the year; a multiple of 365 gives 0, which falls in spring. E.g. day 400
-            // gives 35.
-            int tempday1 = day / 365;
+            // Wraps into the year, 1 to 365: day 400 gives 35, and day 730 gives 365, the last
+            // winter day.
+            int tempday1 = (day - 1) / 365;
             tempday = day - tempday1 * 365;
 
             PlayerPrefs.SetString("当前季节","春天");

@@ -54,6 +54,21 @@ public class ClockTests
     }
 
     [Fact]
+    public void TheLastDayOfALaterYearIsStillWinter()
+    {
+        Game game = Play.NewGame(2);
+        // Day 730 closes the second year.
+        PlayerPrefs.SetInt("hour", 729 * 24);
+        game.Do("click 活过的天数 addHour 1");
+        string clock = game.Do("show 活过的天数");
+        Assert.Contains("dayTx: 第730天", clock);
+        Assert.Contains("jijieTx: 冬天", clock);
+        Assert.Equal("当前季节 = 冬天", game.Do("prefs 当前季节"));
+        game.Do("click 活过的天数 addHour 24");
+        Assert.Contains("jijieTx: 春天", game.Do("show 活过的天数"));
+    }
+
+    [Fact]
     public void TheAttributePageShowsTheChosenProfessionEveryTraitAndItsSkills()
     {
         Game game = Play.NewGame(2);
