@@ -95,9 +95,9 @@ public class initItem : MonoBehaviour
         Dictionary<int, buffconditiondic> buffcondition_dic = 背包.GetComponent<InitXml>().get_buffcondition_dic();
         Dictionary<int, buffdic> buff_dic = 背包.GetComponent<InitXml>().get_buff_dic();
         var id = 0;
-        for (var i = 0; i < weaponBuffList.Count; i++)
-            if (weaponBuffList[i].buffID == buffcondition_dic[buffconditionID].buffID)
-                id = weaponBuffList[i].buffID;
+        foreach (var weaponBuff in weaponBuffList.Values)
+            if (weaponBuff.buffID == buffcondition_dic[buffconditionID].buffID)
+                id = weaponBuff.buffID;
 
         weaponBuffList.Add(buffcondition_dic[buffconditionID].buffID, buffcondition_dic[buffconditionID]);
     }
@@ -153,7 +153,7 @@ public class initItem : MonoBehaviour
         {
             try
             {
-                var dic_buffcondition = buffcondition_dic[i];
+                var dic_buffcondition = buffcondition_dic[foodbuffList[i - 1]];
 
                 var id = dic_buffcondition.attribute; //找到影响的id是几
                 var dic_initattribute = initattribute_dic[id]; //通过id找到是什么属性
@@ -172,7 +172,7 @@ public class initItem : MonoBehaviour
                 else if (id2 == 5)
                     水分 += num;
                 else if (id2 == 6)
-                    生命 += 200;
+                    生命 += num;
                 else if (id2 == 7)
                     体温 += num;
                 else if (id2 == 8)
@@ -465,10 +465,18 @@ public class initItem : MonoBehaviour
                 }
                 else
                 {
-                    // If the stack holds less than what is asked for, the stack is removed whole
-                    // and the rest is carried on to the next stack with the same name.
+                    // If the stack holds less than what is asked for, the stack and its save slot
+                    // are removed whole and the rest is carried on to the next stack with the same
+                    // name. Destroy waits for the frame's end, so no sibling is skipped.
                     costNum = costNum - temp.GetComponent<item>().count;
-                    DestroyImmediate(temp);
+                    for (var i = 1; i < 100; i++)
+                        if (PlayerPrefs.GetInt("bag_item_" + i + "_id") == temp.GetComponent<item>().itemId)
+                        {
+                            PlayerPrefs.DeleteKey("bag_item_" + i + "_id");
+                            PlayerPrefs.DeleteKey("bag_item_" + i + "_naijiu");
+                            PlayerPrefs.DeleteKey("bag_item_" + i + "_count");
+                        }
+                    Destroy(temp);
                 }
             }
 
@@ -744,6 +752,8 @@ public class initItem : MonoBehaviour
             if (itemid == 0) continue;
             itemid = PlayerPrefs.GetInt("bag_item_" + i + "_id");
             var count = PlayerPrefs.GetInt("bag_item_" + i + "_count");
+            // A slot with a count of 0 or less was left out above, so it is not rebuilt.
+            if (count <= 0) continue;
             Debug.LogError("背包剩余空间==" + 背包剩余空间 + "count==" + count);
             背包剩余空间 -= count;
 
@@ -980,6 +990,9 @@ public class initItem : MonoBehaviour
         for (int i = 背包.transform.childCount, j = 0; j < i; j++)
         {
             var item = 背包.transform.GetChild(j).gameObject;
+            // Placeholder slots and the plus button have no item data.
+            if (item.name == "箱子空格(Clone)" || item.name == "箱子加号(Clone)")
+                continue;
             if (item.GetComponent<item>().itemId == id)
             {
                 item.GetComponent<item>().count = item.GetComponent<item>().count + 1;

@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEngine;
 using Xunit;
 using static Play;
 
@@ -40,6 +41,22 @@ public class BagTests
         Assert.Equal("box_item_1 = 1001|2", game.Do("prefs box_item_1"));
         Assert.Contains("面包: 1", game.Do("show Gridbag"));
         Assert.Equal(1, Pref(game, "bag_item_1_count"));
+    }
+
+    [Fact]
+    public void ASavedSlotWithNothingLeftIsNotRebuilt()
+    {
+        Game game = Play.NewGame(2);
+        // A save slot whose count has run out.
+        PlayerPrefs.SetInt("bag_item_9_id", 3003);
+        PlayerPrefs.SetInt("bag_item_9_count", 0);
+        // Taking a unit back from the box rebuilds the bag from the save.
+        game.Do("click 箱子界面 openboxandbag");
+        game.Do("click 面包 showDes");
+        game.Do("click 面包 showDes");
+        string bag = game.Do("show Gridbag");
+        Assert.Contains("面包: 1", bag);
+        Assert.DoesNotContain("布料", bag);
     }
 
     [Fact]
