@@ -53,14 +53,13 @@ public class GameManager : MonoBehaviour
 	public void MoveItemsToBox ()
 	{
 		// The bag is read from slots 1 to 99. Each slot with a positive id is moved to the box
-		// with its count, then all of its keys are deleted. The box is shown only after every slot
-		// has been moved.
+		// with its count, then all of its keys are deleted; a slot the full box has no room for
+		// stays in the bag. The box is shown only after every slot has been moved.
 		Debug.LogError ( "MoveItemsToBox............................................................................" + UnityEngine.Random.Range ( 1, 9999 ) ) ;
 		for ( var i = 1 ; i < 100 ; i ++ ) {
 			int id = PlayerPrefs.GetInt ( "bag_item_" + i + "_id" ) ;
 			int count = PlayerPrefs.GetInt ( "bag_item_" + i + "_count" ) ;
-			if ( id > 0 ) {
-				BoxUI.GetComponent < MyBox > ().itemIntoBox ( id, count ) ;
+			if ( id > 0 && BoxUI.GetComponent < MyBox > ().itemIntoBox ( id, count ) > 0 ) {
 				PlayerPrefs.DeleteKey ( "bag_item_" + i + "_id" ) ;
 				PlayerPrefs.DeleteKey ( "bag_item_" + i + "_count" ) ;
 				PlayerPrefs.DeleteKey ( "bag_item_" + i + "_naijiu" ) ;

@@ -250,7 +250,11 @@ public class MyBox : MonoBehaviour {
     }
 
 
-    public void itemIntoBox(int id, int count)
+    /// <summary>
+    /// Adds to the stack of this id, or else takes the first free slot of the box's capacity.
+    /// Returns 1 when the item went in, 0 when the box had no room for it.
+    /// </summary>
+    public int itemIntoBox(int id, int count)
     {
         int v = 0;
         for (int i = 1; i <= 100; i++)
@@ -282,17 +286,19 @@ public class MyBox : MonoBehaviour {
         }
         else
         {
-            for (int i = 1; i <= 100; i++)
+            for (int i = 1; i <= 容纳值; i++)
             {
                 if (PlayerPrefs.GetString("box_item_" + i).Length == 0 || PlayerPrefs.GetString("box_item_" + i).Length < 2)
                 {
                     PlayerPrefs.SetString("box_item_" + i, id + "|" + count);
+                    v = 1;
                     break;
                 }
             }
         }
 
         BoxRefresh();
+        return v;
     }
 
     public void show()
