@@ -85,14 +85,12 @@ public class bed : MonoBehaviour
 	private int splitType;//正则拆分字符串的方式
 
 	/// <summary>
-	/// Runs once before the first frame and forces the bed level key to 1 before the range check,
-	/// then loads the tables and draws the panel.
+	/// Runs once before the first frame: checks the saved bed level, then loads the tables and
+	/// draws the panel.
 	/// </summary>
 	void Start ()
 	{
 		Debug.LogError("当前床铺状态为"+PlayerPrefs.GetInt("建筑床"));
-
-		PlayerPrefs.SetInt("建筑床",1);
 
 		// Valid bed levels are 1 to 8; an unset key reads as 0 and is reset to 1.
 		if (PlayerPrefs.GetInt("建筑床") > 8 || PlayerPrefs.GetInt("建筑床") == 0) {
@@ -177,6 +175,9 @@ public class bed : MonoBehaviour
 		huifu1_num = 0;
 		huifu2_num = 0;
 		huifu3_num = 0;
+		xiaohao1_num = 0;
+		xiaohao2_num = 0;
+		xiaohao3_num = 0;
 
 		cailiao1 = 0;	
 		cailiao1_name = "";
@@ -421,7 +422,8 @@ public class bed : MonoBehaviour
 
 	/// <summary>
 	/// Stops if 满腹 is below num. Only 1, 4 and 8 give stamina or health; any other value only moves
-	/// time forward.
+	/// time forward. In winter the night burns costNum 木头, as the panel shows; without that much
+	/// wood the recovery is halved.
 	/// </summary>
 	public void sleep(int num)
 	{
@@ -439,6 +441,14 @@ public class bed : MonoBehaviour
 
 		}
 
+		int jianban = 1;
+		if (PlayerPrefs.GetString("当前季节")=="冬天") {
+			if (gridBag.GetComponent<initItem>().getItemNum("木头") >= costNum) {
+				gridBag.GetComponent<initItem>().costItem("木头", costNum);
+			} else {
+				jianban = 2;
+			}
+		}
 
 		TimeOB.GetComponent<time>().addHour(num);
 
@@ -447,17 +457,17 @@ public class bed : MonoBehaviour
 
 		if (num == 1) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 50);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 50 / jianban);
 
 		} else if (num == 4) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 100);
-			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 160);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 100 / jianban);
+			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 160 / jianban);
 
 		} else if (num == 8) {
 
-			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 200);
-			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 320);
+			PlayerPrefs.SetInt ("体力", PlayerPrefs.GetInt ("体力") + 200 / jianban);
+			PlayerPrefs.SetInt ("生命", PlayerPrefs.GetInt ("生命") + 320 / jianban);
 
 		}
 			
