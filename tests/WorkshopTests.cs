@@ -123,6 +123,22 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void ABoxTakesEveryMaterialAndAFullQueueTakesNone()
+    {
+        Game game = Play.NewGame(2);
+        // The distiller's recipe with four materials: 矿泉水, 木头, 生肉 and 土豆, one each.
+        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[40001].cailiao = "1002:1|3001:1|1003:1|1005:1";
+        Open(game, "nongtian");
+        game.Do("click 蒸馏净水 setBtn");
+        string bag = game.Do("show Gridbag");
+        foreach (string left in new[] { "矿泉水: 2", "木头: 7", "生肉: 1", "土豆: 2" }) Assert.Contains(left, bag);
+        // Boxes 2 to 4 hold earlier runs: with all four taken, nothing is queued or spent.
+        for (int i = 2; i <= 4; i++) PlayerPrefs.SetInt("农田/box" + i + "/cailiao1_product", 1011);
+        game.Do("click 蒸馏净水 setBtn");
+        Assert.Equal(bag, game.Do("show Gridbag"));
+    }
+
+    [Fact]
     public void ARecipeWithAMissingIngredientIsRefused()
     {
         Game game = Play.NewGame(2);
