@@ -231,8 +231,8 @@ public class chuju : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The object's name chooses the slot. Ingredient slots are cleared before the bag add,
-	/// whatever it returns. The dish slot is emptied only when the add returns more than 0.
+	/// The object's name chooses the slot. A slot, ingredient or dish, is emptied only when the bag
+	/// add returns more than 0.
 	/// </summary>
 	public void item_to_bag(GameObject ob)
 	{
@@ -241,24 +241,24 @@ public class chuju : MonoBehaviour
 		{
 			int @int = PlayerPrefs.GetInt("厨房物品1id");
 			int int2 = PlayerPrefs.GetInt("厨房物品1num");
-			PlayerPrefs.DeleteKey("厨房物品1id");
-			PlayerPrefs.DeleteKey("厨房物品1num");
-			ob.SetActive(false);
-			this.show();
 			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(@int, int2) > 0)
 			{
+				PlayerPrefs.DeleteKey("厨房物品1id");
+				PlayerPrefs.DeleteKey("厨房物品1num");
+				ob.SetActive(false);
+				this.show();
 			}
 		}
 		else if (ob.name == "物品2")
 		{
 			int int3 = PlayerPrefs.GetInt("厨房物品2id");
 			int int4 = PlayerPrefs.GetInt("厨房物品2num");
-			PlayerPrefs.DeleteKey("厨房物品2id");
-			PlayerPrefs.DeleteKey("厨房物品2num");
-			ob.SetActive(false);
-			this.show();
 			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(int3, int4) > 0)
 			{
+				PlayerPrefs.DeleteKey("厨房物品2id");
+				PlayerPrefs.DeleteKey("厨房物品2num");
+				ob.SetActive(false);
+				this.show();
 			}
 		}
 		else if (ob.name == "合成物品")
