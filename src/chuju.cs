@@ -383,16 +383,17 @@ public class chuju : MonoBehaviour
 		if (PlayerPrefs.GetInt("厨房物品1num") != 0 && PlayerPrefs.GetInt("厨房物品1num") == 0)
 		{
 		}
-		// The next-level block runs only while level + 1 is below Count; it overwrites the
-		// description with the next level's text.
-		if (@int + 1 < this.chuju_dic.Count)
+		// The next-level block runs while there is a next level (level + 1 up to Count); it
+		// overwrites the description with the next level's text.
+		if (@int + 1 <= this.chuju_dic.Count)
 		{
 			chujudic chujudic2 = this.chuju_dic[@int + 1];
 			this.名称下一级.text = chujudic2.Name;
 			this.描述.text = chujudic2.Des;
-			// cailiaostr is cleared before str_split, because SetAtribute appends one coloured
-			// entry per material.
+			// cailiaostr and tishiwenzi are cleared before str_split, because SetAtribute appends
+			// one coloured entry per material and sets tishiwenzi for a short one.
 			this.cailiaostr = string.Empty;
+			this.tishiwenzi = string.Empty;
 			this.str_split(chujudic2.Cailiao);
 			this.材料.text = this.cailiaostr;
 		}
@@ -495,12 +496,11 @@ public class chuju : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call clears tishiwenzi, so only the last material checked decides whether an upgrade is
-	/// blocked.
+	/// show clears tishiwenzi before the materials are checked, so any short material blocks an
+	/// upgrade.
 	/// </summary>
 	private void SetAtribute(int itemob_atribute_key, int itemob_atribute_value)
 	{
-		this.tishiwenzi = string.Empty;
 		// A material is short when the bag count, looked up by item name, is below the needed
 		// amount. It is listed in red if short and green otherwise.
 		if (itemob_atribute_value > 0 && this.gridBag.GetComponent<initItem>().getItemNum(this.get_item_name(itemob_atribute_key)) < itemob_atribute_value)

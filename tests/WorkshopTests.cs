@@ -64,6 +64,30 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void TheKitchenUpgradesOnlyWithEveryMaterialOfTheNextLevel()
+    {
+        Game game = Play.NewGame(2);
+        Open(game, "chuiju");
+        // 砖砌灶台 needs 木头x4 and 铁片x2: with the wood in a pan only the iron is at hand.
+        game.Do("click 木头 showDes");
+        game.Do("click 面包 showDes");
+        Assert.Contains("材料: <color=#ff0000>木头4</color><color=#53ab19>铁片2</color>", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(1, Play.Pref(game, "建筑厨房"));
+        game.Do("click 厨房界面 item_to_bag 物品1");
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(2, Play.Pref(game, "建筑厨房"));
+
+        // One below the top level, the top level (电磁炉: 铁片x6, 零件x4) is shown and checked.
+        game = Play.NewGame(2);
+        PlayerPrefs.SetInt("建筑厨房", 3);
+        Open(game, "chuiju");
+        Assert.Contains("名称下一级: 电磁炉", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(3, Play.Pref(game, "建筑厨房"));
+    }
+
+    [Fact]
     public void TheKitchenBenchCraftsACanFromMeatAndIron()
     {
         Game game = Play.NewGame(2);
