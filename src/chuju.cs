@@ -310,17 +310,17 @@ public class chuju : MonoBehaviour
 		}
 		else
 		{
-			// Level rises only while below the table size. Any level of 7 or more is then put back
-			// to 1.
+			// Level rises only while below the table size. A level past the table's top is held at
+			// the top.
 			if (PlayerPrefs.GetInt("建筑厨房") < this.chuju_dic.Count)
 			{
 				PlayerPrefs.SetInt("建筑厨房", PlayerPrefs.GetInt("建筑厨房") + 1);
 				PlayerPrefs.SetInt("进度条", 3);
 				this.show();
 			}
-			if (PlayerPrefs.GetInt("建筑厨房") >= 7)
+			if (PlayerPrefs.GetInt("建筑厨房") > this.chuju_dic.Count)
 			{
-				PlayerPrefs.SetInt("建筑厨房", 1);
+				PlayerPrefs.SetInt("建筑厨房", this.chuju_dic.Count);
 				this.show();
 			}
 		}
