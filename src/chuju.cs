@@ -337,8 +337,6 @@ public class chuju : MonoBehaviour
 		this.名称.text = chujudic.Name;
 		this.描述.text = chujudic.Des;
 		this.数字.text = this.costNum + string.Empty;
-		// The hours label shows costNum, not costTime times costNum.
-		this.耗费时间.text = "耗时" + this.costNum + "小时";
 		this.物品1数量.text = PlayerPrefs.GetInt("厨房物品1num") + string.Empty;
 		this.物品2数量.text = PlayerPrefs.GetInt("厨房物品2num") + string.Empty;
 		this.物品3数量.text = PlayerPrefs.GetInt("厨房合成物品num") + string.Empty;
@@ -407,6 +405,8 @@ public class chuju : MonoBehaviour
 		{
 			this.物品2.SetActive(false);
 		}
+		// The hours label follows pengren: costTime (set by the combine check) times costNum.
+		this.耗费时间.text = "耗时" + this.costTime * this.costNum + "小时";
 	}
 
 	public void chuijuback()

@@ -41,6 +41,22 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void TheHoursShownAreTheHoursADishTakesTimesTheDishes()
+    {
+        Game game = Play.NewGame(2);
+        string later = HoursFromNow(4);
+        Open(game, "chuiju");
+        // 肉夹馍 takes two hours a dish (cook row 3).
+        game.Do("click 面包 showDes");
+        game.Do("click 生肉 showDes");
+        Assert.Contains("耗费时间: 耗时2小时", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 costBtn 2");
+        Assert.Contains("耗费时间: 耗时4小时", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 pengren");
+        Assert.Equal(later, game.Do("prefs hour"));
+    }
+
+    [Fact]
     public void AUsedUpSlotTakesTheNextIngredient()
     {
         Game game = Play.NewGame(2);
