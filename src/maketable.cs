@@ -89,6 +89,7 @@ public class maketable : MonoBehaviour
 		
 		// Resets the craft count to 1 before rebuilding; 信息条 must already be set from an earlier
 		// selection.
+		costNum=1;
 		costBtn(1);//重制制作数量为1
 		
 		foreach (Transform child in transform) 
