@@ -73,9 +73,9 @@ public class maketable : MonoBehaviour
 		数字.text=costNum+"";
 		
 		
-		// Only counts above 1 are pushed to the selected row, so stepping back to 1 leaves its
-		// last count in place.
-		if(costNum>1)
+		// Every count, 1 too, is pushed to the selected row once there is one, so its materials
+		// follow the count.
+		if(信息条!=null)
 		{
 			信息条.GetComponent<maketablemsg>().costNum=costNum;
 			信息条.GetComponent<maketablemsg>().OnClick();
@@ -87,8 +87,7 @@ public class maketable : MonoBehaviour
 	{
 		tempMinNum=minNum;
 		
-		// Resets the craft count to 1 before rebuilding; 信息条 must already be set from an earlier
-		// selection.
+		// Resets the craft count to 1 before rebuilding; the first show has no selected row yet.
 		costNum=1;
 		costBtn(1);//重制制作数量为1
 		
