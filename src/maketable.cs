@@ -102,7 +102,7 @@ public class maketable : MonoBehaviour
 		
 
 		//每次点击制造台重新生成
-		GameObject OB=new GameObject();
+		GameObject OB=null;
 		
 		// Reads consecutive ids from minNum and stops at the first gap or after 101 entries.
 		for (int i = minNum; i <= minNum+100; i++) 
@@ -154,8 +154,7 @@ public class maketable : MonoBehaviour
 			
 		}
 		
-		// If minNum itself is missing, OB stays the empty placeholder and GetComponent returns
-		// null here.
+		// If minNum itself is missing, OB stays null and this call throws.
 		OB.GetComponent<maketablemsg>().OnClick();
 		
 		

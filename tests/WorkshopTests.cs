@@ -138,6 +138,30 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void TheCraftCountFollowsTheButtonsAndStartsAgainAtOne()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("消灭怪物数量", 30);
+        game.Do("click 制造台按钮 OnClick");
+        // The list is rebuilt with no stray object left in the scene.
+        Assert.Equal("no active object New Game Object", game.Do("show \"New Game Object\""));
+        // 木棒X1 takes 木头x3 a batch; the father carries 8.
+        game.Do("click 木棒X1 OnClick");
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 costBtn 1");
+        Assert.Contains("边框信息所需材料: <color=#53ab19>木头3/8</color>", game.Do("show 制造台界面"));
+        // Three batches need 9: refused, and the rebuilt table counts from 1 again.
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Contains("数字: 1", game.Do("show 制造台界面").Split('\n'));
+        game.Do("click 木棒X1 OnClick");
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Contains("itemNumtxt: 1", game.Do("show 制造产物"));
+        Assert.Contains("木头: 5", game.Do("show Gridbag"));
+    }
+
+    [Fact]
     public void AProductionBoxGivesItsProductOnlyOnceItsHoursHavePassed()
     {
         Game game = Play.NewGame(2);
