@@ -58,15 +58,15 @@ public class muchang : MonoBehaviour {
 		//====================判断概率
 		//如果是陷阱 拿概率判断
 		bool isok = true;
-		// For traps the chance is read from the collected box num. The check is
-		// strict: a chance of 30 succeeds on rolls 1 to 29, which is 29 in 100.
+		// For traps the chance is read from the collected box num. A chance of 30
+		// succeeds on rolls 1 to 30, which is 30 in 100.
 		if(MyType == "陷阱"){
 			Debug.LogError("进入陷阱模式手机概率");
 			int gailv = (PlayerPrefs.GetInt(MyType+"/box"+num+"/gailv"));		//获取概率
 			int ran = UnityEngine.Random.Range(1,101);
 			Debug.LogError("gailv=="+gailv);
 			Debug.LogError("ran=="+ran);
-			if(gailv>ran){
+			if(gailv>=ran){
 				isok = true;		
 			}else{
 				isok = false;

@@ -224,8 +224,8 @@ public class WorkshopTests
     public void ATrapCatchesByTheChanceOfItsOwnBox()
     {
         Game game = Play.NewGame(2);
-        // A sure trap (a chance above every roll of 1-100), so the test holds for every draw.
-        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 101;
+        // A sure trap (a chance of 100%), so the test holds for every draw.
+        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 100;
         Open(game, "xianjing");
         game.Do("click 陷阱 setBtn");
         PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 24);
