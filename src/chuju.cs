@@ -231,8 +231,8 @@ public class chuju : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The object's name chooses the slot. Ingredient slots are cleared before the bag add,
-	/// whatever it returns. The dish slot is emptied only when the add returns more than 0.
+	/// The object's name chooses the slot. A slot, ingredient or dish, is emptied only when the bag
+	/// add returns more than 0.
 	/// </summary>
 	public void item_to_bag(GameObject ob)
 	{
@@ -241,24 +241,24 @@ public class chuju : MonoBehaviour
 		{
 			int @int = PlayerPrefs.GetInt("厨房物品1id");
 			int int2 = PlayerPrefs.GetInt("厨房物品1num");
-			PlayerPrefs.DeleteKey("厨房物品1id");
-			PlayerPrefs.DeleteKey("厨房物品1num");
-			ob.SetActive(false);
-			this.show();
 			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(@int, int2) > 0)
 			{
+				PlayerPrefs.DeleteKey("厨房物品1id");
+				PlayerPrefs.DeleteKey("厨房物品1num");
+				ob.SetActive(false);
+				this.show();
 			}
 		}
 		else if (ob.name == "物品2")
 		{
 			int int3 = PlayerPrefs.GetInt("厨房物品2id");
 			int int4 = PlayerPrefs.GetInt("厨房物品2num");
-			PlayerPrefs.DeleteKey("厨房物品2id");
-			PlayerPrefs.DeleteKey("厨房物品2num");
-			ob.SetActive(false);
-			this.show();
 			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(int3, int4) > 0)
 			{
+				PlayerPrefs.DeleteKey("厨房物品2id");
+				PlayerPrefs.DeleteKey("厨房物品2num");
+				ob.SetActive(false);
+				this.show();
 			}
 		}
 		else if (ob.name == "合成物品")
@@ -310,17 +310,17 @@ public class chuju : MonoBehaviour
 		}
 		else
 		{
-			// Level rises only while below the table size. Any level of 7 or more is then put back
-			// to 1.
+			// Level rises only while below the table size. A level past the table's top is held at
+			// the top.
 			if (PlayerPrefs.GetInt("建筑厨房") < this.chuju_dic.Count)
 			{
 				PlayerPrefs.SetInt("建筑厨房", PlayerPrefs.GetInt("建筑厨房") + 1);
 				PlayerPrefs.SetInt("进度条", 3);
 				this.show();
 			}
-			if (PlayerPrefs.GetInt("建筑厨房") >= 7)
+			if (PlayerPrefs.GetInt("建筑厨房") > this.chuju_dic.Count)
 			{
-				PlayerPrefs.SetInt("建筑厨房", 1);
+				PlayerPrefs.SetInt("建筑厨房", this.chuju_dic.Count);
 				this.show();
 			}
 		}
@@ -337,8 +337,6 @@ public class chuju : MonoBehaviour
 		this.名称.text = chujudic.Name;
 		this.描述.text = chujudic.Des;
 		this.数字.text = this.costNum + string.Empty;
-		// The hours label shows costNum, not costTime times costNum.
-		this.耗费时间.text = "耗时" + this.costNum + "小时";
 		this.物品1数量.text = PlayerPrefs.GetInt("厨房物品1num") + string.Empty;
 		this.物品2数量.text = PlayerPrefs.GetInt("厨房物品2num") + string.Empty;
 		this.物品3数量.text = PlayerPrefs.GetInt("厨房合成物品num") + string.Empty;
@@ -383,16 +381,17 @@ public class chuju : MonoBehaviour
 		if (PlayerPrefs.GetInt("厨房物品1num") != 0 && PlayerPrefs.GetInt("厨房物品1num") == 0)
 		{
 		}
-		// The next-level block runs only while level + 1 is below Count; it overwrites the
-		// description with the next level's text.
-		if (@int + 1 < this.chuju_dic.Count)
+		// The next-level block runs while there is a next level (level + 1 up to Count); it
+		// overwrites the description with the next level's text.
+		if (@int + 1 <= this.chuju_dic.Count)
 		{
 			chujudic chujudic2 = this.chuju_dic[@int + 1];
 			this.名称下一级.text = chujudic2.Name;
 			this.描述.text = chujudic2.Des;
-			// cailiaostr is cleared before str_split, because SetAtribute appends one coloured
-			// entry per material.
+			// cailiaostr and tishiwenzi are cleared before str_split, because SetAtribute appends
+			// one coloured entry per material and sets tishiwenzi for a short one.
 			this.cailiaostr = string.Empty;
+			this.tishiwenzi = string.Empty;
 			this.str_split(chujudic2.Cailiao);
 			this.材料.text = this.cailiaostr;
 		}
@@ -406,6 +405,8 @@ public class chuju : MonoBehaviour
 		{
 			this.物品2.SetActive(false);
 		}
+		// The hours label follows pengren: costTime (set by the combine check) times costNum.
+		this.耗费时间.text = "耗时" + this.costTime * this.costNum + "小时";
 	}
 
 	public void chuijuback()
@@ -495,12 +496,11 @@ public class chuju : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call clears tishiwenzi, so only the last material checked decides whether an upgrade is
-	/// blocked.
+	/// show clears tishiwenzi before the materials are checked, so any short material blocks an
+	/// upgrade.
 	/// </summary>
 	private void SetAtribute(int itemob_atribute_key, int itemob_atribute_value)
 	{
-		this.tishiwenzi = string.Empty;
 		// A material is short when the bag count, looked up by item name, is below the needed
 		// amount. It is listed in red if short and green otherwise.
 		if (itemob_atribute_value > 0 && this.gridBag.GetComponent<initItem>().getItemNum(this.get_item_name(itemob_atribute_key)) < itemob_atribute_value)

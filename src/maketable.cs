@@ -73,9 +73,9 @@ public class maketable : MonoBehaviour
 		数字.text=costNum+"";
 		
 		
-		// Only counts above 1 are pushed to the selected row, so stepping back to 1 leaves its
-		// last count in place.
-		if(costNum>1)
+		// Every count, 1 too, is pushed to the selected row once there is one, so its materials
+		// follow the count.
+		if(信息条!=null)
 		{
 			信息条.GetComponent<maketablemsg>().costNum=costNum;
 			信息条.GetComponent<maketablemsg>().OnClick();
@@ -87,8 +87,8 @@ public class maketable : MonoBehaviour
 	{
 		tempMinNum=minNum;
 		
-		// Resets the craft count to 1 before rebuilding; 信息条 must already be set from an earlier
-		// selection.
+		// Resets the craft count to 1 before rebuilding; the first show has no selected row yet.
+		costNum=1;
 		costBtn(1);//重制制作数量为1
 		
 		foreach (Transform child in transform) 
@@ -102,7 +102,7 @@ public class maketable : MonoBehaviour
 		
 
 		//每次点击制造台重新生成
-		GameObject OB=new GameObject();
+		GameObject OB=null;
 		
 		// Reads consecutive ids from minNum and stops at the first gap or after 101 entries.
 		for (int i = minNum; i <= minNum+100; i++) 
@@ -154,8 +154,7 @@ public class maketable : MonoBehaviour
 			
 		}
 		
-		// If minNum itself is missing, OB stays the empty placeholder and GetComponent returns
-		// null here.
+		// If minNum itself is missing, OB stays null and this call throws.
 		OB.GetComponent<maketablemsg>().OnClick();
 		
 		

@@ -41,6 +41,22 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void TheHoursShownAreTheHoursADishTakesTimesTheDishes()
+    {
+        Game game = Play.NewGame(2);
+        string later = HoursFromNow(4);
+        Open(game, "chuiju");
+        // 肉夹馍 takes two hours a dish (cook row 3).
+        game.Do("click 面包 showDes");
+        game.Do("click 生肉 showDes");
+        Assert.Contains("耗费时间: 耗时2小时", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 costBtn 2");
+        Assert.Contains("耗费时间: 耗时4小时", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 pengren");
+        Assert.Equal(later, game.Do("prefs hour"));
+    }
+
+    [Fact]
     public void AUsedUpSlotTakesTheNextIngredient()
     {
         Game game = Play.NewGame(2);
@@ -61,6 +77,30 @@ public class WorkshopTests
         string bag = game.Do("show Gridbag");
         Assert.Contains("土豆炖肉: 2", bag);
         Assert.Contains("土豆汤: 1", bag);
+    }
+
+    [Fact]
+    public void TheKitchenUpgradesOnlyWithEveryMaterialOfTheNextLevel()
+    {
+        Game game = Play.NewGame(2);
+        Open(game, "chuiju");
+        // 砖砌灶台 needs 木头x4 and 铁片x2: with the wood in a pan only the iron is at hand.
+        game.Do("click 木头 showDes");
+        game.Do("click 面包 showDes");
+        Assert.Contains("材料: <color=#ff0000>木头4</color><color=#53ab19>铁片2</color>", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(1, Play.Pref(game, "建筑厨房"));
+        game.Do("click 厨房界面 item_to_bag 物品1");
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(2, Play.Pref(game, "建筑厨房"));
+
+        // One below the top level, the top level (电磁炉: 铁片x6, 零件x4) is shown and checked.
+        game = Play.NewGame(2);
+        PlayerPrefs.SetInt("建筑厨房", 3);
+        Open(game, "chuiju");
+        Assert.Contains("名称下一级: 电磁炉", game.Do("show 厨房界面"));
+        game.Do("click 厨房界面 levelup");
+        Assert.Equal(3, Play.Pref(game, "建筑厨房"));
     }
 
     [Fact]
@@ -98,6 +138,30 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void TheCraftCountFollowsTheButtonsAndStartsAgainAtOne()
+    {
+        Game game = Play.NewGame(2);
+        PlayerPrefs.SetInt("消灭怪物数量", 30);
+        game.Do("click 制造台按钮 OnClick");
+        // The list is rebuilt with no stray object left in the scene.
+        Assert.Equal("no active object New Game Object", game.Do("show \"New Game Object\""));
+        // 木棒X1 takes 木头x3 a batch; the father carries 8.
+        game.Do("click 木棒X1 OnClick");
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 costBtn 1");
+        Assert.Contains("边框信息所需材料: <color=#53ab19>木头3/8</color>", game.Do("show 制造台界面"));
+        // Three batches need 9: refused, and the rebuilt table counts from 1 again.
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 costBtn 2");
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Contains("数字: 1", game.Do("show 制造台界面").Split('\n'));
+        game.Do("click 木棒X1 OnClick");
+        game.Do("click 制造台列表 btnNewItem");
+        Assert.Contains("itemNumtxt: 1", game.Do("show 制造产物"));
+        Assert.Contains("木头: 5", game.Do("show Gridbag"));
+    }
+
+    [Fact]
     public void AProductionBoxGivesItsProductOnlyOnceItsHoursHavePassed()
     {
         Game game = Play.NewGame(2);
@@ -123,6 +187,22 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void ABoxTakesEveryMaterialAndAFullQueueTakesNone()
+    {
+        Game game = Play.NewGame(2);
+        // The distiller's recipe with four materials: 矿泉水, 木头, 生肉 and 土豆, one each.
+        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[40001].cailiao = "1002:1|3001:1|1003:1|1005:1";
+        Open(game, "nongtian");
+        game.Do("click 蒸馏净水 setBtn");
+        string bag = game.Do("show Gridbag");
+        foreach (string left in new[] { "矿泉水: 2", "木头: 7", "生肉: 1", "土豆: 2" }) Assert.Contains(left, bag);
+        // Boxes 2 to 4 hold earlier runs: with all four taken, nothing is queued or spent.
+        for (int i = 2; i <= 4; i++) PlayerPrefs.SetInt("农田/box" + i + "/cailiao1_product", 1011);
+        game.Do("click 蒸馏净水 setBtn");
+        Assert.Equal(bag, game.Do("show Gridbag"));
+    }
+
+    [Fact]
     public void ARecipeWithAMissingIngredientIsRefused()
     {
         Game game = Play.NewGame(2);
@@ -144,8 +224,8 @@ public class WorkshopTests
     public void ATrapCatchesByTheChanceOfItsOwnBox()
     {
         Game game = Play.NewGame(2);
-        // A sure trap (a chance above every roll of 1-100), so the test holds for every draw.
-        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 101;
+        // A sure trap (a chance of 100%), so the test holds for every draw.
+        GameObject.Find("Save").GetComponent<InitXml>().get_muchang_dic()[50001].Zhouqi = 100;
         Open(game, "xianjing");
         game.Do("click 陷阱 setBtn");
         PlayerPrefs.SetInt("hour", PlayerPrefs.GetInt("hour") + 24);
