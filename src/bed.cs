@@ -85,12 +85,15 @@ public class bed : MonoBehaviour
 	private int splitType;//正则拆分字符串的方式
 
 	/// <summary>
-	/// Runs once before the first frame: checks the saved bed level, then loads the tables and
-	/// draws the panel.
+	/// Runs once before the first frame: starts an unset bed level at 1 and checks its range, then
+	/// loads the tables and draws the panel.
 	/// </summary>
 	void Start ()
 	{
 		Debug.LogError("当前床铺状态为"+PlayerPrefs.GetInt("建筑床"));
+
+		// Only an unset level starts at 1; an upgraded bed keeps its saved level.
+		if (PlayerPrefs.GetInt("建筑床") == 0) PlayerPrefs.SetInt("建筑床",1);
 
 		// Valid bed levels are 1 to 8; an unset key reads as 0 and is reset to 1.
 		if (PlayerPrefs.GetInt("建筑床") > 8 || PlayerPrefs.GetInt("建筑床") == 0) {
