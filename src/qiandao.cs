@@ -22,7 +22,8 @@ public class qiandao : MonoBehaviour
     {
         已完成.gameObject.SetActive(true);
         // The whole date is compared, so only a second claim on the same date is refused.
-        if (int.Parse(DateTime.Now.ToString("yyyyMMdd")) == PlayerPrefs.GetInt("qiandaotime"))
+        int today = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
+        if (today == PlayerPrefs.GetInt("qiandaotime"))
         {
             已完成.GetComponent<UnityEngine.UI.Text>().text = "今日已签到";
             return;
@@ -50,7 +51,7 @@ public class qiandao : MonoBehaviour
         {
             PlayerPrefs.SetInt("qiandao", 1);
         }
-        PlayerPrefs.SetInt("qiandaotime", int.Parse(DateTime.Now.ToString("yyyyMMdd")));
+        PlayerPrefs.SetInt("qiandaotime", today);
         foreach (Transform item in transform)
         {
             if (item.name != "签到item")

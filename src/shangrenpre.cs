@@ -497,21 +497,12 @@ public class shangrenpre : MonoBehaviour {
     public void 全部拾取()
     {
 
-        while (this.ob1.activeSelf == true)
+        foreach (GameObject ob in new[] { this.ob1, this.ob2, this.ob3, this.ob4 })
         {
-            this.getItem(this.ob1);
-        }
-        while (this.ob2.activeSelf == true)
-        {
-            this.getItem(this.ob2);
-        }
-        while (this.ob3.activeSelf == true)
-        {
-            this.getItem(this.ob3);
-        }
-        while (this.ob4.activeSelf == true)
-        {
-            this.getItem(this.ob4);
+            while (ob.activeSelf == true)
+            {
+                this.getItem(ob);
+            }
         }
 
         Debug.LogError("全部拾取");
