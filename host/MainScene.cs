@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Build index 1, "main": the game. The core holds the managers that the code finds by name, the
-/// profession panel, the status bar, the clock and the bag; each job's part (Main.*.cs) wires its
+/// profession panel, the status bar, the clock and the bag; each part (Main.*.cs) wires its
 /// own panels onto them.
 /// </summary>
 public partial class MainScene : SceneBuilder
