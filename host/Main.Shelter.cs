@@ -33,12 +33,12 @@ public partial class MainScene
             Label(icon, "Text", name);
             hub.btnList.Add(icon);
         }
-        GameObject Icon(string name) { return hub.btnList.Find(o => o.name == name); }
-        hub.科技按钮 = Icon("科研台");
-        hub.厨房 = Icon("厨房");
-        hub.医疗包 = Icon("制造台");
-        hub.DistillOB = Icon("蒸馏器");
-        hub.WineOB = Icon("酿酒桶");
+        GameObject HubIcon(string name) { return hub.btnList.Find(o => o.name == name); }
+        hub.科技按钮 = HubIcon("科研台");
+        hub.厨房 = HubIcon("厨房");
+        hub.医疗包 = HubIcon("制造台");
+        hub.DistillOB = HubIcon("蒸馏器");
+        hub.WineOB = HubIcon("酿酒桶");
         // The story line types itself out, then hides.
         hub.剧情OB = Obj("剧情OB", canvas, false);
         juqing story = hub.剧情OB.AddComponent<juqing>();
