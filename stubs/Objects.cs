@@ -92,7 +92,7 @@ namespace UnityEngine
         {
             T c = (T)Activator.CreateInstance(typeof(T), true);
             Runtime.Attach(this, c);
-            Runtime.Woken(c);
+            Runtime.WakeAdded(c);
             return c;
         }
 

@@ -36,7 +36,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb) behaviours.Add(mb);
         }
 
-        internal static void Woken(Component c)
+        internal static void WakeAdded(Component c)
         {
             if (!loading && c is MonoBehaviour mb && c.gameObject.activeInHierarchy) Enable(mb);
         }
