@@ -18,39 +18,39 @@ public class die : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-		int @int = PlayerPrefs.GetInt("复活次数");
-		int num = 3 - @int;
-		this.destx.text = "可复活" + num + "次";
+		int 已复活次数 = PlayerPrefs.GetInt("复活次数");
+		int 剩余次数 = 3 - 已复活次数;
+		this.destx.text = "可复活" + 剩余次数 + "次";
 		if (fenge.checklan() == "en")
 		{
-			this.destx.text = "revive " + num + " times";
+			this.destx.text = "revive " + 剩余次数 + " times";
 		}
-		int int2 = PlayerPrefs.GetInt("第几天");
-		int num2 = 1 + int2;
-		if (num2 >= 100)
+		int 天数 = PlayerPrefs.GetInt("第几天");
+		int 超越百分比 = 1 + 天数;
+		if (超越百分比 >= 100)
 		{
-			num2 = 99;
+			超越百分比 = 99;
 		}
-		string text = string.Concat(new object[]
+		string 描述 = string.Concat(new object[]
 		{
 			"你生存了",
-			int2,
+			天数,
 			"天，你超过了",
-			num2,
+			超越百分比,
 			"%的玩家"
 		});
 		if (fenge.checklan() == "en")
 		{
-			text = string.Concat(new object[]
+			描述 = string.Concat(new object[]
 			{
 				"survived",
-				int2,
+				天数,
 				"day，you Over ",
-				num2,
+				超越百分比,
 				"% player"
 			});
 		}
-		this.超越玩家描述.text = text;
+		this.超越玩家描述.text = 描述;
 	}
 
 	/// <summary>
@@ -68,8 +68,8 @@ public class die : MonoBehaviour
 	/// </summary>
 	public void fuhuo()
 	{
-		int @int = PlayerPrefs.GetInt("复活次数");
-		if (@int >= 3)
+		int 已复活次数 = PlayerPrefs.GetInt("复活次数");
+		if (已复活次数 >= 3)
 		{
 			PlayerPrefs.SetString("tishiwenzi", "复活次数已用完");
 			if (fenge.checklan() == "en")
@@ -83,8 +83,8 @@ public class die : MonoBehaviour
 			return;
 		}
 		PlayerPrefs.SetInt("生命", 500);
-		@int = PlayerPrefs.GetInt("复活次数");
-		PlayerPrefs.SetInt("复活次数", @int + 1);
+		已复活次数 = PlayerPrefs.GetInt("复活次数");
+		PlayerPrefs.SetInt("复活次数", 已复活次数 + 1);
 		SceneManager.LoadScene("main");
 		this.OnShowUnityAds();
 	}
