@@ -212,11 +212,11 @@ public class InitXml : MonoBehaviour
 			string ID = xNode.Attributes.GetNamedItem("key").Value;
 
 			myfun.key = ID;
-			string mingzi = xNode.Attributes.GetNamedItem("en").Value;
-			myfun.en = mingzi;
+			string en = xNode.Attributes.GetNamedItem("en").Value;
+			myfun.en = en;
 
-			string page = xNode.Attributes.GetNamedItem("jap").Value;
-			myfun.jap = page;
+			string jap = xNode.Attributes.GetNamedItem("jap").Value;
+			myfun.jap = jap;
 
 			lan_dic.Add (ID, myfun);
 		}
@@ -242,13 +242,13 @@ public class InitXml : MonoBehaviour
 			int ID = int.Parse(xNode.Attributes.GetNamedItem("id").Value);
 
 			myfun.id = ID;
-			int mingzi = int.Parse(xNode.Attributes.GetNamedItem("shangrenId").Value);
-			myfun.shangrenid = mingzi;
+			int shangrenid = int.Parse(xNode.Attributes.GetNamedItem("shangrenId").Value);
+			myfun.shangrenid = shangrenid;
 
-			string page = xNode.Attributes.GetNamedItem("taps").Value;
-			myfun.taps = page;
-			string pa = xNode.Attributes.GetNamedItem("shangrenMsg").Value;
-			myfun.shangrenMsg = pa;
+			string taps = xNode.Attributes.GetNamedItem("taps").Value;
+			myfun.taps = taps;
+			string shangrenMsg = xNode.Attributes.GetNamedItem("shangrenMsg").Value;
+			myfun.shangrenMsg = shangrenMsg;
 			day_dic.Add (ID, myfun);
 		}
 	}
@@ -268,8 +268,8 @@ public class InitXml : MonoBehaviour
 			int ID = int.Parse(xNode.Attributes.GetNamedItem("id").Value);
 
 			myfun.ID = ID;
-			string mingzi = xNode.Attributes.GetNamedItem("des").Value;
-			myfun.Des = mingzi;
+			string des = xNode.Attributes.GetNamedItem("des").Value;
+			myfun.Des = des;
 
 			juqing_dic.Add (ID, myfun);
 
@@ -661,20 +661,20 @@ public class InitXml : MonoBehaviour
             myfun.ID = ID;
             string name = xNode.Attributes.GetNamedItem("name").Value;
             myfun.name = name;
-            string type = xNode.Attributes.GetNamedItem("position").Value;
-            myfun.position = type;
-            string Des = xNode.Attributes.GetNamedItem("picture").Value;
-            myfun.picture = Des;
-            string attribute = xNode.Attributes.GetNamedItem("brief1").Value;
-            myfun.brief1 = attribute;
-            string attribute2 = xNode.Attributes.GetNamedItem("brief2").Value;
-            myfun.brief2 = attribute2;
-            string needItems = xNode.Attributes.GetNamedItem("state1").Value;
-            myfun.state1 = needItems;
-            string describe = xNode.Attributes.GetNamedItem("state2").Value;
-            myfun.state2 = describe;
-            string condition = xNode.Attributes.GetNamedItem("state3").Value;
-            myfun.state3 = condition;
+            string position = xNode.Attributes.GetNamedItem("position").Value;
+            myfun.position = position;
+            string picture = xNode.Attributes.GetNamedItem("picture").Value;
+            myfun.picture = picture;
+            string brief1 = xNode.Attributes.GetNamedItem("brief1").Value;
+            myfun.brief1 = brief1;
+            string brief2 = xNode.Attributes.GetNamedItem("brief2").Value;
+            myfun.brief2 = brief2;
+            string state1 = xNode.Attributes.GetNamedItem("state1").Value;
+            myfun.state1 = state1;
+            string state2 = xNode.Attributes.GetNamedItem("state2").Value;
+            myfun.state2 = state2;
+            string state3 = xNode.Attributes.GetNamedItem("state3").Value;
+            myfun.state3 = state3;
             string state4 = xNode.Attributes.GetNamedItem("state4").Value;
             myfun.state4 = state4;
             string state5 = xNode.Attributes.GetNamedItem("state5").Value;
@@ -743,8 +743,8 @@ public class InitXml : MonoBehaviour
 
 
             myfun.id = ID;
-            string getname = xNode.Attributes.GetNamedItem("name").Value;
-            myfun.name = getname;
+            string name = xNode.Attributes.GetNamedItem("name").Value;
+            myfun.name = name;
             string des1 = xNode.Attributes.GetNamedItem("des1").Value;
             myfun.des1 = des1;
             string des2 = xNode.Attributes.GetNamedItem("des2").Value;
@@ -775,8 +775,8 @@ public class InitXml : MonoBehaviour
 			myfun.ID = ID;
 			string name = xNode.Attributes.GetNamedItem("npc").Value;
 			myfun.Name = name;
-			string neditem = xNode.Attributes.GetNamedItem("needitemid").Value;
-			myfun.needitemid = neditem;
+			string needitemid = xNode.Attributes.GetNamedItem("needitemid").Value;
+			myfun.needitemid = needitemid;
 			int skillid = int.Parse(xNode.Attributes.GetNamedItem("skillid").Value);
 			myfun.skillid = skillid;
 			
@@ -843,8 +843,8 @@ public class InitXml : MonoBehaviour
 			myfun.ID = ID;
 			string name = xNode.Attributes.GetNamedItem("name").Value;
 			myfun.Name = name;
-			string neditem = xNode.Attributes.GetNamedItem("itemid").Value;
-			myfun.itemids = neditem;
+			string itemids = xNode.Attributes.GetNamedItem("itemid").Value;
+			myfun.itemids = itemids;
 			int number = int.Parse(xNode.Attributes.GetNamedItem("Number").Value);
 			myfun.Number = number;
 			int summer = int.Parse(xNode.Attributes.GetNamedItem("summer").Value);
@@ -1482,11 +1482,11 @@ public class InitXml : MonoBehaviour
 	public void testXml()
 	{
 		//全文件名路径
-		string filpath = Application.dataPath + "/my.xml";
+		string filepath = Application.dataPath + "/my.xml";
 
 		XmlDocument xDoc = new XmlDocument();
 		// XmlDocument.Load throws FileNotFoundException when the file is absent.
-		xDoc.Load(filpath);//加载Xml文件
+		xDoc.Load(filepath);//加载Xml文件
 
 		XmlElement xRoot =  xDoc.DocumentElement;
 
@@ -1497,7 +1497,7 @@ public class InitXml : MonoBehaviour
 			Debug.Log("We are test =" + xNode.Attributes.GetNamedItem("Name").Value);
 			xNode.Attributes.GetNamedItem("Name").Value = "fffff";
 		}
-		Debug.Log("filepath == " + filpath);
-		xDoc.Save(filpath);
+		Debug.Log("filepath == " + filepath);
+		xDoc.Save(filepath);
 	}
 }
