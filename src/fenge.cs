@@ -62,21 +62,21 @@ public static class fenge{
         //案例214472:1
         //160147:1|205367:1|227695:1
         if (split_str.IndexOf (":") > 0 && split_str.IndexOf (":") < split_str.Length - 1) {
-            int aa = 0;
-            int index = 0;
+            int key = 0;
+            int value = 0;
             string[] strArray = Regex.Split (split_str, @"\:", RegexOptions.IgnoreCase);  
             int ca = 0;
             foreach (string s in strArray) {
                 if (ca == 0) {
-                    aa = int.Parse (s);
+                    key = int.Parse (s);
                 } else {    
-                    index = int.Parse (s);
+                    value = int.Parse (s);
                 }
                 list.Add (int.Parse (s));
                 ca++;    
             } 
             //此时已经拆分了 物品称号 和 物品数量，这里进入atribute包 ， 物品称号取atribute属性，物品数量取数值
-            SetAtribute(aa,index);
+            SetAtribute(key,value);
         } else {
             list.Add (int.Parse (split_str));
         }

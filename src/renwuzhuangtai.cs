@@ -74,14 +74,14 @@ public class renwuzhuangtai : MonoBehaviour {
 		chushihua ();
 		int mylife = PlayerPrefs.GetInt ("生命");
 		int mymanfu = PlayerPrefs.GetInt ("满腹");
-		int mylihe = PlayerPrefs.GetInt ("体力");
+		int mytili = PlayerPrefs.GetInt ("体力");
 		int myshuifen = PlayerPrefs.GetInt ("水分");
 		int myjingshen = PlayerPrefs.GetInt ("精神");
 		int mytemp = PlayerPrefs.GetInt ("温度");
 
 		// Clamps stats into range. The local values are read before clamping, so later checks
 		// compare stale numbers.
-		if (mylihe < 0) {
+		if (mytili < 0) {
 			PlayerPrefs.SetInt ("体力", 0);
 		}
 		if(mylife>=gridbag.GetComponent<initItem> ().生命上限)
@@ -96,7 +96,7 @@ public class renwuzhuangtai : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt ("水分", 100);
 		}
-		if(mylihe>=gridbag.GetComponent<initItem> ().体力上限)
+		if(mytili>=gridbag.GetComponent<initItem> ().体力上限)
 		{
 			PlayerPrefs.SetInt ("体力", gridbag.GetComponent<initItem> ().体力上限);
 		}
@@ -111,19 +111,19 @@ public class renwuzhuangtai : MonoBehaviour {
 	public void refreshTxt () {
 		int mylife = PlayerPrefs.GetInt ("生命");
 		int mymanfu = PlayerPrefs.GetInt ("满腹");
-		int mylihe = PlayerPrefs.GetInt ("体力");
+		int mytili = PlayerPrefs.GetInt ("体力");
 		int maxlife=gridbag.GetComponent<initItem> ().生命上限;
 		int maxmanfu=gridbag.GetComponent<initItem> ().满腹上限;
-		int maxlihe=gridbag.GetComponent<initItem> ().体力上限;
+		int maxtili=gridbag.GetComponent<initItem> ().体力上限;
 		生命文字.text = mylife + "/" + maxlife;
 		满腹文字.text=mymanfu+"/"+maxmanfu;
-		体力文字.text=mylihe+"/"+maxlihe;
+		体力文字.text=mytili+"/"+maxtili;
 
 		// Fill fraction, e.g. 50 of 200 gives 0.5; a zero cap divides by zero, giving infinity or
 		// NaN.
 		float tempNum1 = mylife * 100f / maxlife / 100f;
 		float tempNum2 =mymanfu * 100f /maxmanfu/ 100f;
-		float tempNum3 = mylihe*100f / maxlihe/ 100f;
+		float tempNum3 = mytili*100f / maxtili/ 100f;
 		生命条.transform.localScale = new Vector2 (tempNum1, 1);
 		满腹条.transform.localScale = new Vector2 (tempNum2, 1);
 		体力条.transform.localScale = new Vector2 (tempNum3, 1);

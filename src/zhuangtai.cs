@@ -48,14 +48,14 @@ public class zhuangtai : MonoBehaviour {
 	void Start () {
         
         variation_dic = saveob.GetComponent<InitXml>().get_variation_dic();
-        int a = PlayerPrefs.GetInt("音效");
-        int b = PlayerPrefs.GetInt("音乐");
+        int 音效设置 = PlayerPrefs.GetInt("音效");
+        int 音乐设置 = PlayerPrefs.GetInt("音乐");
        
-        if (a==0)
+        if (音效设置==0)
         {
             PlayerPrefs.SetInt("音效", 1);
         }
-        if (b==0)
+        if (音乐设置==0)
         {
             PlayerPrefs.SetInt("音乐", 1);
         }
