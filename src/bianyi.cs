@@ -195,7 +195,6 @@ public class bianyi : MonoBehaviour {
         // role.
         if (PlayerPrefs.GetInt("我已经选过人") == 0) { return; }
         checkzhiye();
-        var sql_text = string.Empty;
         // refresh must run before 难受度 is read, so the label and sprite state match the current
         // status.
         gameObject.GetComponent<renwuzhuangtai>().refresh();

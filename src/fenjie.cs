@@ -41,13 +41,11 @@ public static class fenjie
     {
         UnityEngine.Debug.LogError ("split_str2 ==" + split_str);
         //拆成这样："160147",":","1"
-        List<int> list = new List<int>();
         //片状材料:100
 
         if (split_str.IndexOf(":") > 0 && split_str.IndexOf(":") < split_str.Length - 1)
         {
             int aa = 0;//:前面部分，作为属性的编号
-            int bb = 0;//:后面部分，带有几个
 
 
 
