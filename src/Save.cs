@@ -46,8 +46,8 @@ public class Save : MonoBehaviour {
         物品数量 = new List<int>();
         Dictionary<int, zhiyedic> zhiye_dic = this.GetComponent<InitXml>().get_zhiye_dic();
         int zhiye = PlayerPrefs.GetInt("职业选择");
-        zhiyedic cc = zhiye_dic[zhiye];
-        string itemsource = cc.itemid;
+        zhiyedic dic = zhiye_dic[zhiye];
+        string itemsource = dic.itemid;
 
         str_split(itemsource);
 

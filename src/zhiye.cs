@@ -73,14 +73,14 @@ public class zhiye : MonoBehaviour {
 
     public void showType()
     {
-        List<string> stringList = new List<string>();
+        List<string> pictureList = new List<string>();
         // Table ids are assumed to run from 1 to Count with no gaps. A missing id throws.
         for (int i = 1; i <= zhiye_dic.Count; i++)
         {
             zhiyedic dic = zhiye_dic[(i)];
             if (zhiyeSelect == dic.name)
             {
-                stringList.Add(dic.talentpicture);
+                pictureList.Add(dic.talentpicture);
             }
         }
 
@@ -88,7 +88,7 @@ public class zhiye : MonoBehaviour {
         {
             // There must be at least as many matching rows as images in zhiyeImageList, or the
             // indexing throws.
-            zhiyeImageList[i].overrideSprite = Resources.Load("ui/zhiye/" + stringList[i], typeof(Sprite)) as Sprite; 
+            zhiyeImageList[i].overrideSprite = Resources.Load("ui/zhiye/" + pictureList[i], typeof(Sprite)) as Sprite; 
         }
     }
 
