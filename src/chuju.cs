@@ -74,19 +74,19 @@ public class chuju : MonoBehaviour
 	/// </summary>
 	public void costBtn(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("厨房物品1num");
-		int num3 = PlayerPrefs.GetInt("厨房物品2num");
-		int num4;
-		if (num2 > num3)
+		int item1Num = PlayerPrefs.GetInt("厨房物品1num");
+		int item2Num = PlayerPrefs.GetInt("厨房物品2num");
+		int maxNum;
+		if (item1Num > item2Num)
 		{
-			num4 = num3;
+			maxNum = item2Num;
 		}
 		else
 		{
-			num4 = num2;
+			maxNum = item1Num;
 		}
 		int num5;
-		if (num4 == 0)
+		if (maxNum == 0)
 		{
 			num5 = 0;
 		}
@@ -101,7 +101,7 @@ public class chuju : MonoBehaviour
 				this.costNum--;
 			}
 		}
-		else if (this.costNum < num4)
+		else if (this.costNum < maxNum)
 		{
 			this.costNum++;
 		}
@@ -145,7 +145,6 @@ public class chuju : MonoBehaviour
 	/// </summary>
 	public void pengren()
 	{
-		int num = this.costNum;
 		PlayerPrefs.SetInt("厨房物品1num", PlayerPrefs.GetInt("厨房物品1num") - this.costNum);
 		PlayerPrefs.SetInt("厨房物品2num", PlayerPrefs.GetInt("厨房物品2num") - this.costNum);
 		PlayerPrefs.SetInt("厨房合成物品num", PlayerPrefs.GetInt("厨房合成物品num") + this.costNum);
@@ -172,19 +171,19 @@ public class chuju : MonoBehaviour
 	public void show_item_combine()
 	{
 		string combineStr = string.Empty;
-		int @int = PlayerPrefs.GetInt("厨房物品1id");
+		int item1Id = PlayerPrefs.GetInt("厨房物品1id");
 		PlayerPrefs.GetInt("厨房物品1num");
-		int int2 = PlayerPrefs.GetInt("厨房物品2id");
+		int item2Id = PlayerPrefs.GetInt("厨房物品2id");
 		PlayerPrefs.GetInt("厨房物品2num");
-		if (@int > 0 && int2 > 0)
+		if (item1Id > 0 && item2Id > 0)
 		{
-			if (@int <= int2)
+			if (item1Id <= item2Id)
 			{
-				combineStr = @int + "|" + int2;
+				combineStr = item1Id + "|" + item2Id;
 			}
 			else
 			{
-				combineStr = int2 + "|" + @int;
+				combineStr = item2Id + "|" + item1Id;
 			}
 			int combine_item_id = this.get_combine_item_id(combineStr);
 			if (combine_item_id > 0)
@@ -239,9 +238,9 @@ public class chuju : MonoBehaviour
 		UnityEngine.Debug.LogError("我是" + ob.name);
 		if (ob.name == "物品1")
 		{
-			int @int = PlayerPrefs.GetInt("厨房物品1id");
-			int int2 = PlayerPrefs.GetInt("厨房物品1num");
-			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(@int, int2) > 0)
+			int item1Id = PlayerPrefs.GetInt("厨房物品1id");
+			int item1Num = PlayerPrefs.GetInt("厨房物品1num");
+			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(item1Id, item1Num) > 0)
 			{
 				PlayerPrefs.DeleteKey("厨房物品1id");
 				PlayerPrefs.DeleteKey("厨房物品1num");
@@ -251,9 +250,9 @@ public class chuju : MonoBehaviour
 		}
 		else if (ob.name == "物品2")
 		{
-			int int3 = PlayerPrefs.GetInt("厨房物品2id");
-			int int4 = PlayerPrefs.GetInt("厨房物品2num");
-			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(int3, int4) > 0)
+			int item2Id = PlayerPrefs.GetInt("厨房物品2id");
+			int item2Num = PlayerPrefs.GetInt("厨房物品2num");
+			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(item2Id, item2Num) > 0)
 			{
 				PlayerPrefs.DeleteKey("厨房物品2id");
 				PlayerPrefs.DeleteKey("厨房物品2num");
@@ -263,9 +262,9 @@ public class chuju : MonoBehaviour
 		}
 		else if (ob.name == "合成物品")
 		{
-			int int5 = PlayerPrefs.GetInt("厨房合成物品id");
-			int int6 = PlayerPrefs.GetInt("厨房合成物品num");
-			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(int5, int6) > 0)
+			int combineId = PlayerPrefs.GetInt("厨房合成物品id");
+			int combineNum = PlayerPrefs.GetInt("厨房合成物品num");
+			if (this.gridBag.GetComponent<initItem>().add_item_to_bag(combineId, combineNum) > 0)
 			{
 				PlayerPrefs.SetInt("厨房合成物品num", 0);
 				ob.SetActive(false);
@@ -332,18 +331,16 @@ public class chuju : MonoBehaviour
 	public void show()
 	{
 		UnityEngine.Debug.LogError("let chuju show......");
-		int @int = PlayerPrefs.GetInt("建筑厨房");
-		chujudic chujudic = this.chuju_dic[@int];
+		int kitchenLevel = PlayerPrefs.GetInt("建筑厨房");
+		chujudic chujudic = this.chuju_dic[kitchenLevel];
 		this.名称.text = chujudic.Name;
 		this.描述.text = chujudic.Des;
 		this.数字.text = this.costNum + string.Empty;
 		this.物品1数量.text = PlayerPrefs.GetInt("厨房物品1num") + string.Empty;
 		this.物品2数量.text = PlayerPrefs.GetInt("厨房物品2num") + string.Empty;
 		this.物品3数量.text = PlayerPrefs.GetInt("厨房合成物品num") + string.Empty;
-		string text = string.Empty;
-		bool flag = true;
-		flag = true;
-		if (flag)
+		bool showUpgrade = true;
+		if (showUpgrade)
 		{
 			this.升级按钮.SetActive(true);
 		}
@@ -383,16 +380,16 @@ public class chuju : MonoBehaviour
 		}
 		// The next-level block runs while there is a next level (level + 1 up to Count); it
 		// overwrites the description with the next level's text.
-		if (@int + 1 <= this.chuju_dic.Count)
+		if (kitchenLevel + 1 <= this.chuju_dic.Count)
 		{
-			chujudic chujudic2 = this.chuju_dic[@int + 1];
-			this.名称下一级.text = chujudic2.Name;
-			this.描述.text = chujudic2.Des;
+			chujudic nextdic = this.chuju_dic[kitchenLevel + 1];
+			this.名称下一级.text = nextdic.Name;
+			this.描述.text = nextdic.Des;
 			// cailiaostr and tishiwenzi are cleared before str_split, because SetAtribute appends
 			// one coloured entry per material and sets tishiwenzi for a short one.
 			this.cailiaostr = string.Empty;
 			this.tishiwenzi = string.Empty;
-			this.str_split(chujudic2.Cailiao);
+			this.str_split(nextdic.Cailiao);
 			this.材料.text = this.cailiaostr;
 		}
 		// Counts of "0" hide the slot after the combine check.
@@ -439,11 +436,10 @@ public class chuju : MonoBehaviour
 		List<string> list = new List<string>();
 		if (split_str.IndexOf("|") > 0 && split_str.IndexOf("|") < split_str.Length - 1)
 		{
-			string[] array = Regex.Split(split_str, "\\|", RegexOptions.IgnoreCase);
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			string[] split_array = Regex.Split(split_str, "\\|", RegexOptions.IgnoreCase);
+			for (int i = 0; i < split_array.Length; i++)
 			{
-				string item = array2[i];
+				string item = split_array[i];
 				Debug.Log("被分离到字符为" + item);
 				this.str_split_int(item);
 				list.Add(item);
@@ -468,13 +464,12 @@ public class chuju : MonoBehaviour
 		{
 			int itemob_atribute_key = 0;
 			int itemob_atribute_value = 0;
-			string[] array = Regex.Split(split_str, "\\:", RegexOptions.IgnoreCase);
-			int num = 0;
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			string[] split_array = Regex.Split(split_str, "\\:", RegexOptions.IgnoreCase);
+			int index = 0;
+			for (int i = 0; i < split_array.Length; i++)
 			{
-				string s = array2[i];
-				if (num == 0)
+				string s = split_array[i];
+				if (index == 0)
 				{
 					itemob_atribute_key = int.Parse(s);
 				}
@@ -484,7 +479,7 @@ public class chuju : MonoBehaviour
 				}
 				Debug.Log("被分离到int字符为" + s);
 				list.Add(int.Parse(s));
-				num++;
+				index++;
 			}
 			this.SetAtribute(itemob_atribute_key, itemob_atribute_value);
 		}
