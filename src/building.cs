@@ -60,7 +60,7 @@ public class building : MonoBehaviour
             {
                 continue;
             }
-            GameObject iteminfo = (GameObject)Instantiate(建筑信息条);
+            GameObject iteminfo = Instantiate(建筑信息条);
             iteminfo.transform.SetParent(建筑背景.transform);
             iteminfo.transform.localScale = new Vector2(1, 1);
             iteminfo.name = dic.Name;

@@ -70,7 +70,7 @@ public class kejibox : MonoBehaviour
 		for (int m = 0; m < 4; m++) 
 		{
 			kejidic dic=keji_dic[value_list[m]];
-			GameObject item=(GameObject)Instantiate(科技OB);
+			GameObject item=Instantiate(科技OB);
 			item.transform.SetParent(transform);
 			item.transform.localScale=new Vector2(1,1);
 			item.name=dic.name;

@@ -123,7 +123,7 @@ public class maketable : MonoBehaviour
 			// Ids read here always fall in minNum..minNum+100, so this range check always passes.
 			if(dic.ID>=minNum&&dic.ID<=minNum+9990)
 			{
-				GameObject makeTableItem=(GameObject)Instantiate(制造台信息条);
+				GameObject makeTableItem=Instantiate(制造台信息条);
 				makeTableItem.transform.SetParent(transform);
 				
 				makeTableItem.GetComponent<maketablemsg>().物品名字.text=dic.Name+"X"+dic.productionpremise;

@@ -330,7 +330,7 @@ public class muchang : MonoBehaviour {
 
 			
 				
-					GameObject ob = Instantiate(牧场信息条) as GameObject;
+					GameObject ob = Instantiate(牧场信息条);
 					if(MyType=="陷阱"){
 						ob.name="陷阱";
 					}

@@ -142,7 +142,7 @@ public class zhuangbeigenghuan : MonoBehaviour {
 			kejidic dic = keji_dic[resultkejiList[i]];
 			// bigType 101 to 103 are owned but never shown in this list.
 			if (dic.bigType >= 101 && dic.bigType <=103) continue;
-			GameObject go = Instantiate(bannerWeapon) as GameObject;
+			GameObject go = Instantiate(bannerWeapon);
 			go.transform.parent = grid.transform;
 			go.transform.localPosition = Vector3.zero;
 			go.transform.localScale = Vector3.one;
