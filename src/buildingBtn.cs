@@ -237,11 +237,11 @@ public class buildingBtn : MonoBehaviour
     {
         // Reads the kill count fresh rather than using the cached value. The hint box is found by
         // name, so it must be active.
-        int v = PlayerPrefs.GetInt("消灭怪物数量");
-        if (v < 20)
+        int killNum = PlayerPrefs.GetInt("消灭怪物数量");
+        if (killNum < 20)
         {
             GameObject tishi = GameObject.Find("引导提示框");
-            tishi.GetComponent<yindaokuang>().showTxt("酒桶-解锁条件：消灭丧尸(" + v + "|20)", "酒桶可以制作生肉、蘑菇等物品");
+            tishi.GetComponent<yindaokuang>().showTxt("酒桶-解锁条件：消灭丧尸(" + killNum + "|20)", "酒桶可以制作生肉、蘑菇等物品");
             tishi.GetComponent<yindaokuang>().openUI();
             return;
         }
@@ -399,21 +399,21 @@ public class buildingBtn : MonoBehaviour
     /// <summary>
     /// 工作类功能每日显示
     /// </summary>
-    /// <param name="maketalbeIndex">Maketable index.</param>
-    public void checkmaketable(int maketalbeIndex)
+    /// <param name="maketableIndex">Maketable index.</param>
+    public void checkmaketable(int maketableIndex)
     {
-        Dictionary<int, maketabledic> maketabledic = SaveOb.GetComponent<InitXml>().get_maketable_dic();
-        if (maketabledic.Count == 0)
+        Dictionary<int, maketabledic> maketable_dic = SaveOb.GetComponent<InitXml>().get_maketable_dic();
+        if (maketable_dic.Count == 0)
         {
             SaveOb.GetComponent<InitXml>().maketablexml();
-            maketabledic = SaveOb.GetComponent<InitXml>().get_maketable_dic();
+            maketable_dic = SaveOb.GetComponent<InitXml>().get_maketable_dic();
         }
         bool active_flag = false;
-        for (int i = maketalbeIndex; i <= maketalbeIndex + 30; i++)
+        for (int i = maketableIndex; i <= maketableIndex + 30; i++)
         {
-            if (maketabledic.ContainsKey(i))
+            if (maketable_dic.ContainsKey(i))
             {
-                maketabledic dic = maketabledic[i];
+                maketabledic dic = maketable_dic[i];
                 List<string> temp_str = str_split(dic.cailiao);
                 int count = temp_str.Count;
                 int active_flag_count = 0;
@@ -445,22 +445,22 @@ public class buildingBtn : MonoBehaviour
         }
         if (active_flag)
         {
-            if (maketalbeIndex == 10000)
+            if (maketableIndex == 10000)
             {
                 医疗包.GetComponent<Image>().overrideSprite = Resources.Load("ui/jijie/shangwu", typeof(Sprite)) as Sprite;
             }
-            if (maketalbeIndex == 20000)
+            if (maketableIndex == 20000)
             {
                 厨房.GetComponent<Image>().overrideSprite = Resources.Load("ui/jijie/shangwu", typeof(Sprite)) as Sprite;
             }
         }
         else
         {
-            if (maketalbeIndex == 10000)
+            if (maketableIndex == 10000)
             {
                 医疗包.GetComponent<Image>().overrideSprite = Resources.Load("ui/jijie/xiawu", typeof(Sprite)) as Sprite;
             }
-            if (maketalbeIndex == 20000)
+            if (maketableIndex == 20000)
             {
                 厨房.GetComponent<Image>().overrideSprite = Resources.Load("ui/jijie/xiawu", typeof(Sprite)) as Sprite;
             }
@@ -478,18 +478,18 @@ public class buildingBtn : MonoBehaviour
     /// <param name="kejiIndex">Keji index.</param>
     public void checkkeji(int kejiIndex)
     {
-        Dictionary<int, kejidic> kejidic = SaveOb.GetComponent<InitXml>().get_keji_dic();
-        if (kejidic.Count == 0)
+        Dictionary<int, kejidic> keji_dic = SaveOb.GetComponent<InitXml>().get_keji_dic();
+        if (keji_dic.Count == 0)
         {
             SaveOb.GetComponent<InitXml>().kejixml();
-            kejidic = SaveOb.GetComponent<InitXml>().get_keji_dic();
+            keji_dic = SaveOb.GetComponent<InitXml>().get_keji_dic();
         }
         bool active_flag = false;
         for (int i = kejiIndex; i <= kejiIndex + 200; i++)
         {
-            if (kejidic.ContainsKey(i))
+            if (keji_dic.ContainsKey(i))
             {
-                kejidic dic = kejidic[i];
+                kejidic dic = keji_dic[i];
                 List<string> temp_str = str_split(dic.needcailiao);
                 int count = temp_str.Count;
                 int active_flag_count = 0;
