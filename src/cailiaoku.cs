@@ -40,9 +40,9 @@ public class cailiaoku : MonoBehaviour {
 				continue;
 			}
 			// An unsaved type reads as level 0, so only level-0 entries show for it.
-			int tem = PlayerPrefs.GetInt ("/keji/" + type);
+			int playLevel = PlayerPrefs.GetInt ("/keji/" + type);
 			int level = dic.level;
-			if (tem == level) {
+			if (playLevel == level) {
 				
 				Debug.LogError (dic.name);
 				GameObject 材料里 = GameObject.Instantiate(科技信息条);
@@ -121,14 +121,14 @@ public class cailiaoku : MonoBehaviour {
 	public int kejiLevel(int kejiType){
 		keji_dic = SaveOb.GetComponent<InitXml> ().get_keji_dic ();
 		int result=0;
-		int dqjf = 0;
+		int level = 0;
 
-		dqjf = PlayerPrefs.GetInt ("/keji/" + kejiType);
-		Debug.LogError ("kejiLevel=="+dqjf);
+		level = PlayerPrefs.GetInt ("/keji/" + kejiType);
+		Debug.LogError ("kejiLevel=="+level);
 		for (int i = 1; i <= keji_dic.Count; i++) {
-			kejidic tem= keji_dic [i];
-			if(kejiType == tem.type && dqjf == tem.level){
-				result = tem.funcNum;
+			kejidic dic= keji_dic [i];
+			if(kejiType == dic.type && level == dic.level){
+				result = dic.funcNum;
 				break;
 			}
 		}

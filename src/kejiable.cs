@@ -115,7 +115,7 @@ public class kejiable : MonoBehaviour {
 			ob.SetActive(false);
 		}
 
-		int countss=0;
+		int bannerCount=0;
 		Debug.LogError("keji_dic.Count=="+keji_dic.Count);
 		for (int i = 1; i <= keji_dic.Count; i++) {
 			kejidic dic = keji_dic [i];
@@ -128,12 +128,12 @@ public class kejiable : MonoBehaviour {
 				continue;
 			}
 			// A type that was never upgraded counts as level 0.
-			int PlayKejiLevele = PlayerPrefs.GetInt("/keji/"+kejiType,0);
-			int kejiLevele=dic.level;
+			int playLevel = PlayerPrefs.GetInt("/keji/"+kejiType,0);
+			int dicLevel=dic.level;
 
-			if (PlayKejiLevele == kejiLevele) {
+			if (playLevel == dicLevel) {
 				// MyList needs a banner for each matching row, or this index goes out of range.
-				GameObject ob=MyList[countss];
+				GameObject ob=MyList[bannerCount];
 				Debug.LogError("dic.id=="+dic.id+"ob.name=="+ob.name);
 				ob.GetComponent<kejibanner>().ID = dic.id;
 				ob.GetComponent<kejibanner>().物品名字.text=dic.name;
@@ -146,8 +146,8 @@ public class kejiable : MonoBehaviour {
 				ob.GetComponent<kejibanner>().消耗时间=dic.needTime;
 				ob.GetComponent<kejibanner>().keji_dic= keji_dic;
 				str_split(dic.needcailiao,ob,dic);
-				MyList[countss].SetActive (true);
-				countss++;
+				MyList[bannerCount].SetActive (true);
+				bannerCount++;
 			}
 		}
 		this.transform.localPosition=new Vector2(this.transform.localPosition.x,0f);

@@ -70,13 +70,13 @@ public class kejibox : MonoBehaviour
 		for (int m = 0; m < 4; m++) 
 		{
 			kejidic dic=keji_dic[value_list[m]];
-			GameObject item=Instantiate(科技OB);
-			item.transform.SetParent(transform);
-			item.transform.localScale=new Vector2(1,1);
-			item.name=dic.name;
-			item.GetComponent<kejiboxOB>().ID=dic.id;
-			item.GetComponent<kejiboxOB>().attribute=dic.attribute;
-			item.transform.GetChild(0).GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic.picture, typeof(Sprite)) as Sprite;
+			GameObject kejiboxob=Instantiate(科技OB);
+			kejiboxob.transform.SetParent(transform);
+			kejiboxob.transform.localScale=new Vector2(1,1);
+			kejiboxob.name=dic.name;
+			kejiboxob.GetComponent<kejiboxOB>().ID=dic.id;
+			kejiboxob.GetComponent<kejiboxOB>().attribute=dic.attribute;
+			kejiboxob.transform.GetChild(0).GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic.picture, typeof(Sprite)) as Sprite;
 		}
 	}
 	
