@@ -44,9 +44,9 @@ public class building : MonoBehaviour
         // enumerating them is not disturbed.
         foreach (Transform child in 建筑背景.transform)
         {
-            GameObject gameObject = child.gameObject;
-            Debug.LogError("我删除了" + gameObject.name);
-            Destroy(gameObject);
+            GameObject oldinfo = child.gameObject;
+            Debug.LogError("我删除了" + oldinfo.name);
+            Destroy(oldinfo);
 
         }
         // Building ids must run 1..Count without gaps; a missing key throws KeyNotFoundException.

@@ -35,7 +35,7 @@ public class jineng : MonoBehaviour {
         // Assumes skill ids run from 1 to Count with no gaps; a missing key throws
         // KeyNotFoundException.
         jineng_dic = saveob.GetComponent<InitXml>().get_jineng_dic();
-        var list = new Dictionary<int, int>();
+        var buffToSkill = new Dictionary<int, int>();
         var indexlist = new List<int>();
         for (var i = 1; i <= jineng_dic.Count; i++)
         {
@@ -46,11 +46,11 @@ public class jineng : MonoBehaviour {
                 Debug.LogError("jjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjjj" + i);
                 // Keyed by skillbuffID, so when several learned skills share a buff only the
                 // highest id is kept, e.g. ids 3 and 7 with the same buff leave only 7.
-                list[onemsg.skillbuffID] = i;
+                buffToSkill[onemsg.skillbuffID] = i;
             }
         }
 
-        foreach(var one in list)
+        foreach(var one in buffToSkill)
         {
             indexlist.Add(one.Value);
         }

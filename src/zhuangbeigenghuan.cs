@@ -86,25 +86,25 @@ public class zhuangbeigenghuan : MonoBehaviour {
 
 	public void check(){
 		keji_dic = SaveOB.GetComponent<InitXml>().get_keji_dic();
-		int var1 = PlayerPrefs.GetInt("科技近战");
-		int var2 = PlayerPrefs.GetInt("科技远战");
-		Debug.LogError("科技近战==" + var1);
-		Debug.LogError("科技远战==" + var2);
+		int jinKejiID = PlayerPrefs.GetInt("科技近战");
+		int yuanKejiID = PlayerPrefs.GetInt("科技远战");
+		Debug.LogError("科技近战==" + jinKejiID);
+		Debug.LogError("科技远战==" + yuanKejiID);
 		// 0 means no weapon has been saved yet, so both slots default to tech row 1 and that
 		// default is saved.
-		if (var1 == 0) { PlayerPrefs.SetInt("科技近战",1); var1 = 1;};
-		if (var2 == 0) { PlayerPrefs.SetInt("科技远战",1);var2 = 1;};
-		kejidic dic1 = keji_dic[var1];
+		if (jinKejiID == 0) { PlayerPrefs.SetInt("科技近战",1); jinKejiID = 1;};
+		if (yuanKejiID == 0) { PlayerPrefs.SetInt("科技远战",1);yuanKejiID = 1;};
+		kejidic dic1 = keji_dic[jinKejiID];
 		jinweapon.GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic1.picture,typeof(Sprite)) as Sprite;
 		
-		kejidic dic2 = keji_dic[var2];
+		kejidic dic2 = keji_dic[yuanKejiID];
 		yuanweapon.GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic2.picture,typeof(Sprite)) as Sprite;
 
 		// The in-fight icons are updated only while the fight UI is showing.
 		if (战斗UI.activeSelf) {
-			kejidic dic3 = keji_dic[var1];
+			kejidic dic3 = keji_dic[jinKejiID];
 			战斗科技图片1.GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic3.picture,typeof(Sprite)) as Sprite;
-			kejidic dic4 = keji_dic[var2];
+			kejidic dic4 = keji_dic[yuanKejiID];
 			战斗科技图片2.GetComponent<Image>().overrideSprite = Resources.Load("food/" + dic4.picture,typeof(Sprite)) as Sprite;
 		}
 	}
