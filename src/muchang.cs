@@ -367,7 +367,6 @@ public class muchang : MonoBehaviour {
 					str_split(dic.ProductId2,ob,dic);					//product2
 
 					//显示图标
-					UnityEngine.UI.Image hecheng = ob.GetComponent<muchangmsg>().主要图片;
 					List<int> product1 = new List<int>();
 					// The icon comes from the first number in ProductId1. For "1001:2" this is
 					// item 1001.

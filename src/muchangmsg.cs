@@ -95,7 +95,7 @@ public class muchangmsg : MonoBehaviour
 		}
 		// Assumes an object named "Gridbag" exists with an initItem; Find returns null otherwise
 		// and the calls below throw.
-		GameObject tempObj = GameObject.Find ("Gridbag");
+		GameObject gridbag = GameObject.Find ("Gridbag");
 		string myType=transform.parent.gameObject.GetComponent<muchang> ().MyType;
 		int mycount = 0;
 		// A box counts as occupied when its cailiao1_product key is above zero; PlayerPrefs
@@ -121,16 +121,16 @@ public class muchangmsg : MonoBehaviour
 		}
 		// The materials, up to four, are spent only once a box is free.
 		if (cailiao1_num > 0) {
-			tempObj.GetComponent<initItem> ().costItem (cailiao1_name, cailiao1_num);
+			gridbag.GetComponent<initItem> ().costItem (cailiao1_name, cailiao1_num);
 		}
 		if (cailiao2_num > 0) {
-			tempObj.GetComponent<initItem> ().costItem (cailiao2_name, cailiao2_num);
+			gridbag.GetComponent<initItem> ().costItem (cailiao2_name, cailiao2_num);
 		}
 		if (cailiao3_num > 0) {
-			tempObj.GetComponent<initItem> ().costItem (cailiao3_name, cailiao3_num);
+			gridbag.GetComponent<initItem> ().costItem (cailiao3_name, cailiao3_num);
 		}
 		if (cailiao4_num > 0) {
-			tempObj.GetComponent<initItem> ().costItem (cailiao4_name, cailiao4_num);
+			gridbag.GetComponent<initItem> ().costItem (cailiao4_name, cailiao4_num);
 		}
 		// Fills the lowest free box first; boxes 1 to 4 are tried in order.
 		if(PlayerPrefs.GetInt (myType+"/box1/cailiao1_product")<=0)
