@@ -42,8 +42,8 @@ public class buildingmsg : MonoBehaviour {
 		if (key > 1000) {
 			dic = item_dic [key];
 		} else {
-			int s = Random.Range (1, 10);
-			dic=item_dic [1000+s];
+			int rd = Random.Range (1, 10);
+			dic=item_dic [1000+rd];
 		}
 		// When all three slots are already filled, the new material is dropped silently, but the
 		// text is still rebuilt.
@@ -64,33 +64,33 @@ public class buildingmsg : MonoBehaviour {
 		// Each part reads "name required/owned", drawn red when the bag holds fewer than required
 		// and green otherwise. For example, needing 5 with 3 owned gives a red "5/3".
 		if (cailiao1_num > 0) {
-			int i = bag.GetComponent<initItem> ().getItemNum (cailiao1_name);
-			if (i < cailiao1_num) {
+			int bagNum = bag.GetComponent<initItem> ().getItemNum (cailiao1_name);
+			if (bagNum < cailiao1_num) {
 				needcailiaostr = needcailiaostr + "<color=#ff0000>" + cailiao1_name;
-				needcailiaostr = needcailiaostr +cailiao1_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao1_num +"/"+bagNum+"</color>";
 			} else {
 				needcailiaostr = needcailiaostr + "<color=#53ab19>" + cailiao1_name;
-				needcailiaostr = needcailiaostr +cailiao1_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao1_num +"/"+bagNum+"</color>";
 			}
 		}
 		if (cailiao2_num > 0) {
-			int i = bag.GetComponent<initItem> ().getItemNum (cailiao2_name);
-			if (i < cailiao2_num) {
+			int bagNum = bag.GetComponent<initItem> ().getItemNum (cailiao2_name);
+			if (bagNum < cailiao2_num) {
 				needcailiaostr = needcailiaostr + "<color=#ff0000>" + cailiao2_name;
-				needcailiaostr = needcailiaostr +cailiao2_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao2_num +"/"+bagNum+"</color>";
 			} else {
 				needcailiaostr = needcailiaostr + "<color=#53ab19>" + cailiao2_name;
-				needcailiaostr = needcailiaostr +cailiao2_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao2_num +"/"+bagNum+"</color>";
 			}
 		}
 		if (cailiao3_num > 0) {
-			int i = bag.GetComponent<initItem> ().getItemNum (cailiao3_name);
-			if (i < cailiao3_num) {
+			int bagNum = bag.GetComponent<initItem> ().getItemNum (cailiao3_name);
+			if (bagNum < cailiao3_num) {
 				needcailiaostr = needcailiaostr + "<color=#ff0000>" + cailiao3_name;
-				needcailiaostr = needcailiaostr +cailiao3_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao3_num +"/"+bagNum+"</color>";
 			} else {
 				needcailiaostr = needcailiaostr + "<color=#53ab19>" + cailiao3_name;
-				needcailiaostr = needcailiaostr +cailiao3_num +"/"+i+"</color>";
+				needcailiaostr = needcailiaostr +cailiao3_num +"/"+bagNum+"</color>";
 			}
 		}
 		Debug.LogError ("cailiao1_name*****"+cailiao1_name);

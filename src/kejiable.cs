@@ -231,19 +231,19 @@ public class kejiable : MonoBehaviour {
 	/// last matching id, or 0 if none match.
 	/// </summary>
 	private int setKejiNum(int kejiType ,int kejiLevel){
-		int keji=0;
+		int kejiID=0;
 		for (int i = 1; i <= keji_dic.Count; i++) {
 			kejidic dic = keji_dic [i];
 			int NkejiType=dic.type;
 			int NkejiLevel=dic.level;
 			if(kejiType==NkejiType){
 				if(kejiLevel==NkejiLevel){
-					keji=dic.id;
-					PlayerPrefs.SetInt("keji/done/"+keji,1);
+					kejiID=dic.id;
+					PlayerPrefs.SetInt("keji/done/"+kejiID,1);
 				}
 			}
 		}
-		return keji;
+		return kejiID;
 	}
 
 	/// <summary>

@@ -16,12 +16,12 @@ public class maketableBtn : MonoBehaviour {
 	{
 		if(minNum==10001)
 		{
-			int num =PlayerPrefs.GetInt("消灭怪物数量");
+			int killNum =PlayerPrefs.GetInt("消灭怪物数量");
 			
-			if(num<50)
+			if(killNum<50)
 			{
 				GameObject Otip=GameObject.Find("引导提示框");
-				Otip.GetComponent<yindaokuang>().showTxt("医疗箱-解锁条件：消灭丧尸("+num+"|50)","医疗箱可以生产药品");
+				Otip.GetComponent<yindaokuang>().showTxt("医疗箱-解锁条件：消灭丧尸("+killNum+"|50)","医疗箱可以生产药品");
 				Otip.GetComponent<yindaokuang>().openUI();
 				return;
 			}
@@ -29,12 +29,12 @@ public class maketableBtn : MonoBehaviour {
 		
 		if(minNum==20001)
 		{
-			int num =PlayerPrefs.GetInt("消灭怪物数量");
+			int killNum =PlayerPrefs.GetInt("消灭怪物数量");
 			
-			if(num<10)
+			if(killNum<10)
 			{
 				GameObject Otip=GameObject.Find("引导提示框");
-				Otip.GetComponent<yindaokuang>().showTxt("厨房-解锁条件：消灭丧尸("+num+"|10)","厨房可以用来生产食物");
+				Otip.GetComponent<yindaokuang>().showTxt("厨房-解锁条件：消灭丧尸("+killNum+"|10)","厨房可以用来生产食物");
 				Otip.GetComponent<yindaokuang>().openUI();
 				return;
 			}
@@ -42,14 +42,14 @@ public class maketableBtn : MonoBehaviour {
 		
 		if(minNum==30001)
 		{
-			int num =PlayerPrefs.GetInt("消灭怪物数量");
+			int killNum =PlayerPrefs.GetInt("消灭怪物数量");
 			
-			if(num<30)
+			if(killNum<30)
 			{
 				
 				
 				GameObject Otip=GameObject.Find("引导提示框");
-				Otip.GetComponent<yindaokuang>().showTxt("制造台-解锁条件：消灭丧尸("+num+"|30)","可以生产零件、布匹、子弹等物品");
+				Otip.GetComponent<yindaokuang>().showTxt("制造台-解锁条件：消灭丧尸("+killNum+"|30)","可以生产零件、布匹、子弹等物品");
 				Otip.GetComponent<yindaokuang>().openUI();
 				return;
 			}
