@@ -172,9 +172,7 @@ public class chuju : MonoBehaviour
 	{
 		string combineStr = string.Empty;
 		int item1Id = PlayerPrefs.GetInt("厨房物品1id");
-		PlayerPrefs.GetInt("厨房物品1num");
 		int item2Id = PlayerPrefs.GetInt("厨房物品2id");
-		PlayerPrefs.GetInt("厨房物品2num");
 		if (item1Id > 0 && item2Id > 0)
 		{
 			if (item1Id <= item2Id)
