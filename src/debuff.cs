@@ -98,14 +98,14 @@ public class debuff : MonoBehaviour
 	{
 		this.肮脏.SetActive(false);
 		this.超级肮脏.SetActive(false);
-		int @int = PlayerPrefs.GetInt("hour");
-		int int2 = PlayerPrefs.GetInt(PlayerPrefsGet.浴室周期);
-		if (@int - int2 >= 64)
+		int hour = PlayerPrefs.GetInt("hour");
+		int lasttime = PlayerPrefs.GetInt(PlayerPrefsGet.浴室周期);
+		if (hour - lasttime >= 64)
 		{
 			this.超级肮脏.SetActive(true);
 			this.bufflist.Add(this.超级肮脏);
 		}
-		else if (@int - int2 >= 48)
+		else if (hour - lasttime >= 48)
 		{
 			this.肮脏.SetActive(true);
 			this.bufflist.Add(this.肮脏);
@@ -121,19 +121,19 @@ public class debuff : MonoBehaviour
 		this.便意.SetActive(false);
 		this.大便意.SetActive(false);
 		this.憋死.SetActive(false);
-		int @int = PlayerPrefs.GetInt("hour");
-		int int2 = PlayerPrefs.GetInt(PlayerPrefsGet.厕所周期);
-		if (@int - int2 >= 68)
+		int hour = PlayerPrefs.GetInt("hour");
+		int lasttime = PlayerPrefs.GetInt(PlayerPrefsGet.厕所周期);
+		if (hour - lasttime >= 68)
 		{
 			this.憋死.SetActive(true);
 			this.bufflist.Add(this.憋死);
 		}
-		else if (@int - int2 >= 48)
+		else if (hour - lasttime >= 48)
 		{
 			this.大便意.SetActive(true);
 			this.bufflist.Add(this.大便意);
 		}
-		else if (@int - int2 >= 24)
+		else if (hour - lasttime >= 24)
 		{
 			this.便意.SetActive(true);
 			this.bufflist.Add(this.便意);
@@ -148,13 +148,13 @@ public class debuff : MonoBehaviour
 	{
 		this.饥饿.SetActive(false);
 		this.饥饿至极.SetActive(false);
-		int @int = PlayerPrefs.GetInt("满腹");
-		if (@int >= 0 && @int <= 30)
+		int manfu = PlayerPrefs.GetInt("满腹");
+		if (manfu >= 0 && manfu <= 30)
 		{
 			this.饥饿.SetActive(true);
 			this.bufflist.Add(this.饥饿);
 		}
-		else if (@int < 0)
+		else if (manfu < 0)
 		{
 			this.饥饿至极.SetActive(true);
 			this.bufflist.Add(this.饥饿至极);
@@ -165,13 +165,13 @@ public class debuff : MonoBehaviour
 	{
 		this.眩晕.SetActive(false);
 		this.眩晕至极.SetActive(false);
-		int @int = PlayerPrefs.GetInt("精神");
-		if (@int >= 0 && @int <= 30)
+		int jingshen = PlayerPrefs.GetInt("精神");
+		if (jingshen >= 0 && jingshen <= 30)
 		{
 			this.眩晕.SetActive(true);
 			this.bufflist.Add(this.眩晕);
 		}
-		else if (@int < 0)
+		else if (jingshen < 0)
 		{
 			this.眩晕至极.SetActive(true);
 			this.bufflist.Add(this.眩晕至极);
@@ -182,13 +182,13 @@ public class debuff : MonoBehaviour
 	{
 		this.口渴.SetActive(false);
 		this.口渴至极.SetActive(false);
-		int @int = PlayerPrefs.GetInt("水分");
-		if (@int >= 0 && @int <= 30)
+		int shuifen = PlayerPrefs.GetInt("水分");
+		if (shuifen >= 0 && shuifen <= 30)
 		{
 			this.口渴.SetActive(true);
 			this.bufflist.Add(this.口渴);
 		}
-		else if (@int < 0)
+		else if (shuifen < 0)
 		{
 			this.口渴至极.SetActive(true);
 			this.bufflist.Add(this.口渴至极);
@@ -199,13 +199,13 @@ public class debuff : MonoBehaviour
 	{
 		this.无力.SetActive(false);
 		this.无力至极.SetActive(false);
-		int @int = PlayerPrefs.GetInt("体力");
-		if (@int >= 0 && @int <= 30)
+		int tili = PlayerPrefs.GetInt("体力");
+		if (tili >= 0 && tili <= 30)
 		{
 			this.无力.SetActive(true);
 			this.bufflist.Add(this.无力);
 		}
-		else if (@int < 0)
+		else if (tili < 0)
 		{
 			this.无力至极.SetActive(true);
 			this.bufflist.Add(this.无力至极);
@@ -221,23 +221,23 @@ public class debuff : MonoBehaviour
 		this.中伤.SetActive(false);
 		this.重伤.SetActive(false);
 		this.濒死.SetActive(false);
-		int @int = PlayerPrefs.GetInt("生命");
-		if (@int >= 60 && @int <= 79)
+		int shengming = PlayerPrefs.GetInt("生命");
+		if (shengming >= 60 && shengming <= 79)
 		{
 			this.轻伤.SetActive(true);
 			this.bufflist.Add(this.轻伤);
 		}
-		else if (@int >= 40 && @int <= 59)
+		else if (shengming >= 40 && shengming <= 59)
 		{
 			this.中伤.SetActive(true);
 			this.bufflist.Add(this.中伤);
 		}
-		else if (@int >= 20 && @int <= 39)
+		else if (shengming >= 20 && shengming <= 39)
 		{
 			this.重伤.SetActive(true);
 			this.bufflist.Add(this.重伤);
 		}
-		else if (@int >= 1 && @int <= 19)
+		else if (shengming >= 1 && shengming <= 19)
 		{
 			this.濒死.SetActive(true);
 			this.bufflist.Add(this.濒死);
@@ -247,8 +247,8 @@ public class debuff : MonoBehaviour
 	private void 拉肚子检测()
 	{
 		this.拉肚子.SetActive(false);
-		int @int = PlayerPrefs.GetInt("fooddebuffid/87");
-		if (@int > 0)
+		int shengyu = PlayerPrefs.GetInt("fooddebuffid/87");
+		if (shengyu > 0)
 		{
 			this.拉肚子.SetActive(true);
 			this.bufflist.Add(this.拉肚子);
@@ -258,8 +258,8 @@ public class debuff : MonoBehaviour
 	private void 精神刺激检测()
 	{
 		this.精神刺激.SetActive(false);
-		int @int = PlayerPrefs.GetInt("fooddebuffid/80");
-		if (@int > 0)
+		int shengyu = PlayerPrefs.GetInt("fooddebuffid/80");
+		if (shengyu > 0)
 		{
 			this.精神刺激.SetActive(true);
 			this.bufflist.Add(this.精神刺激);
@@ -278,33 +278,33 @@ public class debuff : MonoBehaviour
 		this.微热.SetActive(false);
 		this.炎热.SetActive(false);
 		this.酷热.SetActive(false);
-		int @int = PlayerPrefs.GetInt("温度");
-		if (@int <= -20)
+		int wendu = PlayerPrefs.GetInt("温度");
+		if (wendu <= -20)
 		{
 			this.严寒.SetActive(true);
 			this.bufflist.Add(this.严寒);
 		}
-		else if (@int >= -20 && @int < 0)
+		else if (wendu >= -20 && wendu < 0)
 		{
 			this.寒冷.SetActive(true);
 			this.bufflist.Add(this.寒冷);
 		}
-		else if (@int >= 0 && @int <= 15)
+		else if (wendu >= 0 && wendu <= 15)
 		{
 			this.微冷.SetActive(true);
 			this.bufflist.Add(this.微冷);
 		}
-		else if (@int >= 30 && @int <= 49)
+		else if (wendu >= 30 && wendu <= 49)
 		{
 			this.微热.SetActive(true);
 			this.bufflist.Add(this.微热);
 		}
-		else if (@int >= 50 && @int <= 59)
+		else if (wendu >= 50 && wendu <= 59)
 		{
 			this.炎热.SetActive(true);
 			this.bufflist.Add(this.炎热);
 		}
-		else if (@int > 60)
+		else if (wendu > 60)
 		{
 			this.酷热.SetActive(true);
 			this.bufflist.Add(this.酷热);
