@@ -70,12 +70,11 @@ public class item : MonoBehaviour
     /// </summary>
     public void 物品属性框弹出()
     {
-        GameObject shangren = GameObject.Find("通用掉落模板");
-        if (shangren != null)
+        GameObject diaoluo = GameObject.Find("通用掉落模板");
+        if (diaoluo != null)
         {
             return;
         }
-        var obj = this.gameObject;
         gameM = GameObject.Find("GameManager");
         gameM.GetComponent<GameManager>().道具属性框显示(transform.parent.gameObject);
     }
@@ -84,8 +83,8 @@ public class item : MonoBehaviour
 		var obj = this.gameObject;
 		gameM = GameObject.Find("GameManager");
 		gameM.GetComponent<GameManager> ().select (obj);
-        GameObject shangren = GameObject.Find("通用掉落模板");
-        if (shangren != null)
+        GameObject diaoluo = GameObject.Find("通用掉落模板");
+        if (diaoluo != null)
         {
             return;
         }
@@ -97,13 +96,11 @@ public class item : MonoBehaviour
     /// </summary>
     public void showDes2()
     {
-        var obj = this.gameObject;
         textnum.text = count + string.Empty;
         kuang.SetActive(true);
     }
     public void showDes3()
     {
-        var obj = this.gameObject;
         textnum.text = count + string.Empty;
     }
     // Update is called once per frame
