@@ -70,11 +70,10 @@ public class GameManager : MonoBehaviour
 	
 	public int yiliaoUse ()
 	{
-		var ba = 0 ;
 		// Every bag entry with this name is selected and then used.
-		foreach ( Transform item in grid.transform ) {
-			if ( item.name == "战地药包" ) {
-				SelectItem = item.transform.gameObject ;
+		foreach ( Transform child in grid.transform ) {
+			if ( child.name == "战地药包" ) {
+				SelectItem = child.transform.gameObject ;
 				useItem () ;
 			}
 		}
@@ -86,13 +85,13 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public int yiliaoNum ()
 	{
-		var ba = 0 ;
-		foreach ( Transform item in grid.transform ) {
-			if ( item.name == "战地药包" ) {
-				ba = item.transform.GetComponent < global::item > ().count ;
+		var count = 0 ;
+		foreach ( Transform child in grid.transform ) {
+			if ( child.name == "战地药包" ) {
+				count = child.transform.GetComponent < global::item > ().count ;
 			}
 		}
-		return ba ;
+		return count ;
 	}
 	
 	public void 道具属性框显示 ( GameObject ob )
@@ -186,8 +185,8 @@ public class GameManager : MonoBehaviour
 	public void select ( GameObject ob )
 	{
 		//单选
-		foreach ( Transform item in grid.transform ) {
-			GameObject it = item.transform.gameObject ;
+		foreach ( Transform child in grid.transform ) {
+			GameObject it = child.transform.gameObject ;
 			// Empty and plus cells have no item component, so they must be skipped.
 			if ( it.name == "箱子空格(Clone)" || it.name == "箱子加号(Clone)" ) {
 				continue ;
@@ -209,7 +208,6 @@ public class GameManager : MonoBehaviour
 			if ( ChujuUI.GetComponent < chuju > ().enterchufang ( SelectItem.GetComponent < item > ().itemId, SelectItem.GetComponent < item > ().count ) > 0 ) {
 				for ( var i = 1 ; i < 100 ; i ++ ) {
 					int id = PlayerPrefs.GetInt ( "bag_item_" + i + "_id" ) ;
-					int count = PlayerPrefs.GetInt ( "bag_item_" + i + "_count" ) ;
 					if ( id == SelectItem.GetComponent < item > ().itemId ) {
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_id" ) ;
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_count" ) ;
@@ -219,11 +217,11 @@ public class GameManager : MonoBehaviour
 			}
 		}
 		if ( 通用掉落模板.activeSelf ) {
-			int exi = 0 ;
+			int taken = 0 ;
 			// The drop panel takes one item at a time. The method always returns here, so no later
 			// panel is tried.
-			exi = 通用掉落模板.GetComponent < dropPannel > ().bag_to_dropPannel ( SelectItem.GetComponent < item > ().itemId, 1 ) ;
-			if ( exi == 1 ) {
+			taken = 通用掉落模板.GetComponent < dropPannel > ().bag_to_dropPannel ( SelectItem.GetComponent < item > ().itemId, 1 ) ;
+			if ( taken == 1 ) {
 				grid.GetComponent < initItem > ().costBagItem ( SelectItem.GetComponent < item > ().itemName, 1 ) ;
 				通用掉落模板.GetComponent < dropPannel > ().refresh () ;
 			}
@@ -233,12 +231,11 @@ public class GameManager : MonoBehaviour
 		// Selling after the trade moves the whole stack and clears every slot with this id,
 		// without returning, so the box check still runs.
 		if ( 商人UI_交易后.activeSelf && 商人UI.activeSelf ) {
-			int exi = 0 ;
-			exi = 商人UI_交易后.GetComponent < shangren > ().bag_to_shangren ( SelectItem.GetComponent < item > ().itemId, SelectItem.GetComponent < item > ().count ) ;
-			if ( exi == 1 ) {
+			int taken = 0 ;
+			taken = 商人UI_交易后.GetComponent < shangren > ().bag_to_shangren ( SelectItem.GetComponent < item > ().itemId, SelectItem.GetComponent < item > ().count ) ;
+			if ( taken == 1 ) {
 				for ( var i = 1 ; i < 100 ; i ++ ) {
 					int id = PlayerPrefs.GetInt ( "bag_item_" + i + "_id" ) ;
-					int count = PlayerPrefs.GetInt ( "bag_item_" + i + "_count" ) ;
 					if ( id == SelectItem.GetComponent < item > ().itemId ) {
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_id" ) ;
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_count" ) ;
@@ -251,21 +248,20 @@ public class GameManager : MonoBehaviour
 		}
 		
 		if ( 商人UI_交易前.activeSelf && 商人UI.activeSelf ) {
-			int exi = 0 ;
-			exi = 商人UI_交易前.GetComponent < shangrenpre > ().bag_to_shangrenpre ( SelectItem.GetComponent < item > ().itemId, 1 ) ;
-			if ( exi == 1 ) {
+			int taken = 0 ;
+			taken = 商人UI_交易前.GetComponent < shangrenpre > ().bag_to_shangrenpre ( SelectItem.GetComponent < item > ().itemId, 1 ) ;
+			if ( taken == 1 ) {
 				商人UI_交易前.GetComponent < shangrenpre > ().show () ;
 			}
 			return ;
 		}
 		
 		if ( 任务奖励UI.activeSelf ) {
-			int exi = 0 ;
-			exi = 任务奖励UI.GetComponent < jobdrop > ().bag_to_jobdrop ( SelectItem.GetComponent < item > ().itemId, SelectItem.GetComponent < item > ().count ) ;
-			if ( exi == 1 ) {
+			int taken = 0 ;
+			taken = 任务奖励UI.GetComponent < jobdrop > ().bag_to_jobdrop ( SelectItem.GetComponent < item > ().itemId, SelectItem.GetComponent < item > ().count ) ;
+			if ( taken == 1 ) {
 				for ( var i = 1 ; i < 100 ; i ++ ) {
 					int id = PlayerPrefs.GetInt ( "bag_item_" + i + "_id" ) ;
-					int count = PlayerPrefs.GetInt ( "bag_item_" + i + "_count" ) ;
 					if ( id == SelectItem.GetComponent < item > ().itemId ) {
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_id" ) ;
 						PlayerPrefs.DeleteKey ( "bag_item_" + i + "_count" ) ;
@@ -277,8 +273,6 @@ public class GameManager : MonoBehaviour
 			return ;
 		}
 		
-		var id2 = 0 ;
-		
 		if ( BoxUI.activeSelf )
 			//当冰箱ui是激活状态
 		{
@@ -288,11 +282,10 @@ public class GameManager : MonoBehaviour
 			{
 				if ( SelectItem.transform.parent != BoxGrid.transform ) {
 					//如果不是箱子
-					id2 = 1 ;
 					//将该物品从背包转移到箱子
-					int lb = BoxUI.GetComponent < MyBox > ().leftBox () ;
+					int boxLeft = BoxUI.GetComponent < MyBox > ().leftBox () ;
 					// The method stops when the box has no free space left.
-					if ( lb <= 0 ) {
+					if ( boxLeft <= 0 ) {
 						return ;
 					}
 					int ItemId = SelectItem.GetComponent < item > ().itemId ;
@@ -306,7 +299,6 @@ public class GameManager : MonoBehaviour
 					//遍历消除数据
 					for ( var i = 1 ; i < 100 ; i ++ ) {
 						int id = PlayerPrefs.GetInt ( "bag_item_" + i + "_id" ) ;
-						int count = PlayerPrefs.GetInt ( "bag_item_" + i + "_count" ) ;
 						if ( id == SelectItem.GetComponent < item > ().itemId ) {
 							PlayerPrefs.DeleteKey ( "bag_item_" + i + "_id" ) ;
 							PlayerPrefs.DeleteKey ( "bag_item_" + i + "_count" ) ;
@@ -388,8 +380,8 @@ public class GameManager : MonoBehaviour
 	public void useItem ()
 	{
 		//单选
-		foreach ( Transform item in grid.transform ) {
-			GameObject it = item.transform.gameObject ;
+		foreach ( Transform child in grid.transform ) {
+			GameObject it = child.transform.gameObject ;
 			if ( it.name == "箱子空格(Clone)" || it.name == "箱子加号(Clone)" ) {
 				continue ;
 			}
@@ -446,7 +438,7 @@ public class GameManager : MonoBehaviour
 			timeOB.GetComponent < time > ().wendu () ;
 			Dictionary < int, itemdic > items = saveob.GetComponent < InitXml > ().get_itemdic () ;
 			// The lookup throws if this id is missing from the item table.
-			itemdic items2 = items [ SelectItem.GetComponent < item > ().itemId] ;
+			itemdic itemRow = items [ SelectItem.GetComponent < item > ().itemId] ;
 			string type = SelectItem.GetComponent < item > ().type ;
 			// Gear is never used up here, only equipped. Other items lose one from the bag and
 			// return early, or are consumed in the box.
@@ -482,11 +474,11 @@ public class GameManager : MonoBehaviour
 				Debug.LogError ( "进入装备选择区域" ) ;
 				//装备了
 				
-				foreach ( Transform item in grid.transform ) {
-					if ( item.name == "箱子空格(Clone)" || item.name == "箱子加号(Clone)" ) {
+				foreach ( Transform child in grid.transform ) {
+					if ( child.name == "箱子空格(Clone)" || child.name == "箱子加号(Clone)" ) {
 						continue ;
 					}
-					GameObject it = item.transform.gameObject ;
+					GameObject it = child.transform.gameObject ;
 					// Unequips items of the same type, and any weapon when a weapon is chosen.
 					// IndexOf greater than 1 only matches type strings where the word for weapon
 					// starts at index 2 or later.
