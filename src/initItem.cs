@@ -53,8 +53,7 @@ public class initItem : MonoBehaviour
 
     public int getAllItemCount()
     {
-        GameObject temp = gameObject;
-        int count = temp.transform.childCount;
+        int count = gameObject.transform.childCount;
         return count;
     }
 
@@ -157,7 +156,6 @@ public class initItem : MonoBehaviour
 
                 var id = dic_buffcondition.attribute; //找到影响的id是几
                 var dic_initattribute = initattribute_dic[id]; //通过id找到是什么属性
-                var shuxing = dic_initattribute.shuxing;
                 var num = dic_initattribute.initial; //通过id找到影响属性的多少
                 var id2 = dic_initattribute.id;
 
@@ -222,7 +220,6 @@ public class initItem : MonoBehaviour
         {
             var dic_initattribute = initattribute_dic[index_];
 
-            var shuxing = dic_initattribute.shuxing;
             var num = dic_initattribute.initial; //通过id找到影响属性的多少
             var id = dic_initattribute.id;
 
@@ -328,10 +325,10 @@ public class initItem : MonoBehaviour
         Debug.LogError("buff刷新");
         weaponBuffList = new Dictionary<int, buffconditiondic>();
         GameObject equip_ob = null;
-        foreach (Transform item in 背包.transform)
-            if (item.GetComponent<item>().equip == 1)
+        foreach (Transform child in 背包.transform)
+            if (child.GetComponent<item>().equip == 1)
             {
-                equip_ob = item.gameObject;
+                equip_ob = child.gameObject;
                 Debug.LogError("属性刷新中OB的名字是" + equip_ob.name);
                 var buffStr = equip_ob.GetComponent<item>().buffStr;
                 var buffconditionList = fenge.str_to_int(buffStr);
@@ -350,16 +347,16 @@ public class initItem : MonoBehaviour
     public GameObject getItemFromID(int id)
     {
         GameObject returnOB = null;
-        foreach (Transform item in 背包.transform)
+        foreach (Transform child in 背包.transform)
         {
-            if (item.name == "箱子空格(Clone)")
+            if (child.name == "箱子空格(Clone)")
                 continue;
-            if (item.name == "箱子加号(Clone)")
+            if (child.name == "箱子加号(Clone)")
                 continue;
 
-            if (item.GetComponent<item>().itemId == id)
+            if (child.GetComponent<item>().itemId == id)
             {
-                returnOB = item.gameObject;
+                returnOB = child.gameObject;
             }
         }
 
@@ -370,16 +367,16 @@ public class initItem : MonoBehaviour
     public int getItemNum(string name)
     {
         var returnInt = 0;
-        foreach (Transform item in 背包.transform)
+        foreach (Transform child in 背包.transform)
         {
-            if (item.name == "箱子空格(Clone)")
+            if (child.name == "箱子空格(Clone)")
                 continue;
-            if (item.name == "箱子加号(Clone)")
+            if (child.name == "箱子加号(Clone)")
                 continue;
 
-            if (item.name == name)
+            if (child.name == name)
             {
-                var temp = item.gameObject;
+                var temp = child.gameObject;
                 returnInt += temp.GetComponent<item>().count;
             }
         }
@@ -389,16 +386,16 @@ public class initItem : MonoBehaviour
             箱子UI.GetComponent<MyBox>().zhengli();
 
 
-        foreach (Transform item in 箱子.transform)
+        foreach (Transform child in 箱子.transform)
         {
-            if (item.name == "箱子空格(Clone)")
+            if (child.name == "箱子空格(Clone)")
                 continue;
-            if (item.name == "箱子加号(Clone)")
+            if (child.name == "箱子加号(Clone)")
                 continue;
 
-            if (item.name == name)
+            if (child.name == name)
             {
-                var temp = item.gameObject;
+                var temp = child.gameObject;
                 returnInt += temp.GetComponent<item>().count;
                 // Only the first stack with this name in the box is counted.
                 break;
@@ -413,12 +410,12 @@ public class initItem : MonoBehaviour
     public int costBagItem(string name, int costNum)
     {
         var returnInt = 0;
-        foreach (Transform item in 背包.transform)
-            if (item.name == name)
+        foreach (Transform child in 背包.transform)
+            if (child.name == name)
             {
-                if (item.GetComponent<item>() == null)
+                if (child.GetComponent<item>() == null)
                     break;
-                var temp = item.gameObject;
+                var temp = child.gameObject;
                 if (costNum <= temp.GetComponent<item>().count)
                 {
                     temp.GetComponent<item>().count = temp.GetComponent<item>().count - costNum;
@@ -487,10 +484,10 @@ public class initItem : MonoBehaviour
     public int costItemNaijiu(string name, int costNum)
     {
         var returnInt = 0;
-        foreach (Transform item in 背包.transform)
-            if (item.name == name)
+        foreach (Transform child in 背包.transform)
+            if (child.name == name)
             {
-                var temp = item.gameObject;
+                var temp = child.gameObject;
 
                 if (costNum <= temp.GetComponent<item>().耐久临时)
                 {
@@ -602,12 +599,12 @@ public class initItem : MonoBehaviour
     //检查正常使用
     public int costItem(string name, int costNum)
     {
-        var withdrawGameObject = string.Empty; //用于记录在箱子里扣除的消耗数值
+        var withdrawLog = string.Empty; //用于记录在箱子里扣除的消耗数值
         var returnInt = 0;
-        foreach (Transform item in 背包.transform)
-            if (item.name == name)
+        foreach (Transform child in 背包.transform)
+            if (child.name == name)
             {
-                var temp = item.gameObject;
+                var temp = child.gameObject;
                 for (var i = 1; i < 100; i++)
                 {
                     var itemid = PlayerPrefs.GetInt("bag_item_" + i + "_id");
@@ -657,11 +654,11 @@ public class initItem : MonoBehaviour
         // Only a shortfall of at least 1 reaches the box.
         if (costNum >= 1)
         {
-            withdrawGameObject = withdrawGameObject + "我想在箱子里扣除" + costNum;
+            withdrawLog = withdrawLog + "我想在箱子里扣除" + costNum;
             箱子UI.GetComponent<MyBox>().costitem2(name, costNum);
         }
 
-        Debug.LogError(withdrawGameObject);
+        Debug.LogError(withdrawLog);
         return returnInt;
     }
 
@@ -693,8 +690,8 @@ public class initItem : MonoBehaviour
 
     public GameObject create_new_ob(int id)
     {
-        var itemdic = SaveOb.GetComponent<InitXml>().get_itemdic();
-        var dic = itemdic[id];
+        var item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
+        var dic = item_dic[id];
         var temp = Instantiate(item);
 
         temp = initItemOB(dic, temp, 1);
@@ -725,26 +722,26 @@ public class initItem : MonoBehaviour
             }
         }
 
-        foreach (Transform item in 背包.transform)
+        foreach (Transform child in 背包.transform)
         {
             // Placeholders are always recreated. Destroy only runs at the end of the frame, so
             // they are still children while this method runs.
-            if (item.name == "箱子空格(Clone)" || item.name == "箱子加号(Clone)")
+            if (child.name == "箱子空格(Clone)" || child.name == "箱子加号(Clone)")
             {
-                Destroy(item.gameObject);
+                Destroy(child.gameObject);
             }
-            else if (player_bag_int.IndexOf(item.GetComponent<item>().itemId) < 0)
+            else if (player_bag_int.IndexOf(child.GetComponent<item>().itemId) < 0)
             {
-                Destroy(item.gameObject);
+                Destroy(child.gameObject);
             }
             else
             {
-                player_bag.Add(item.gameObject);
+                player_bag.Add(child.gameObject);
             }
         }
 
         var bagMax = BagMaxNum();
-        var renshugeshu = 0;
+        var stackCount = 0;
         背包剩余空间 = BagMaxNum();
         for (var i = 1; i < 100; i++)
         {
@@ -804,7 +801,7 @@ public class initItem : MonoBehaviour
             }
 
             realOB.GetComponent<item>().耐久临时 = naijiu;
-            renshugeshu++;
+            stackCount++;
             // The last equipped item id from PlayerPrefs restores the equipped frame and flag.
             if (realOB.GetComponent<item>().itemId == PlayerPrefs.GetInt("最后一次装备"))
             {
@@ -817,7 +814,7 @@ public class initItem : MonoBehaviour
 
         // Empty slots fill the capacity minus the number of stacks, not minus units. 80 capacity
         // with 3 stacks gives 77 blanks. The plus button is always added last.
-        for (var i = 1; i <= bagMax - renshugeshu; i++)
+        for (var i = 1; i <= bagMax - stackCount; i++)
         {
             var itemOb = Instantiate(空格子);
             itemOb.transform.SetParent(transform);
@@ -867,8 +864,8 @@ public class initItem : MonoBehaviour
 
     public void loadImage(GameObject ob, int id)
     {
-        var itemdic = SaveOb.GetComponent<InitXml>().get_itemdic();
-        var dic = itemdic[id];
+        var item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
+        var dic = item_dic[id];
         ob.GetComponent<Image>().overrideSprite =
             Resources.Load("food/" + dic.Icon, typeof(Sprite)) as Sprite;
     }
@@ -897,7 +894,7 @@ public class initItem : MonoBehaviour
 
         if (!exist)
         {
-            var itemdic = SaveOb.GetComponent<InitXml>().get_itemdic();
+            var item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
             // When every slot from 1 to 100 is taken, nothing is saved and 1 is still returned.
             for (var i = 0; i < 100; i++)
             {
@@ -938,7 +935,7 @@ public class initItem : MonoBehaviour
 
         if (!exist)
         {
-            var itemdic = SaveOb.GetComponent<InitXml>().get_itemdic();
+            var item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
             for (var i = 0; i < 100; i++)
             {
                 var i2 = i + 1;
@@ -966,9 +963,9 @@ public class initItem : MonoBehaviour
     //添加物品
     public int add_item_to_bag(int id)
     {
-        var itemdic = SaveOb.GetComponent<InitXml>().get_itemdic();
+        var item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
         var itemob = Instantiate(item);
-        var dic = itemdic[id];
+        var dic = item_dic[id];
         itemob.GetComponent<item>().itemName = dic.Name;
         itemob.GetComponent<item>().Attackcoststr = dic.Attackcost;
         itemob.name = dic.Name;
@@ -989,14 +986,14 @@ public class initItem : MonoBehaviour
         //2.如果背包无该物品，直接加入新OB
         for (int i = 背包.transform.childCount, j = 0; j < i; j++)
         {
-            var item = 背包.transform.GetChild(j).gameObject;
+            var child = 背包.transform.GetChild(j).gameObject;
             // Placeholder slots and the plus button have no item data.
-            if (item.name == "箱子空格(Clone)" || item.name == "箱子加号(Clone)")
+            if (child.name == "箱子空格(Clone)" || child.name == "箱子加号(Clone)")
                 continue;
-            if (item.GetComponent<item>().itemId == id)
+            if (child.GetComponent<item>().itemId == id)
             {
-                item.GetComponent<item>().count = item.GetComponent<item>().count + 1;
-                item.GetComponent<item>().showDes3();
+                child.GetComponent<item>().count = child.GetComponent<item>().count + 1;
+                child.GetComponent<item>().showDes3();
                 exist = true;
                 Destroy(itemob);
                 break;
@@ -1029,15 +1026,15 @@ public class initItem : MonoBehaviour
         // str_split_int, so it must parse as a single entry there.
         if ((split_str.IndexOf("|") > 0) & (split_str.IndexOf("|") < split_str.Length - 1))
         {
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\|", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\|", RegexOptions.IgnoreCase);
 
-            foreach (var i in sArray)
+            foreach (var part in sArray)
             {
-                Debug.Log("被分离到字符为" + i);
-                str_split_int(i, itemob);
-                returnStringList.Add(i);
+                Debug.Log("被分离到字符为" + part);
+                str_split_int(part, itemob);
+                returnStringList.Add(part);
             }
         }
         else
@@ -1065,20 +1062,20 @@ public class initItem : MonoBehaviour
         {
             var itemob_atribute_key = 0;
             var itemob_atribute_value = 0;
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\:", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\:", RegexOptions.IgnoreCase);
             var count = 0;
-            foreach (var i in sArray)
+            foreach (var part in sArray)
             {
                 // The first part is the attribute key and later parts are values. With more than
                 // one ":" the last value wins for SetAtribute, while every part is still added to
                 // the returned list.
                 if (count == 0)
-                    itemob_atribute_key = int.Parse(i);
+                    itemob_atribute_key = int.Parse(part);
                 else
-                    itemob_atribute_value = int.Parse(i);
-                returnStringList.Add(int.Parse(i));
+                    itemob_atribute_value = int.Parse(part);
+                returnStringList.Add(int.Parse(part));
                 count++;
             }
 
@@ -1126,15 +1123,15 @@ public class initItem : MonoBehaviour
         var returnStringList = new List<string>(); //这可是返回的列表，用来记录被分割出来的各个字符
         if ((split_str.IndexOf("|") > 0) & (split_str.IndexOf("|") < split_str.Length - 1))
         {
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\|", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\|", RegexOptions.IgnoreCase);
 
-            foreach (var i in sArray)
+            foreach (var part in sArray)
             {
-                Debug.Log("装备被分离到字符为" + i);
-                str_split_int_equip(i, itemob);
-                returnStringList.Add(i);
+                Debug.Log("装备被分离到字符为" + part);
+                str_split_int_equip(part, itemob);
+                returnStringList.Add(part);
             }
         }
         else
@@ -1162,27 +1159,27 @@ public class initItem : MonoBehaviour
         {
             var itemob_atribute_key = 0;
             var itemob_atribute_value = 0;
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\:", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\:", RegexOptions.IgnoreCase);
             var count = 0;
-            foreach (var i in sArray)
+            foreach (var part in sArray)
             {
                 if (count == 0)
                 {
                     Debug.LogError("itemob_atribute_key==" + itemob_atribute_key);
-                    itemob_atribute_key = int.Parse(i);
+                    itemob_atribute_key = int.Parse(part);
                 }
                 else if (itemob_atribute_key == 22) 
                 {
                     // Key 22 is read as float here for the same reason as in the reading overload,
                     // so fractional attack speed survives.
-                    var atribute_value = float.Parse(i);
+                    var atribute_value = float.Parse(part);
                     Debug.LogError("atribute_value==" + atribute_value);
                     攻速 += atribute_value;
                 } else
                 {
-                    var atribute_value = int.Parse(i);
+                    var atribute_value = int.Parse(part);
                     Debug.LogError("其实吧还是可以进入else选择其他属性的");
                     if (itemob_atribute_key == 1) 体力 += atribute_value;
                     else if (itemob_atribute_key == 2) 精神 += atribute_value;
@@ -1208,7 +1205,7 @@ public class initItem : MonoBehaviour
                     else if (itemob_atribute_key == 22) 攻速 += atribute_value;
                     else if (itemob_atribute_key == 23) 远程攻击 += atribute_value;
                     else if (itemob_atribute_key == 24) 魔法攻击 += atribute_value;
-                    itemob_atribute_value = int.Parse(i);
+                    itemob_atribute_value = int.Parse(part);
                 }
                 count++;
             }
@@ -1243,15 +1240,15 @@ public class initItem : MonoBehaviour
         // item attribute strings.
         if ((split_str.IndexOf("|") > 0) & (split_str.IndexOf("|") < split_str.Length - 1))
         {
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\|", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\|", RegexOptions.IgnoreCase);
 
-            foreach (var i in sArray)
+            foreach (var part in sArray)
             {
-                Debug.Log("装备被分离到字符为" + i);
-                str_split_int_equip(i);
-                returnStringList.Add(i);
+                Debug.Log("装备被分离到字符为" + part);
+                str_split_int_equip(part);
+                returnStringList.Add(part);
             }
         }
         else
@@ -1278,26 +1275,26 @@ public class initItem : MonoBehaviour
         {
             var itemob_atribute_key = 0;
             var itemob_atribute_value = 0;
-            var str = split_str; //这里假设你的这个被分割的字符串是这么长的
+            //这里假设你的这个被分割的字符串是这么长的
             //这个正则表达式可以理解为分割符～注意！！！！斜杆是表达式必须要加的。然后我加了RegexOptions.IgnoreCase,这个意思是可以忽略大小写
-            var sArray = Regex.Split(str, @"\:", RegexOptions.IgnoreCase);
+            var sArray = Regex.Split(split_str, @"\:", RegexOptions.IgnoreCase);
             var count = 0;
              // The key must come first in each entry. Only the parts after it are added, so "13:4"
              // adds 4 to 近战攻击.
-             foreach (var i in sArray)
+             foreach (var part in sArray)
             {
                 if (count == 0)
                 { 
-                    itemob_atribute_key = int.Parse(i);
+                    itemob_atribute_key = int.Parse(part);
                 }
                 else if (itemob_atribute_key == 22)
                 {
-                    var atribute_value = float.Parse(i);
+                    var atribute_value = float.Parse(part);
                     Debug.LogError("atribute_value==" + atribute_value);
                     攻速 += atribute_value;
                 } else
                 {
-                    var atribute_value = int.Parse(i);
+                    var atribute_value = int.Parse(part);
                     Debug.LogError("其实吧还是可以进入else选择其他属性的");
                     if (itemob_atribute_key == 1) 体力 += atribute_value;
                     else if (itemob_atribute_key == 2) 精神 += atribute_value;
@@ -1324,7 +1321,7 @@ public class initItem : MonoBehaviour
                     else if (itemob_atribute_key == 23) 远程攻击 += atribute_value;
                     else if (itemob_atribute_key == 24) 魔法攻击 += atribute_value;
                     Debug.LogError("itemob_atribute_value==" + itemob_atribute_value);
-                    itemob_atribute_value = int.Parse(i);
+                    itemob_atribute_value = int.Parse(part);
                 }
                 count++;
             }
