@@ -146,12 +146,12 @@ public class MyBox : MonoBehaviour {
     public void CostItem(GameObject itemob, int costNum)
     {
         int itemId = itemob.GetComponent<item>().itemId;
-        int cc = itemob.GetComponent<item>().count;
-        int lastNum = cc - costNum;
+        int count = itemob.GetComponent<item>().count;
+        int lastNum = count - costNum;
 
         for (int i = 1; i <= 容纳值; i++)
         {
-            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + cc)
+            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + count)
             {
                 PlayerPrefs.SetString("box_item_" + i, itemId + "|" + lastNum);
                 if (lastNum <= 0)
@@ -176,7 +176,7 @@ public class MyBox : MonoBehaviour {
     public void outBox(GameObject itemob)
     {
         int itemId = itemob.GetComponent<item>().itemId;
-        int cc = itemob.GetComponent<item>().count;
+        int count = itemob.GetComponent<item>().count;
 
         int bagleft = gridBag.GetComponent<initItem>().背包剩余空间函数();
         if (bagleft <= 0)
@@ -184,10 +184,10 @@ public class MyBox : MonoBehaviour {
             PlayerPrefs.SetString("tishiwenzi", "背包空间不足!");
             return;
         }
-        int lastNum = cc - 1;
+        int lastNum = count - 1;
         for (int i = 1; i <= 容纳值; i++)
         {
-            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + cc)
+            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + count)
             {
                 PlayerPrefs.SetString("box_item_" + i, itemId + "|" + lastNum);
                 itemob.GetComponent<item>().count = lastNum;
@@ -216,11 +216,11 @@ public class MyBox : MonoBehaviour {
     public void costItem(GameObject itemob)
     {
         int itemId = itemob.GetComponent<item>().itemId;
-        int cc = itemob.GetComponent<item>().count;
-        int lastNum = cc - 1;
+        int count = itemob.GetComponent<item>().count;
+        int lastNum = count - 1;
         for (int i = 1; i <= 容纳值; i++)
         {
-            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + cc)
+            if (PlayerPrefs.GetString("box_item_" + i) == itemId + "|" + count)
             {
                 PlayerPrefs.SetString("box_item_" + i, itemId + "|" + lastNum);
                 itemob.GetComponent<item>().count = lastNum;
@@ -256,7 +256,7 @@ public class MyBox : MonoBehaviour {
     /// </summary>
     public int itemIntoBox(int id, int count)
     {
-        int v = 0;
+        int added = 0;
         for (int i = 1; i <= 100; i++)
         {
             if (PlayerPrefs.GetString("box_item_" + i).Length == 0 || PlayerPrefs.GetString("box_item_" + i).Length < 2)
@@ -273,14 +273,14 @@ public class MyBox : MonoBehaviour {
                 {
                     itemCount += count;
                     PlayerPrefs.SetString("box_item_" + i, itemKey + "|" + itemCount);
-                    v = 1;
+                    added = 1;
                     break;
                 }
             }
 
 
         }
-        if (v == 1)
+        if (added == 1)
         {
 
         }
@@ -291,14 +291,14 @@ public class MyBox : MonoBehaviour {
                 if (PlayerPrefs.GetString("box_item_" + i).Length == 0 || PlayerPrefs.GetString("box_item_" + i).Length < 2)
                 {
                     PlayerPrefs.SetString("box_item_" + i, id + "|" + count);
-                    v = 1;
+                    added = 1;
                     break;
                 }
             }
         }
 
         BoxRefresh();
-        return v;
+        return added;
     }
 
     public void show()
@@ -306,12 +306,10 @@ public class MyBox : MonoBehaviour {
 
         item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
 
-        int pagez = 0;
         while (0 < boxList.Count)
         {
             DestroyImmediate(boxList[0]);
             boxList.RemoveAt(0);
-            pagez++;
         }
 
         itemList.Clear();
@@ -342,13 +340,13 @@ public class MyBox : MonoBehaviour {
                 itemdic itemIni = item_dic[itemkey];
 
 
-                GameObject item = Instantiate(箱子物品);
+                GameObject itemOb = Instantiate(箱子物品);
 
-                item = gridBag.GetComponent<initItem>().initItemOB(itemIni, item, number);
-                item.GetComponent<global::item>().showDes3();
+                itemOb = gridBag.GetComponent<initItem>().initItemOB(itemIni, itemOb, number);
+                itemOb.GetComponent<global::item>().showDes3();
 
-                boxList.Add(item);
-                itemList.Add(item);
+                boxList.Add(itemOb);
+                itemList.Add(itemOb);
 
             }
         }
