@@ -274,8 +274,8 @@ public class time : MonoBehaviour {
         {
             // Wraps into the year, 1 to 365: day 400 gives 35, and day 730 gives 365, the last
             // winter day.
-            int tempday1 = (day - 1) / 365;
-            tempday = day - tempday1 * 365;
+            int years = (day - 1) / 365;
+            tempday = day - years * 365;
 
             PlayerPrefs.SetString("当前季节","春天");
         }
@@ -405,52 +405,52 @@ public class time : MonoBehaviour {
         List<int> intList = new List<int>();
         if (split_str.IndexOf(":") > 0 && split_str.IndexOf(":") < split_str.Length - 1)
         {
-            int keyl = 0;
-            int cc = 0;
+            int key = 0;
+            int value = 0;
             string[] strAttribute = Regex.Split(split_str, "\\:", RegexOptions.IgnoreCase);
             int i = 0;
             foreach (string str in strAttribute)
             {
                 if (i == 0)
                 {
-                    keyl = int.Parse(str);
+                    key = int.Parse(str);
                 }
                 else
                 {
-                    cc = int.Parse(str);
+                    value = int.Parse(str);
                     Debug.LogError("其实吧还是可以进入else选择其他属性的");
-                    if (keyl == 1)
+                    if (key == 1)
                     {
-                        PlayerPrefs.SetInt("体力", PlayerPrefs.GetInt("体力") + cc);
+                        PlayerPrefs.SetInt("体力", PlayerPrefs.GetInt("体力") + value);
                     }
-                    else if (keyl == 2)
+                    else if (key == 2)
                     {
-                        PlayerPrefs.SetInt("精神", PlayerPrefs.GetInt("精神") + cc);
-                    }
-
-                    else if (keyl == 3)
-                    {
-                        PlayerPrefs.SetInt("感染", PlayerPrefs.GetInt("感染") + cc);
+                        PlayerPrefs.SetInt("精神", PlayerPrefs.GetInt("精神") + value);
                     }
 
-                    else if (keyl == 4)
+                    else if (key == 3)
                     {
-                        PlayerPrefs.SetInt("满腹", PlayerPrefs.GetInt("满腹") + cc);
+                        PlayerPrefs.SetInt("感染", PlayerPrefs.GetInt("感染") + value);
                     }
 
-                    else if (keyl == 5)
+                    else if (key == 4)
                     {
-                        PlayerPrefs.SetInt("水分", PlayerPrefs.GetInt("水分") + cc);
+                        PlayerPrefs.SetInt("满腹", PlayerPrefs.GetInt("满腹") + value);
                     }
 
-                    else if (keyl == 6)
+                    else if (key == 5)
                     {
-                        PlayerPrefs.SetInt("生命", PlayerPrefs.GetInt("生命") + cc);
+                        PlayerPrefs.SetInt("水分", PlayerPrefs.GetInt("水分") + value);
                     }
 
-                    else if (keyl == 7)
+                    else if (key == 6)
                     {
-                        PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + cc);
+                        PlayerPrefs.SetInt("生命", PlayerPrefs.GetInt("生命") + value);
+                    }
+
+                    else if (key == 7)
+                    {
+                        PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + value);
                     }
                 }
 
