@@ -45,12 +45,12 @@ public class cesuo : MonoBehaviour {
 	/// counted in saved hours.
 	/// </summary>
 	public void paibian(){
-			int hou = PlayerPrefs.GetInt ("hour");
-			int per = PlayerPrefs.GetInt (PlayerPrefsGet.厕所周期);
+			int hour = PlayerPrefs.GetInt ("hour");
+			int lasttime = PlayerPrefs.GetInt (PlayerPrefsGet.厕所周期);
 			if (粪便.active) {
 				return;
 			}
-			if (hou-per >= zhouqi) {
+			if (hour-lasttime >= zhouqi) {
 				Debug.LogError ("开始排便11111");
 				// The cooldown restarts before the stats are added.
 				PlayerPrefs.SetInt (PlayerPrefsGet.厕所周期, PlayerPrefs.GetInt ("hour"));
@@ -178,12 +178,12 @@ public class cesuo : MonoBehaviour {
 		周期.text = dic.周期 + "小时";
 		zhouqi = dic.周期;
 		
-		int hou = PlayerPrefs.GetInt ("hour");
-		int per = PlayerPrefs.GetInt (PlayerPrefsGet.厕所周期);
+		int hour = PlayerPrefs.GetInt ("hour");
+		int lasttime = PlayerPrefs.GetInt (PlayerPrefsGet.厕所周期);
 		// While the gap is at or below zhouqi, the button shows the hours left. At exactly zhouqi
 		// it shows "cd0", even though paibian then allows use.
-		if (hou-per <= zhouqi) {
-			厕所按钮文字.text = "cd"+(zhouqi - (hou - per));
+		if (hour-lasttime <= zhouqi) {
+			厕所按钮文字.text = "cd"+(zhouqi - (hour - lasttime));
 		}else{
 			厕所按钮文字.text = "排便";
 		}

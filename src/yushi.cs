@@ -94,16 +94,16 @@ public class yushi : MonoBehaviour {
             int key = 0;
             int value = 0;
             string[] strArray = System.Text.RegularExpressions.Regex.Split(split_str, "\\" + ":", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            int aa = 0;
+            int i = 0;
             foreach (string strInfo in strArray) {
-                if (aa == 0) {
+                if (i == 0) {
                     key = int.Parse(strInfo);
                 }
                 else {
                     value = int.Parse(strInfo);
                 }
                 list_split_str.Add(int.Parse(strInfo));
-                aa++;
+                i++;
             }
             attributestr(key, value);
         }
@@ -152,15 +152,15 @@ public class yushi : MonoBehaviour {
         attribute_dic = SaveOb.GetComponent<InitXml>().get_attribute_dic();
         item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
         // Level is the tech value plus one, e.g. a stored 0 reads row 1 of the bathroom table.
-        int stats = PlayerPrefs.GetInt("/keji/25") + 1;
-        Debug.LogError("yushi level =="+ stats);
-        yushidic yushi = yushi_dic[stats];
+        int level = PlayerPrefs.GetInt("/keji/25") + 1;
+        Debug.LogError("yushi level =="+ level);
+        yushidic dic = yushi_dic[level];
         // Slots are filled only while their amount is 0 or less, so they are emptied first; else
         // each call would add the same restore to the next slot.
         huifu1_num = 0;
         huifu2_num = 0;
         huifu3_num = 0;
-        str_split(yushi.HuiFu);
+        str_split(dic.HuiFu);
         string shuxingText = string.Empty;
         if (huifu1_num > 0) {
             shuxingText = shuxingText + huifu1_name + huifu1_num;
@@ -172,10 +172,10 @@ public class yushi : MonoBehaviour {
             shuxingText = shuxingText + huifu3_name + huifu3_num;
         }
       
-        抬头.text = yushi.Name;
+        抬头.text = dic.Name;
         属性.text= shuxingText;
-        周期.text = yushi.周期+"小时";
-        this.zhouqi = yushi.周期;
+        周期.text = dic.周期+"小时";
+        this.zhouqi = dic.周期;
         int vhour = PlayerPrefs.GetInt("hour");
         int LastTime = PlayerPrefs.GetInt(PlayerPrefsGet.浴室周期);
         // Shows the remaining hours, e.g. zhouqi 8 and 3 hours gone gives "cd5". At exactly zhouqi
