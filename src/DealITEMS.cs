@@ -20,12 +20,12 @@ public class DealITEMS : MonoBehaviour {
 			int id=PlayerPrefs.GetInt("bag_item_"+sn+"_id");
 			int count=PlayerPrefs.GetInt("bag_item_"+sn+"_count");
 			if(id>0&&count>0){
-				int tempid=ItemIdList.IndexOf(id);
-				if(tempid<0){
+				int index=ItemIdList.IndexOf(id);
+				if(index<0){
 					ItemIdList.Add(id);
 					ItemNumList.Add(count);
 				}else{
-					ItemNumList[tempid]+=count;
+					ItemNumList[index]+=count;
 				}
 			}
 		}

@@ -486,9 +486,9 @@ public class bed : MonoBehaviour
 		List<string> mylist = new List<string>();
 		if (split_str.IndexOf ("|") > 0&&split_str.IndexOf ("|")<split_str.Length-1) {
 			string[] split_array = Regex.Split (split_str, @"\|", RegexOptions.IgnoreCase);
-			foreach (var item in split_array) {
-				str_split_int (item);	
-				mylist.Add (item);
+			foreach (var part in split_array) {
+				str_split_int (part);	
+				mylist.Add (part);
 			}
 		}else{
 			str_split_int (split_str);
@@ -509,15 +509,15 @@ public class bed : MonoBehaviour
 			int value=0;
 			string[] split_array = Regex.Split (split_str, @"\:", RegexOptions.IgnoreCase);
 			int i=0;
-			foreach (string item in split_array) {
+			foreach (string part in split_array) {
 				// With more than one ":", value takes the last number.
 				if (i == 0) {
-					key = int.Parse (item);
+					key = int.Parse (part);
 				} else {
-					value=int.Parse (item);
+					value=int.Parse (part);
 				}
 
-				mylist.Add (int.Parse(item));
+				mylist.Add (int.Parse(part));
 				i++;
 			}
 
