@@ -465,42 +465,42 @@ public class time : MonoBehaviour {
     /// Adds a value to one player stat by code: 1 stamina, 2 spirit, 3 infection, 4 fullness, 5
     /// water, 6 health, 7 temperature. Other codes do nothing, and no limits are applied.
     /// </summary>
-    private void foodattribute(int itemob_atribute_key, int atribute_value)
+    private void foodattribute(int attribute_key, int attribute_value)
     {
 
 
-        if (itemob_atribute_key == 1)
+        if (attribute_key == 1)
         {
-            PlayerPrefs.SetInt("体力", PlayerPrefs.GetInt("体力") + atribute_value);
+            PlayerPrefs.SetInt("体力", PlayerPrefs.GetInt("体力") + attribute_value);
         }
-        else if (itemob_atribute_key == 2)
+        else if (attribute_key == 2)
         {
-            PlayerPrefs.SetInt("精神", PlayerPrefs.GetInt("精神") + atribute_value);
-        }
-
-        else if (itemob_atribute_key == 3)
-        {
-            PlayerPrefs.SetInt("感染", PlayerPrefs.GetInt("感染") + atribute_value);
+            PlayerPrefs.SetInt("精神", PlayerPrefs.GetInt("精神") + attribute_value);
         }
 
-        else if (itemob_atribute_key == 4)
+        else if (attribute_key == 3)
         {
-            PlayerPrefs.SetInt("满腹", PlayerPrefs.GetInt("满腹") + atribute_value);
+            PlayerPrefs.SetInt("感染", PlayerPrefs.GetInt("感染") + attribute_value);
         }
 
-        else if (itemob_atribute_key == 5)
+        else if (attribute_key == 4)
         {
-            PlayerPrefs.SetInt("水分", PlayerPrefs.GetInt("水分") + atribute_value);
+            PlayerPrefs.SetInt("满腹", PlayerPrefs.GetInt("满腹") + attribute_value);
         }
 
-        else if (itemob_atribute_key == 6)
+        else if (attribute_key == 5)
         {
-            PlayerPrefs.SetInt("生命", PlayerPrefs.GetInt("生命") + atribute_value);
+            PlayerPrefs.SetInt("水分", PlayerPrefs.GetInt("水分") + attribute_value);
         }
 
-        else if (itemob_atribute_key == 7)
+        else if (attribute_key == 6)
         {
-            PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + atribute_value);
+            PlayerPrefs.SetInt("生命", PlayerPrefs.GetInt("生命") + attribute_value);
+        }
+
+        else if (attribute_key == 7)
+        {
+            PlayerPrefs.SetInt("温度", PlayerPrefs.GetInt("温度") + attribute_value);
         }
 
     }
