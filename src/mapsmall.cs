@@ -94,7 +94,7 @@ public class mapsmall : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("current_guanqia/"+dic.ID) > 0)
 				continue;
 			狩猎数量++;
-			GameObject mapShouLie = Instantiate (this.狩猎模板) as GameObject;
+			GameObject mapShouLie = Instantiate (this.狩猎模板);
 			mapShouLie.GetComponent<狩猎模板> ().roomID = dic.ID;
 			mapShouLie.name = "" + dic.ID;
 			mapShouLie.transform.SetParent (gridMapSmall.transform);
@@ -111,7 +111,7 @@ public class mapsmall : MonoBehaviour {
 			if (sourceIds [i] == 0)
 				continue;
 			mapxiaodic dic = mapxiao_dic [sourceIds [i]];
-			GameObject mapCaiji = Instantiate (this.采集物模板) as GameObject;
+			GameObject mapCaiji = Instantiate (this.采集物模板);
 			采集物模板 room = mapCaiji.GetComponent<采集物模板> ();
 			room.ID = dic.ID;
 			room.体力需求 = str_split_int_tili (dic.needPropertType);
@@ -132,7 +132,7 @@ public class mapsmall : MonoBehaviour {
 			if (shihuangIds [i] == 0)
 				continue;
 			mapxiaodic dic = mapxiao_dic [shihuangIds [i]];
-			GameObject mapShihuang = Instantiate (this.拾荒模板) as GameObject;
+			GameObject mapShihuang = Instantiate (this.拾荒模板);
 			拾荒模板 room = mapShihuang.GetComponent<拾荒模板> ();
 			room.ID = dic.ID;
 			room.体力需求 = str_split_int_tili (dic.needPropertType);
@@ -163,7 +163,7 @@ public class mapsmall : MonoBehaviour {
 			// A task with a predecessor waits until that predecessor's "job/" flag is at least 1.
 			if (predecessors > 0 && PlayerPrefs.GetInt ("job/" + predecessors) < 1)
 				continue; 
-			GameObject mapRenwu = Instantiate (this.任务模板) as GameObject;
+			GameObject mapRenwu = Instantiate (this.任务模板);
 			mapRenwu.GetComponent<任务模板> ().jobID = npcIds [i];
 			mapRenwu.GetComponent<任务模板> ().show (npcIds [i]);
 			mapRenwu.GetComponent<任务模板> ().img.overrideSprite = Resources.Load ("bganniu/" + map_i.addressIcon, typeof(Sprite)) as Sprite;

@@ -97,7 +97,7 @@ public class mapsource : MonoBehaviour {
 			string npcID = dic.npcID;
 			int UIID = dic.ID;
 
-			GameObject mapbndi = Instantiate (this.地点模板) as GameObject;
+			GameObject mapbndi = Instantiate (this.地点模板);
 			mapbndi.transform.SetParent (gridMap.transform);
 			mapbndi.transform.localScale = new Vector2 (1, 1);
 			mapbndi.GetComponent<mapMsg> ().ID = UIID;
