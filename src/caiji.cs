@@ -118,9 +118,8 @@ public class caiji : MonoBehaviour {
 				ob1num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[0]]);
 				ob1numtxt.text = ob1num+"";
 
-				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob1ID);
+				int index = 构建_物品ID列表.IndexOf (ob1ID);
 				lt_total[index] = lt_total[index] - ob1num;
 
 				mapdic.TotalList = lt_total;
@@ -133,9 +132,8 @@ public class caiji : MonoBehaviour {
 				ob2num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[1]]);
 				ob2numtxt.text = ob2num+"";
 
-				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob2ID);
+				int index = 构建_物品ID列表.IndexOf (ob2ID);
 				lt_total[index] = lt_total[index] - ob2num;
 
 				mapdic.TotalList = lt_total;
@@ -148,9 +146,8 @@ public class caiji : MonoBehaviour {
 				ob3num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[2]]);
 				ob3numtxt.text = ob3num+"";
 
-				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob3ID);
+				int index = 构建_物品ID列表.IndexOf (ob3ID);
 				lt_total[index] = lt_total[index] - ob3num;
 
 				mapdic.TotalList = lt_total;
@@ -166,9 +163,8 @@ public class caiji : MonoBehaviour {
 				ob4num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[3]]);
 				ob4numtxt.text = ob4num+"";
 
-				List<int> lt = 构建_物品ID列表;
 				List<int> lt_total = mapdic.TotalList;
-				int index = lt.IndexOf (ob4ID);
+				int index = 构建_物品ID列表.IndexOf (ob4ID);
 				lt_total[index] = lt_total[index] - ob4num;
 
 				mapdic.TotalList = lt_total;

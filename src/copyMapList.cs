@@ -39,7 +39,6 @@ public class copyMapList : MonoBehaviour
 		UnityEngine.Debug.LogError("....newbuttons ......." + Name);
 		if (Name == "clear")
 		{
-			GameObject gameObject = base.gameObject;
 			// Destroy is deferred to the end of the frame, so child indices stay valid during this
 			// loop.
 			for (int i = 0; i < base.transform.childCount; i++)

@@ -234,12 +234,10 @@ public class dropPannel:MonoBehaviour{
             }
             return;
         }
-        string tempstr=string.Empty;
         string tempstr2=string.Empty;
         for(int i=0;i<物品ID.Count;i++){
             Debug.LogError ("i====="+ i);
             int add=0;
-            tempstr=物品ID [i]+":"+物品数量 [i]+"\n";
             //比较战利品数量和背包剩余可添加数量,由于背包部分没加while循环机制，无法找寻空格，所以这部分保护逻辑也要加下。
             背包剩余空间=gridbag.GetComponent<initItem> ().背包剩余空间函数();
             if(背包剩余空间>=物品数量 [i]){

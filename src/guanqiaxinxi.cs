@@ -54,7 +54,6 @@ public class guanqiaxinxi : MonoBehaviour
         Dictionary<int, mapxiaodic> mapsmall_arr = saveOB.GetComponent<InitXml>().get_mapxiao_dic();
         Dictionary<int, monsterdic> monster_arr = saveOB.GetComponent<InitXml>().get_monster_dic();
         Dictionary<int, itemdic> items_arr = saveOB.GetComponent<InitXml>().get_itemdic();
-        int gid = 1;
         string zhandoustr = string.Empty;
 
         //得到 zhandou 战斗序列
@@ -62,7 +61,6 @@ public class guanqiaxinxi : MonoBehaviour
         {
             if (mapsource_arr[i].Name == btn.name)
             {
-                gid = i;
                 zhandoustr = mapsource_arr[i].zhandou;
                 break;
             }        

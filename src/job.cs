@@ -199,7 +199,6 @@ public class job : MonoBehaviour {
         jobdic curjob = job_dic[jobID];
 
         Dictionary<string, int> dic = fenjie.str_split(curjob.attribute);
-        string str = string.Empty;
 
         foreach (var p in dic) {
             int heihei = 0;

@@ -85,15 +85,11 @@ public class mapsource : MonoBehaviour {
 			}
 			
 			string mapbg = dic.mapBg;
-			string addressIcon = dic.addressIcon;
 			float needtime2 = dic.needTime;
-			string attID = dic.attributeID;
-			string num = dic.num;
 
 			string sourcename = dic.sourceName;
 			string shihuang = dic.shihuang;
 			string zhandou = dic.zhandou;
-			string NPCName = dic.NPCName;
 			string npcID = dic.npcID;
 			int UIID = dic.ID;
 

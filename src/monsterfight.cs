@@ -80,9 +80,8 @@ public class monsterfight : MonoBehaviour {
 	/// </summary>
 	public void dropItemIDListAdd(string dropid){
 		dropItemIDList.Clear();
-		string thisString = dropid;
-		string[] stringArray2 = thisString.Split('|');;
-		foreach(string ss in stringArray2)
+		string[] words = dropid.Split('|');
+		foreach(string ss in words)
 		{
 			
 			dropItemIDList.Add(int.Parse(ss.ToString()));
@@ -90,9 +89,8 @@ public class monsterfight : MonoBehaviour {
 	}
 	public void dropMostNumListAdd(string dropnum){
 		dropMostNumList.Clear();
-		string thisString = dropnum;
-		string[] stringArray2 = thisString.Split('|');;
-		foreach(string ss in stringArray2)
+		string[] words = dropnum.Split('|');
+		foreach(string ss in words)
 		{
 			
 			dropMostNumList.Add(int.Parse(ss.ToString()));
@@ -100,9 +98,8 @@ public class monsterfight : MonoBehaviour {
 	}
 	public void dropPercentListAdd(string dropper){
 		dropPercentList.Clear();
-		string thisString = dropper;
-		string[] stringArray2 = thisString.Split('|');;
-		foreach(string ss in stringArray2)
+		string[] words = dropper.Split('|');
+		foreach(string ss in words)
 		{
 			
 			dropPercentList.Add(int.Parse(ss.ToString()));

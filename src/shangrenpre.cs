@@ -322,7 +322,6 @@ public class shangrenpre : MonoBehaviour {
 
         int wantGoodID = buyList[index];
 
-        string demandsAll = shangren.demand;
         itemdic wantGood = item_dic[this.SelectItemId];
 
         int price = wantGood.value;

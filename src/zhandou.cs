@@ -629,8 +629,6 @@ public class zhandou : MonoBehaviour
     {
         keji_dic = saveOb.GetComponent<InitXml>().get_keji_dic();
 
-        string tishi = "";
-        bool temp4 = false;
         if (stop == 0)
         {
             return;
@@ -677,7 +675,6 @@ public class zhandou : MonoBehaviour
         // Range(0, 99) with ints gives 0 to 98, so a 暴击 of 99 or more always crits.
         if (UnityEngine.Random.Range(0, 99) < grid.GetComponent<initItem>().暴击)
         {
-            temp4 = true;
             MyAttack = (MyAttack * grid.GetComponent<initItem>().爆数) / 100;
         }
         kejidic temp_keji_dic;
@@ -805,7 +802,6 @@ public class zhandou : MonoBehaviour
         monster_dic = saveOb.GetComponent<InitXml>().get_monster_dic();
         monsterdic monster_dic2 = monster_dic[monsterID];
         string tempname = monster_dic2.Name;
-        int tempRange = monster_dic2.atkRange;
 
         int tempbufferatk = 0;
         foreach (buffconditiondic buff in playerBuffList.Values)

@@ -25,7 +25,6 @@ public class 拾荒模板 : MonoBehaviour {
             } 
             return;
         }
-        GameObject saveob = GameObject.Find("Save");
         GameObject timeob = GameObject.Find("活过的天数");
 
         //天黑一定几率遭遇危险
