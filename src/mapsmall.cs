@@ -50,27 +50,9 @@ public class mapsmall : MonoBehaviour {
 	public void start2(){
 
 		mapxiao_dic = saveob.GetComponent<InitXml> ().get_mapxiao_dic ();
-		// Expects mapxiao_dic keys to run 1..Count without gaps; a missing key throws. The fields
-		// read here are not used afterwards.
+		// Expects mapxiao_dic keys to run 1..Count without gaps; a missing key throws.
 		for (int i = 1; i <= mapxiao_dic.Count; i++) {
 			mapxiaodic mapxiaoDic = mapxiao_dic [i];
-			int ID = mapxiaoDic.ID;
-			int fenzu = mapxiaoDic.fenzu;
-			string Name = mapxiaoDic.Name;
-			string addressIcon = mapxiaoDic.addressIcon;
-			int perActionNeedTime = mapxiaoDic.perActionNeedTime;
-			string sourceTotalNum = mapxiaoDic.sourceTotalNum;
-			string sourceGrowSpeed = mapxiaoDic.sourceGrowSpeed;
-			string needPropertType = mapxiaoDic.needPropertType;
-			string 耐久 = mapxiaoDic.耐久;
-			string 获得物品 = mapxiaoDic.获得物品;
-			string totalSourceNum = mapxiaoDic.totalSourceNum;
-			string monster = mapxiaoDic.monster;
-			string monsterid = mapxiaoDic.monsterid;
-			string monsterNum = mapxiaoDic.monsterNum;
-			string jilv = mapxiaoDic.jilv;
-			string shuaxin = mapxiaoDic.shuaxin;
-			string xianshi = mapxiaoDic.xianshi;
 		}
 		InitRoom ();
 	}
