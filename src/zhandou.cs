@@ -95,7 +95,7 @@ public class zhandou : MonoBehaviour
 
     public GameObject equip1;//装备1
     public GameObject equip2;//装备2
-    GameObject tempob;
+    GameObject 武器;
     GameObject tempob2;
 
     //掉落组
@@ -160,27 +160,27 @@ public class zhandou : MonoBehaviour
         keji_dic = saveOb.GetComponent<InitXml>().get_keji_dic();
         // PlayerPrefs.GetInt returns 0 for a missing key, so a fresh save is treated like a stored
         // 0.
-        int tempint = PlayerPrefs.GetInt("科技近战");
-        int tempint2 = PlayerPrefs.GetInt("科技远战");
-        if (tempint == 0)
+        int jinzhanID = PlayerPrefs.GetInt("科技近战");
+        int yuanzhanID = PlayerPrefs.GetInt("科技远战");
+        if (jinzhanID == 0)
         {
             PlayerPrefs.SetInt("科技近战", 1);
-            tempint = 1;
+            jinzhanID = 1;
         }
-        if (tempint2 == 0)
+        if (yuanzhanID == 0)
         {
             PlayerPrefs.SetInt("科技远战", 1);
-            tempint2 = 1;
+            yuanzhanID = 1;
         }
 
         // The 科技近战 key holds the melee skill and 科技远战 the ranged one; a stored value of 0 means
         // "unset" and is replaced by 1 above, so the lookup here never uses key 0. An ID missing
         // from keji_dic throws KeyNotFoundException.
-        kejidic Keji_dic = keji_dic[tempint];
-        科技1.GetComponent<Image>().overrideSprite = Resources.Load("food/" + Keji_dic.picture, typeof(Sprite)) as Sprite;
+        kejidic jinzhanKeji = keji_dic[jinzhanID];
+        科技1.GetComponent<Image>().overrideSprite = Resources.Load("food/" + jinzhanKeji.picture, typeof(Sprite)) as Sprite;
 
-        kejidic Keji_dic2 = keji_dic[tempint2];
-        科技2.GetComponent<Image>().overrideSprite = Resources.Load("food/" + Keji_dic2.picture, typeof(Sprite)) as Sprite;
+        kejidic yuanzhanKeji = keji_dic[yuanzhanID];
+        科技2.GetComponent<Image>().overrideSprite = Resources.Load("food/" + yuanzhanKeji.picture, typeof(Sprite)) as Sprite;
     }
 
     /// <summary>
@@ -198,39 +198,39 @@ public class zhandou : MonoBehaviour
         // the new enemy is shown.
         PlayerPrefs.DeleteKey("怪物下沉");
         kejiimage();
-        GameObject testOB2 = GameObject.Find("战斗掉血文字");
-        if (testOB2 != null)
+        GameObject 旧掉血文字 = GameObject.Find("战斗掉血文字");
+        if (旧掉血文字 != null)
         {
-            DestroyImmediate(testOB2);
+            DestroyImmediate(旧掉血文字);
         }
         kejiUI.SetActive(false);
         摄像机.GetComponent<CameraControl>().fight();
 
         FightController.GetComponent<FightController>().ChangeEnemy(0);
-        int tempint = PlayerPrefs.GetInt(PlayerPrefsGet.选中装备1);
+        int equipID = PlayerPrefs.GetInt(PlayerPrefsGet.选中装备1);
         // MyHP is used as the divisor of every health-bar ratio. A 生命上限 of 0 would throw
         // DivideByZeroException there.
         MyHP = grid.GetComponent<initItem>().生命上限;
         拳头 = grid.GetComponent<initItem>().create_new_ob(6006);
-        tempint = PlayerPrefs.GetInt(PlayerPrefsGet.选中装备1);
+        equipID = PlayerPrefs.GetInt(PlayerPrefsGet.选中装备1);
         // A stored 0 means no weapon has been chosen, so it is handled the same way as 6006: the
         // fist, with a large count so it never runs out.
-        if (tempint == 6006 || tempint == 0)
+        if (equipID == 6006 || equipID == 0)
         {
-            tempob = 拳头;
-            tempob.GetComponent<item>().count = 999;
+            武器 = 拳头;
+            武器.GetComponent<item>().count = 999;
         }
         else
         {
             // If equip throws, for example on an unknown item ID, the fist is used instead.
             try
             {
-                equip(tempint);
+                equip(equipID);
             }
             catch
             {
-                tempob = 拳头;
-                tempob.GetComponent<item>().count = 99999;
+                武器 = 拳头;
+                武器.GetComponent<item>().count = 99999;
             }
         }
         GameObject.Find("Sound").GetComponent<SoundManager>().音乐修改(3);
@@ -363,13 +363,13 @@ public class zhandou : MonoBehaviour
     {
         //根据装备ID获取持有数量
         itemdic itemob_dic = saveOb.GetComponent<InitXml>().get_itemdic_byID(equipID);
-        int tempint = grid.GetComponent<initItem>().getItemNum(itemob_dic.Name);
-        if (tempint > 0)
+        int heldNum = grid.GetComponent<initItem>().getItemNum(itemob_dic.Name);
+        if (heldNum > 0)
         {//还有的话，先使用
-            tempob = grid.GetComponent<initItem>().create_new_ob(equipID);
-            tempob.GetComponent<item>().count = tempint;
+            武器 = grid.GetComponent<initItem>().create_new_ob(equipID);
+            武器.GetComponent<item>().count = heldNum;
         }
-        else if (tempint <= 0)
+        else if (heldNum <= 0)
         {
             if (fenge.checklan() == "en")
             {
@@ -381,8 +381,8 @@ public class zhandou : MonoBehaviour
             }
             PlayerPrefs.SetInt(PlayerPrefsGet.选中装备1, 6006);
             当前装备.GetComponent<zhuangbeigenghuan>().equipedShow();
-            tempob = 拳头;
-            tempob.GetComponent<item>().count = 99999;
+            武器 = 拳头;
+            武器.GetComponent<item>().count = 99999;
         }
     }
     /// <summary>
@@ -648,23 +648,23 @@ public class zhandou : MonoBehaviour
         }
         if (target == "1")
         {
-            GameObject tempob = GameObject.Find("GameManager");
+            GameObject gameManager = GameObject.Find("GameManager");
             // If the current item is missing or broken, the weapon falls back to the fist before
             // the durability text is updated.
             try
             {
-                if (tempob.GetComponent<GameManager>().物品名.text == this.tempob.GetComponent<item>().itemName)
+                if (gameManager.GetComponent<GameManager>().物品名.text == this.武器.GetComponent<item>().itemName)
                 {
-                    tempob.GetComponent<GameManager>().耐久条.text = "" + this.tempob.GetComponent<item>().耐久 + "/" + this.tempob.GetComponent<item>().耐久临时;
+                    gameManager.GetComponent<GameManager>().耐久条.text = "" + this.武器.GetComponent<item>().耐久 + "/" + this.武器.GetComponent<item>().耐久临时;
                 }
             }
             catch
             {
-                this.tempob = 拳头;
-                Debug.LogError("tempob.GetComponent<item>().itemName==" + this.tempob.GetComponent<item>().itemName);
-                if (tempob.GetComponent<GameManager>().物品名.text == this.tempob.GetComponent<item>().itemName)
+                this.武器 = 拳头;
+                Debug.LogError("tempob.GetComponent<item>().itemName==" + this.武器.GetComponent<item>().itemName);
+                if (gameManager.GetComponent<GameManager>().物品名.text == this.武器.GetComponent<item>().itemName)
                 {
-                    tempob.GetComponent<GameManager>().耐久条.text = "" + this.tempob.GetComponent<item>().耐久 + "/" + this.tempob.GetComponent<item>().耐久临时;
+                    gameManager.GetComponent<GameManager>().耐久条.text = "" + this.武器.GetComponent<item>().耐久 + "/" + this.武器.GetComponent<item>().耐久临时;
                 }
             }
         }
@@ -686,16 +686,16 @@ public class zhandou : MonoBehaviour
         {
             temp_keji_dic = keji_dic[PlayerPrefs.GetInt("科技远战")];
         }
-        int tempbutuzu = 0;//子弹补足
+        int zidanbuzu = 0;//子弹补足
         if (temp_keji_dic.zidan > 0)
         {
             Dictionary<int, itemdic> itemob_dic = saveOb.GetComponent<InitXml>().get_itemdic();
-            itemdic itemob_dic2 = itemob_dic[temp_keji_dic.zidan];
-            int numnum = grid.GetComponent<initItem>().getItemNum(itemob_dic2.Name);
+            itemdic zidanItem = itemob_dic[temp_keji_dic.zidan];
+            int zidanNum = grid.GetComponent<initItem>().getItemNum(zidanItem.Name);
             //消耗弥补子弹
-            if (numnum > 0)
+            if (zidanNum > 0)
             {
-                grid.GetComponent<initItem>().costItem(itemob_dic2.Name, 1);
+                grid.GetComponent<initItem>().costItem(zidanItem.Name, 1);
             }
             else
             {
@@ -710,11 +710,11 @@ public class zhandou : MonoBehaviour
                 // With no ammo the ranged skill is reset to 1, and this hit does 0 damage.
                 PlayerPrefs.SetInt("科技远战", 1);
                 当前装备.GetComponent<zhuangbeigenghuan>().equipedShow();
-                tempbutuzu = 1;
+                zidanbuzu = 1;
             }
         }
         int tempshanghai = temp_keji_dic.attributeNum + 20;
-        if (tempbutuzu == 1)
+        if (zidanbuzu == 1)
         {
             tempshanghai = 0;
         }
@@ -722,10 +722,10 @@ public class zhandou : MonoBehaviour
         GameObject.Find("FightController").GetComponent<FightController>().EnemyHit();
         tempHp = tempHp - tempshanghai;
         //敌方掉血ui生成
-        GameObject tempOB88 = Instantiate(敌方掉血提示);
-        tempOB88.transform.Find("战斗掉血文字").GetComponent<Text>().text = "" + tempshanghai + "";
-        tempOB88.transform.SetParent(transform);
-        tempOB88.transform.localScale = new Vector2(1, 1);
+        GameObject 掉血提示 = Instantiate(敌方掉血提示);
+        掉血提示.transform.Find("战斗掉血文字").GetComponent<Text>().text = "" + tempshanghai + "";
+        掉血提示.transform.SetParent(transform);
+        掉血提示.transform.localScale = new Vector2(1, 1);
         monsterHp.text = tempHp + "/" + Hp;
         // MyHP here is the health cap, not the current health stored in 生命.
         if (MyHP <= 0)
@@ -755,8 +755,8 @@ public class zhandou : MonoBehaviour
         //子弹消耗
         try
         {
-            grid.GetComponent<initItem>().costItemNaijiu(tempob.GetComponent<item>().itemName, 1);
-            if (tempob.GetComponent<item>().count <= 0)
+            grid.GetComponent<initItem>().costItemNaijiu(武器.GetComponent<item>().itemName, 1);
+            if (武器.GetComponent<item>().count <= 0)
             {
                 equip(6006);
             }
@@ -878,12 +878,12 @@ public class zhandou : MonoBehaviour
     //我方掉血文字显示
     public void 我方掉血文字显示(int Atk)
     {
-        GameObject tempOB = Instantiate(敌方掉血提示);
+        GameObject 掉血提示 = Instantiate(敌方掉血提示);
 
-        tempOB.transform.Find("战斗掉血文字").GetComponent<Text>().text = "" + Atk + "";
-        tempOB.transform.SetParent(我方掉血位置.transform);
-        tempOB.transform.localScale = new Vector2(1, 1);
-        tempOB.transform.localPosition = new Vector2(0, 0);
+        掉血提示.transform.Find("战斗掉血文字").GetComponent<Text>().text = "" + Atk + "";
+        掉血提示.transform.SetParent(我方掉血位置.transform);
+        掉血提示.transform.localScale = new Vector2(1, 1);
+        掉血提示.transform.localPosition = new Vector2(0, 0);
     }
     public void Mydie()
     {
@@ -922,10 +922,10 @@ public class zhandou : MonoBehaviour
     {
         Debug.LogError("敌方死亡");
         GameObject.Find("Sound").GetComponent<SoundManager>().OnClick(GameObject.Find("Sound").GetComponent<SoundManager>().僵尸死亡);
-        int j = 0;
-        j = PlayerPrefs.GetInt("temp_current_guanqia");
+        int guanqiaID = 0;
+        guanqiaID = PlayerPrefs.GetInt("temp_current_guanqia");
 
-        PlayerPrefs.SetInt("current_guanqia/" + j, 1);
+        PlayerPrefs.SetInt("current_guanqia/" + guanqiaID, 1);
         PlayerPrefs.SetInt("消灭怪物数量", PlayerPrefs.GetInt("消灭怪物数量") + 1);
         奖励ui.SetActive(true);
         奖励ui.GetComponent<zhandoudrop>().monsterID = monsterID;
@@ -944,8 +944,8 @@ public class zhandou : MonoBehaviour
         // entry of N% drops N times in 100. The count is 1 to the maximum, inclusive.
         for (int i = 0; i < dropItemIDList.Count; i++)
         {
-            int tempint = UnityEngine.Random.Range(0, 100);
-            if (tempint < dropPercentList[i])
+            int roll = UnityEngine.Random.Range(0, 100);
+            if (roll < dropPercentList[i])
             {
                 int tempdropnum = UnityEngine.Random.Range(1, dropMostNumList[i] + 1);
 
