@@ -201,103 +201,103 @@ public class job : MonoBehaviour {
         Dictionary<string, int> dic = fenjie.str_split(curjob.attribute);
 
         foreach (var p in dic) {
-            int heihei = 0;
+            int curValue = 0;
             Debug.LogError(p.Key + p.Value);
-            string value1 = p.Key;
-            switch (value1) {
+            string attrName = p.Key;
+            switch (attrName) {
 
                 case "体力":
-                    heihei = 背包.GetComponent<initItem>().体力;
+                    curValue = 背包.GetComponent<initItem>().体力;
                     break;
 
                 case "精神":
-                    heihei = 背包.GetComponent<initItem>().精神;
+                    curValue = 背包.GetComponent<initItem>().精神;
                     break;
 
                 case "感染":
-                    heihei = 背包.GetComponent<initItem>().感染;
+                    curValue = 背包.GetComponent<initItem>().感染;
                     break;
 
                 case "满腹":
-                    heihei = 背包.GetComponent<initItem>().满腹;
+                    curValue = 背包.GetComponent<initItem>().满腹;
                     break;
 
                 case "水分":
-                    heihei = 背包.GetComponent<initItem>().水分;
+                    curValue = 背包.GetComponent<initItem>().水分;
                     break;
 
                 case "生命":
-                    heihei = 背包.GetComponent<initItem>().生命;
+                    curValue = 背包.GetComponent<initItem>().生命;
                     break;
 
                 case "体温":
-                    heihei = 背包.GetComponent<initItem>().体温;
+                    curValue = 背包.GetComponent<initItem>().体温;
                     break;
 
                 case "体质":
-                    heihei = 背包.GetComponent<initItem>().体质;
+                    curValue = 背包.GetComponent<initItem>().体质;
                     break;
 
                 case "感知":
-                    heihei = 背包.GetComponent<initItem>().感知;
+                    curValue = 背包.GetComponent<initItem>().感知;
                     break;
 
                 case "魅力":
-                    heihei = 背包.GetComponent<initItem>().魅力;
+                    curValue = 背包.GetComponent<initItem>().魅力;
                     break;
 
                 case "运气":
-                    heihei = 背包.GetComponent<initItem>().运气;
+                    curValue = 背包.GetComponent<initItem>().运气;
                     break;
 
                 case "灵巧":
-                    heihei = 背包.GetComponent<initItem>().灵巧;
+                    curValue = 背包.GetComponent<initItem>().灵巧;
                     break;
 
                 case "近战攻击":
-                    heihei = 背包.GetComponent<initItem>().近战攻击;
+                    curValue = 背包.GetComponent<initItem>().近战攻击;
                     break;
 
                 case "防御":
-                    heihei = 背包.GetComponent<initItem>().防御;
+                    curValue = 背包.GetComponent<initItem>().防御;
                     break;
 
                 case "暴击":
-                    heihei = 背包.GetComponent<initItem>().暴击;
+                    curValue = 背包.GetComponent<initItem>().暴击;
                     break;
 
                 case "爆数":
-                    heihei = 背包.GetComponent<initItem>().爆数;
+                    curValue = 背包.GetComponent<initItem>().爆数;
                     break;
 
                 case "闪避":
-                    heihei = 背包.GetComponent<initItem>().闪避;
+                    curValue = 背包.GetComponent<initItem>().闪避;
                     break;
 
                 case "命中":
-                    heihei = 背包.GetComponent<initItem>().命中;
+                    curValue = 背包.GetComponent<initItem>().命中;
                     break;
 
                 case "逃脱":
-                    heihei = 背包.GetComponent<initItem>().逃脱;
+                    curValue = 背包.GetComponent<initItem>().逃脱;
                     break;
 
                 case "移速":
-                    heihei = 背包.GetComponent<initItem>().移速;
+                    curValue = 背包.GetComponent<initItem>().移速;
                     break;
 
                 case "远程攻击":
-                    heihei = 背包.GetComponent<initItem>().远程攻击;
+                    curValue = 背包.GetComponent<initItem>().远程攻击;
                     break;
 
                 case "魔法攻击":
-                    heihei = 背包.GetComponent<initItem>().魔法攻击;
+                    curValue = 背包.GetComponent<initItem>().魔法攻击;
                     break;
             }
             
-            if (heihei < p.Value)
+            if (curValue < p.Value)
             {
-                s.Add(value1);
+                s.Add(attrName);
             }
             
         }
@@ -386,8 +386,8 @@ public class job : MonoBehaviour {
             var tem_list = fenge.str_to_int(mapIdsStr);
             var wellMapId = 0;
 
-            var cost = UnityEngine.Random.Range(0, tem_list.Count);
-            wellMapId = tem_list[cost];
+            var index = UnityEngine.Random.Range(0, tem_list.Count);
+            wellMapId = tem_list[index];
 
             Debug.LogError("tttttttttttt job/mapIds/" + wellMapId);
             PlayerPrefs.SetInt("job/mapIds/" + wellMapId, wellMapId);
