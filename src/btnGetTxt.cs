@@ -64,12 +64,12 @@ public class btnGetTxt : MonoBehaviour
             PlayerPrefs.SetInt("当前所在地", 0);
             return;
         }
-        GameObject ob1 = GameObject.Find("enemy");
+        GameObject enemy = GameObject.Find("enemy");
         // The target room is looked up by the label text. Its first child becomes the walk point,
         // so that room needs at least one child.
-        GameObject m_账篷 = GameObject.Find(tx.text);
-        ob1.GetComponent<findroom>().target = m_账篷;
-        ob1.GetComponent<findroom>().point = ob1.GetComponent<findroom>().target.transform.GetChild(0).gameObject;
+        GameObject room = GameObject.Find(tx.text);
+        enemy.GetComponent<findroom>().target = room;
+        enemy.GetComponent<findroom>().point = enemy.GetComponent<findroom>().target.transform.GetChild(0).gameObject;
         GameObject.Find("建筑按钮").GetComponent<copyMapList>().newButtons("clear", this.gameObject);
         this.transform.parent.GetComponent<copyMapList>().moveToRoom(this.gameObject.transform.localPosition.x, this.gameObject.transform.localPosition.y);
         PlayerPrefs.DeleteKey("btnGetTxt");

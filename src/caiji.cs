@@ -46,14 +46,14 @@ public class caiji : MonoBehaviour {
 		mapxiao_dic = saveob.GetComponent<InitXml> ().get_mapxiao_dic ();
 		mapxiaodic mapdic = mapxiao_dic [ID];
 		List<int> sc_lst = fenge.str_to_int (mapdic.sourceTotalNum);
-		int ren;
+		int totalNum;
 		// A stored value of 0 counts as never set, so a map whose real total is 0 is reseeded from
 		// its first configured value each time.
 		if (PlayerPrefs.GetInt ("smallmap/" + ID + "/sourceTotalNum") == 0) {
-			ren = sc_lst [0];
-			PlayerPrefs.SetInt ("smallmap/" + ID + "/sourceTotalNum", ren);
+			totalNum = sc_lst [0];
+			PlayerPrefs.SetInt ("smallmap/" + ID + "/sourceTotalNum", totalNum);
 		} else {
-			ren = PlayerPrefs.GetInt ("smallmap/" + ID + "/sourceTotalNum");
+			totalNum = PlayerPrefs.GetInt ("smallmap/" + ID + "/sourceTotalNum");
 		}
 
 		str_split(mapdic.获得物品);
@@ -99,8 +99,8 @@ public class caiji : MonoBehaviour {
 			//生成一个掉落物品的list集
 			List<int> ls = new List<int>();
 			// From 1 to all of the candidates drop.
-			int change_temp = UnityEngine.Random.Range(1, asList_1.Count + 1);
-			for(int i = 0;i < change_temp;i++)
+			int dropCount = UnityEngine.Random.Range(1, asList_1.Count + 1);
+			for(int i = 0;i < dropCount;i++)
 			{
 				Debug.LogError("i=="+i);
 				int range = UnityEngine.Random.Range(0,asList_1.Count);

@@ -77,9 +77,9 @@ public class diyiguanqia:MonoBehaviour{
             }
             return;
         }
-        int dongtai=PlayerPrefs.GetInt("体力");
-        dongtai=dongtai-10;
-        PlayerPrefs.SetInt("体力",dongtai);
+        int tili=PlayerPrefs.GetInt("体力");
+        tili=tili-10;
+        PlayerPrefs.SetInt("体力",tili);
         //启用脚本--开始狩猎
         this.狩猎模板.GetComponent<狩猎模板> ().狩猎 ();
     }

@@ -8,8 +8,8 @@ public class fenbiansouji:MonoBehaviour{
     public void onclick()
     {
         // A return above 0 means the item was added; only then is this object hidden.
-        int item_destory = gridbag.GetComponent<initItem>().add_item_to_bag(1033, 1);
-        if (item_destory > 0)
+        int added = gridbag.GetComponent<initItem>().add_item_to_bag(1033, 1);
+        if (added > 0)
         {
             this.gameObject.SetActive(false);
         }

@@ -176,14 +176,14 @@ public class mapsmall : MonoBehaviour {
 			int p1 = 0;
 			int p2 = 0;
 			string[] split = System.Text.RegularExpressions.Regex.Split (split_str, "\\:", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-			int id = 0;
+			int index = 0;
 			foreach (string s in split) {
-				if (id == 0) {
+				if (index == 0) {
 					p1 = int.Parse (s);
 				} else {
 					p2 = int.Parse (s);//					0:20格式
 				}
-				id++;
+				index++;
 			}
 			x = p2;
 		}
@@ -199,16 +199,16 @@ public class mapsmall : MonoBehaviour {
 			int p1 = 0;
 			int p2 = 0;
 			string[] split = System.Text.RegularExpressions.Regex.Split (split_str, "\\:", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-			int id = 0;
+			int index = 0;
 			foreach (string s in split) {
-				if (id == 0) {
+				if (index == 0) {
 					p1 = int.Parse (s);
 					x.Add (p1);
 				} else {
 					p2 = int.Parse (s);//					0:20格式
 					x.Add (p2);
 				}
-				id++;
+				index++;
 			}
 		}
 		return x;

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class sangshiAI : MonoBehaviour {
 	int 转身1;
-	int tempNum;
+	int turnFrames;
 	int fixup;
-	Vector3 v3;
+	Vector3 startPos;
 	float dis=10;
 	float TranslateSpeed = 0.03f;
 
@@ -23,20 +23,20 @@ public class sangshiAI : MonoBehaviour {
 			TranslateSpeed = 0.01f;
 			dis=6;
 		}
-		v3 = new Vector3 (transform.position.x,transform.position.y,transform.position.z);
+		startPos = new Vector3 (transform.position.x,transform.position.y,transform.position.z);
 	}
 
 
 	// Update is called once per frame
 	void Update () {
-		if(Vector3.Distance(v3,transform.position)>dis && 转身1 == 0)
+		if(Vector3.Distance(startPos,transform.position)>dis && 转身1 == 0)
 		{
 			transform.Rotate (new Vector3 (0, 1, 0));
-			tempNum++;
+			turnFrames++;
 
-			if (tempNum >= 180) {
+			if (turnFrames >= 180) {
 				转身1 = 1;
-				tempNum = 0;
+				turnFrames = 0;
 			}
 		}
 		else

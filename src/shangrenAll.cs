@@ -81,8 +81,8 @@ public class shangrenAll : MonoBehaviour {
     /// </summary>
     public void enterItem(int id)
     {
-        int a =  this.shangrenpreUI.GetComponent<shangrenpre>().bag_to_shangrenpre(id, 1);
-        if (a == 3)
+        int result =  this.shangrenpreUI.GetComponent<shangrenpre>().bag_to_shangrenpre(id, 1);
+        if (result == 3)
         {
 
             if (fenge.checklan() == "en")
@@ -95,7 +95,7 @@ public class shangrenAll : MonoBehaviour {
             }
              PlayerPrefs.SetString("tishiwenzi", "请先选择心仪的商品!");
         }
-        else if (a > 0)
+        else if (result > 0)
         {
             dicAdd(id, -1);
         }

@@ -131,10 +131,10 @@ public class shangrenpre : MonoBehaviour {
         // goodsList must have at least as many buttons as the trader's demand list has entries.
         for(int i =0 ;i<sellList.Count;i++)
         {
-            GameObject item = this.goodsList[i];
-            item.SetActive(true);
+            GameObject goodsBtn = this.goodsList[i];
+            goodsBtn.SetActive(true);
 
-            item.GetComponent<Image>().overrideSprite = (Sprite)Resources.Load("food/" + item_dic[sellList[i]].Icon, typeof(Sprite));
+            goodsBtn.GetComponent<Image>().overrideSprite = (Sprite)Resources.Load("food/" + item_dic[sellList[i]].Icon, typeof(Sprite));
 
         }
 

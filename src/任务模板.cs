@@ -37,8 +37,8 @@ public class 任务模板 : MonoBehaviour {
     /// KeyNotFoundException.
     /// </summary>
     public void show(int id) {
-          GameObject Save = GameObject.Find("Save");
-          job_dic = Save.GetComponent<InitXml>().get_job_dic(); 
+          GameObject saveob = GameObject.Find("Save");
+          job_dic = saveob.GetComponent<InitXml>().get_job_dic(); 
           jobdic jdic = job_dic[jobID];
           Name = jdic.Name;
           Name_txt.text = Name;

@@ -34,7 +34,7 @@ public class 采集物模板 : MonoBehaviour {
         PlayerPrefs.SetInt("采集/耐久", 耐久);
     
 
-        GameObject gridbage = GameObject.Find("Gridbag");
+        GameObject gridbag = GameObject.Find("Gridbag");
 
         Debug.LogError("体力需求=="+体力需求+"PlayerPrefs.GetInt(体力)=="+PlayerPrefs.GetInt("体力"));
         //体力判断
@@ -77,7 +77,7 @@ public class 采集物模板 : MonoBehaviour {
         if (NeedItemID > 0)
         {
         //扣除道具耐久度
-            GameObject itemOB = gridbage.GetComponent<initItem>().getItemFromID(NeedItemID);
+            GameObject itemOB = gridbag.GetComponent<initItem>().getItemFromID(NeedItemID);
             if (itemOB == null)
             {
                 Dictionary<int, itemdic> item_dic = SaveOb.GetComponent<InitXml>().get_itemdic();
@@ -108,7 +108,7 @@ public class 采集物模板 : MonoBehaviour {
 
                 return;
             } 
-            gridbage.GetComponent<initItem>().costItemNaijiu(itemOB.GetComponent<item>().itemName, 1);
+            gridbag.GetComponent<initItem>().costItemNaijiu(itemOB.GetComponent<item>().itemName, 1);
             GameObject gameManage = GameObject.Find("GameManager");
             // Updates the durability label only when the worn tool is the item shown in
             // GameManager's detail panel.
