@@ -31,7 +31,7 @@ public class dropPannel:MonoBehaviour{
     //这个是从背包转移物品到战利箱的过程
     public int bag_to_dropPannel(int itemID, int itemNum){
         //遍历ob1234，若已存在id则执行叠加逻辑
-        int flag=0;
+        int isOk=0;
         if (
             //id相同且已打开
             ob1.activeSelf&&ob1ID == itemID
@@ -42,11 +42,11 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob1ID);
             物品数量 [tempindex] = ob1num;
 
-            flag = 1;
+            isOk = 1;
             // refresh saves both lists and rebuilds every slot, so slot positions follow list
             // order afterwards.
             refresh ();
-            return flag;
+            return isOk;
         }  
         else if (
             //id相同且已打开
@@ -56,9 +56,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob2ID);
             物品数量 [tempindex] = ob2num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -68,9 +68,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob3ID);
             物品数量 [tempindex] = ob3num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -80,9 +80,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob4ID);
             物品数量 [tempindex] = ob4num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -92,9 +92,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob5ID);
             物品数量 [tempindex] = ob5num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -104,9 +104,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob6ID);
             物品数量 [tempindex] = ob6num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -116,9 +116,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob7ID);
             物品数量 [tempindex] = ob7num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (
             //id相同且已打开
@@ -128,9 +128,9 @@ public class dropPannel:MonoBehaviour{
             int tempindex = 物品ID.IndexOf (ob8ID);
             物品数量 [tempindex] = ob8num;
 
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         }
         else if (!ob1.activeSelf) {
             ob1ID = itemID;
@@ -138,9 +138,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob1ID);
             物品数量.Add (ob1num);
             ob1.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         }  
         else if (!ob2.activeSelf) {
             ob2ID = itemID;
@@ -148,9 +148,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob2ID);
             物品数量.Add (ob2num);
             ob2.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob3.activeSelf) {
             ob3ID = itemID;
@@ -158,9 +158,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob3ID);
             物品数量.Add (ob3num);
             ob3.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob4.activeSelf) {
             ob4ID = itemID;
@@ -168,9 +168,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob4ID);
             物品数量.Add (ob4num);
             ob4.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob5.activeSelf) {
             ob5ID = itemID;
@@ -178,9 +178,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob5ID);
             物品数量.Add (ob5num);
             ob5.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob6.activeSelf) {
             ob6ID = itemID;
@@ -188,9 +188,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob6ID);
             物品数量.Add (ob6num);
             ob6.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob7.activeSelf) {
             ob7ID = itemID;
@@ -198,9 +198,9 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob7ID);
             物品数量.Add (ob7num);
             ob7.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         } 
         else if (!ob8.activeSelf) {
             ob8ID = itemID;
@@ -208,12 +208,12 @@ public class dropPannel:MonoBehaviour{
             物品ID.Add (ob8ID);
             物品数量.Add (ob8num);
             ob8.SetActive (true);
-            flag = 1;
+            isOk = 1;
             refresh ();
-            return flag;
+            return isOk;
         }
         //若触发，此处8个格子已满，无法添加
-        return flag;
+        return isOk;
     }
     //获取所有物品
     public void get_all_items(){
@@ -359,86 +359,86 @@ public class dropPannel:MonoBehaviour{
         if (ob.name == "OB1") {
             // Index is looked up before the count changes, so both lists are cut at the same place
             // when the stack runs out.
-            int a = 物品ID.IndexOf (ob1ID);
+            int index = 物品ID.IndexOf (ob1ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob1ID, 1);
             ob1num = ob1num - 1;
             if (ob1num == 0) {
-                // Remove by value takes the first match of that id, which is the same index a as
+                // Remove by value takes the first match of that id, which is the same index as
                 // long as ids are unique.
                 物品ID.Remove (ob1ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob1num;
+                物品数量 [index] = ob1num;
             }
         } else if (ob.name == "OB2") {
-            int a = 物品ID.IndexOf (ob2ID);
+            int index = 物品ID.IndexOf (ob2ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob2ID, 1);
             ob2num = ob2num - 1;
             if (ob2num == 0) {
                 物品ID.Remove (ob2ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob2num;
+                物品数量 [index] = ob2num;
             }
         } else if (ob.name == "OB3") {
-            int a = 物品ID.IndexOf (ob3ID);
+            int index = 物品ID.IndexOf (ob3ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob3ID, 1);
             ob3num = ob3num - 1;
             if (ob3num == 0) {
                 物品ID.Remove (ob3ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob3num;
+                物品数量 [index] = ob3num;
             }
         } else if (ob.name == "OB4") {
-            int a = 物品ID.IndexOf (ob4ID);
+            int index = 物品ID.IndexOf (ob4ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob4ID, 1);
             ob4num = ob4num - 1;
             if (ob4num == 0) {
                 物品ID.Remove (ob4ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob4num;
+                物品数量 [index] = ob4num;
             }
         } else if (ob.name == "OB5") {
-            int a = 物品ID.IndexOf (ob5ID);
+            int index = 物品ID.IndexOf (ob5ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob5ID, 1);
             ob5num = ob5num - 1;
             if (ob5num == 0) {
                 物品ID.Remove (ob5ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob5num;
+                物品数量 [index] = ob5num;
             }
         } else if (ob.name == "OB6") {
-            int a = 物品ID.IndexOf (ob6ID);
+            int index = 物品ID.IndexOf (ob6ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob6ID, 1);
             ob6num = ob6num - 1;
             if (ob6num == 0) {
                 物品ID.Remove (ob6ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob6num;
+                物品数量 [index] = ob6num;
             }
         } else if (ob.name == "OB7") {
-            int a = 物品ID.IndexOf (ob7ID);
+            int index = 物品ID.IndexOf (ob7ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob7ID, 1);
             ob7num = ob7num - 1;
             if (ob7num == 0) {
                 物品ID.Remove (ob7ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob7num;
+                物品数量 [index] = ob7num;
             }
         } else if (ob.name == "OB8") {
-            int a = 物品ID.IndexOf (ob8ID);
+            int index = 物品ID.IndexOf (ob8ID);
             gridbag.GetComponent<initItem> ().add_item_to_bag (ob8ID, 1);
             ob8num = ob8num - 1;
             if (ob8num == 0) {
                 物品ID.Remove (ob8ID);
-                物品数量.RemoveAt (a);
+                物品数量.RemoveAt (index);
             } else {
-                物品数量 [a] = ob8num;
+                物品数量 [index] = ob8num;
             }
         }
         refresh ();
