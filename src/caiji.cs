@@ -79,43 +79,43 @@ public class caiji : MonoBehaviour {
 				return;
 			}
 			//随机排序0，1，2，3值的数组
-			List<int> asList_1 = new List<int>();
+			List<int> candidates = new List<int>();
 			if(构建_物品ID列表.Count >= 1)
 			{
-				asList_1.Add(0);
+				candidates.Add(0);
 			}
 			if(构建_物品ID列表.Count >= 2)
 			{
-				asList_1.Add(1);
+				candidates.Add(1);
 			}
 			if(构建_物品ID列表.Count >= 3)
 			{
-				asList_1.Add(2);
+				candidates.Add(2);
 			}
 			if(构建_物品ID列表.Count >= 4)
 			{
-				asList_1.Add(3);
+				candidates.Add(3);
 			}
 			//生成一个掉落物品的list集
-			List<int> ls = new List<int>();
+			List<int> dropSlots = new List<int>();
 			// From 1 to all of the candidates drop.
-			int dropCount = UnityEngine.Random.Range(1, asList_1.Count + 1);
+			int dropCount = UnityEngine.Random.Range(1, candidates.Count + 1);
 			for(int i = 0;i < dropCount;i++)
 			{
 				Debug.LogError("i=="+i);
-				int range = UnityEngine.Random.Range(0,asList_1.Count);
-				int temp = asList_1[range];
-				ls.Add(temp);
+				int pick = UnityEngine.Random.Range(0,candidates.Count);
+				int slot = candidates[pick];
+				dropSlots.Add(slot);
 				//删除取得的值 实现没有重复掉落物品
-				asList_1.Remove(temp);
+				candidates.Remove(slot);
 			}
-			if (ls.Count >= 1) {
+			if (dropSlots.Count >= 1) {
 				Debug.LogError("ID=="+ID);
 				mapdic=mapxiao_dic[ID];
-				ob1ID = 构建_物品ID列表[ls[0]];
+				ob1ID = 构建_物品ID列表[dropSlots[0]];
 				// The upper bound is exclusive here too, so a configured maximum of 5 yields 1 to
 				// 4. A maximum of 1 always yields 1.
-				ob1num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[0]]);
+				ob1num = UnityEngine.Random.Range (1, 构建_物品数量列表[dropSlots[0]]);
 				ob1numtxt.text = ob1num+"";
 
 				List<int> lt_total = mapdic.TotalList;
@@ -126,10 +126,10 @@ public class caiji : MonoBehaviour {
 				mapxiao_dic[ID] = mapdic;
 				drop (ob1, ob1ID,ob1num);
 			}
-			if (ls.Count >= 2) {
+			if (dropSlots.Count >= 2) {
 				mapdic=mapxiao_dic[ID];
-				ob2ID = 构建_物品ID列表[ls[1]];
-				ob2num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[1]]);
+				ob2ID = 构建_物品ID列表[dropSlots[1]];
+				ob2num = UnityEngine.Random.Range (1, 构建_物品数量列表[dropSlots[1]]);
 				ob2numtxt.text = ob2num+"";
 
 				List<int> lt_total = mapdic.TotalList;
@@ -140,10 +140,10 @@ public class caiji : MonoBehaviour {
 				mapxiao_dic[ID] = mapdic;
 				drop (ob2, ob2ID,ob2num);
 			}
-			if (ls.Count >= 3) {
+			if (dropSlots.Count >= 3) {
 				mapdic=mapxiao_dic[ID];
-				ob3ID = 构建_物品ID列表[ls[2]];
-				ob3num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[2]]);
+				ob3ID = 构建_物品ID列表[dropSlots[2]];
+				ob3num = UnityEngine.Random.Range (1, 构建_物品数量列表[dropSlots[2]]);
 				ob3numtxt.text = ob3num+"";
 
 				List<int> lt_total = mapdic.TotalList;
@@ -157,10 +157,10 @@ public class caiji : MonoBehaviour {
 				}
 				drop (ob3, ob3ID,ob3num);
 			}
-			if (ls.Count >= 4) {
+			if (dropSlots.Count >= 4) {
 				mapdic=mapxiao_dic[ID];
-				ob4ID = 构建_物品ID列表[ls[3]];
-				ob4num = UnityEngine.Random.Range (1, 构建_物品数量列表[ls[3]]);
+				ob4ID = 构建_物品ID列表[dropSlots[3]];
+				ob4num = UnityEngine.Random.Range (1, 构建_物品数量列表[dropSlots[3]]);
 				ob4numtxt.text = ob4num+"";
 
 				List<int> lt_total = mapdic.TotalList;
