@@ -1013,10 +1013,10 @@ public class zhandou : MonoBehaviour
         {
             return;
         }
-        float tempfloat;//获得我方攻速的表现时间
-        tempfloat = 0.30f;
-        float tempfloat2 = Time.deltaTime * tempfloat;
-        我方攻速.transform.localScale = 我方攻速.transform.localScale + new Vector3(tempfloat2, 0, 0);
+        float gaugeSpeed1;//获得我方攻速的表现时间
+        gaugeSpeed1 = 0.30f;
+        float gaugeStep1 = Time.deltaTime * gaugeSpeed1;
+        我方攻速.transform.localScale = 我方攻速.transform.localScale + new Vector3(gaugeStep1, 0, 0);
         if (我方攻速.transform.localScale.x >= 1)
         {
             PlayerPrefs.SetInt("当前技能状态", 1);
@@ -1024,11 +1024,11 @@ public class zhandou : MonoBehaviour
             attackmonster("1");
             return;
         }
-        float tempfloat3;//获得我方攻速的表现时间
+        float gaugeSpeed2;//获得我方攻速的表现时间
 
-        tempfloat3 = 0.50f;
-        float tempfloat4 = Time.deltaTime * tempfloat3;
-        我方攻速2.transform.localScale = 我方攻速2.transform.localScale + new Vector3(tempfloat4, 0, 0);
+        gaugeSpeed2 = 0.50f;
+        float gaugeStep2 = Time.deltaTime * gaugeSpeed2;
+        我方攻速2.transform.localScale = 我方攻速2.transform.localScale + new Vector3(gaugeStep2, 0, 0);
         if (我方攻速2.transform.localScale.x >= 1)
         {
             PlayerPrefs.SetInt("当前技能状态", 2);
@@ -1037,9 +1037,9 @@ public class zhandou : MonoBehaviour
             return;
         }
         //获得敌人攻速表现时间
-        float tempfloat5 = DiSpeed * 0.1f;
-        float tempfloat6 = Time.deltaTime * tempfloat5;
-        敌方攻速.transform.localScale = 敌方攻速.transform.localScale + new Vector3(tempfloat6, 0, 0);
+        float diGaugeSpeed = DiSpeed * 0.1f;
+        float diGaugeStep = Time.deltaTime * diGaugeSpeed;
+        敌方攻速.transform.localScale = 敌方攻速.transform.localScale + new Vector3(diGaugeStep, 0, 0);
         if (敌方攻速.transform.localScale.x > 1)
         {
             monsterAttack();
