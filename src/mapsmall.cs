@@ -50,27 +50,9 @@ public class mapsmall : MonoBehaviour {
 	public void start2(){
 
 		mapxiao_dic = saveob.GetComponent<InitXml> ().get_mapxiao_dic ();
-		// Expects mapxiao_dic keys to run 1..Count without gaps; a missing key throws. The fields
-		// read here are not used afterwards.
+		// Expects mapxiao_dic keys to run 1..Count without gaps; a missing key throws.
 		for (int i = 1; i <= mapxiao_dic.Count; i++) {
 			mapxiaodic mapxiaoDic = mapxiao_dic [i];
-			int ID = mapxiaoDic.ID;
-			int fenzu = mapxiaoDic.fenzu;
-			string Name = mapxiaoDic.Name;
-			string addressIcon = mapxiaoDic.addressIcon;
-			int perActionNeedTime = mapxiaoDic.perActionNeedTime;
-			string sourceTotalNum = mapxiaoDic.sourceTotalNum;
-			string sourceGrowSpeed = mapxiaoDic.sourceGrowSpeed;
-			string needPropertType = mapxiaoDic.needPropertType;
-			string 耐久 = mapxiaoDic.耐久;
-			string 获得物品 = mapxiaoDic.获得物品;
-			string totalSourceNum = mapxiaoDic.totalSourceNum;
-			string monster = mapxiaoDic.monster;
-			string monsterid = mapxiaoDic.monsterid;
-			string monsterNum = mapxiaoDic.monsterNum;
-			string jilv = mapxiaoDic.jilv;
-			string shuaxin = mapxiaoDic.shuaxin;
-			string xianshi = mapxiaoDic.xianshi;
 		}
 		InitRoom ();
 	}
@@ -94,7 +76,7 @@ public class mapsmall : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("current_guanqia/"+dic.ID) > 0)
 				continue;
 			狩猎数量++;
-			GameObject mapShouLie = Instantiate (this.狩猎模板) as GameObject;
+			GameObject mapShouLie = Instantiate (this.狩猎模板);
 			mapShouLie.GetComponent<狩猎模板> ().roomID = dic.ID;
 			mapShouLie.name = "" + dic.ID;
 			mapShouLie.transform.SetParent (gridMapSmall.transform);
@@ -111,7 +93,7 @@ public class mapsmall : MonoBehaviour {
 			if (sourceIds [i] == 0)
 				continue;
 			mapxiaodic dic = mapxiao_dic [sourceIds [i]];
-			GameObject mapCaiji = Instantiate (this.采集物模板) as GameObject;
+			GameObject mapCaiji = Instantiate (this.采集物模板);
 			采集物模板 room = mapCaiji.GetComponent<采集物模板> ();
 			room.ID = dic.ID;
 			room.体力需求 = str_split_int_tili (dic.needPropertType);
@@ -132,7 +114,7 @@ public class mapsmall : MonoBehaviour {
 			if (shihuangIds [i] == 0)
 				continue;
 			mapxiaodic dic = mapxiao_dic [shihuangIds [i]];
-			GameObject mapShihuang = Instantiate (this.拾荒模板) as GameObject;
+			GameObject mapShihuang = Instantiate (this.拾荒模板);
 			拾荒模板 room = mapShihuang.GetComponent<拾荒模板> ();
 			room.ID = dic.ID;
 			room.体力需求 = str_split_int_tili (dic.needPropertType);
@@ -163,7 +145,7 @@ public class mapsmall : MonoBehaviour {
 			// A task with a predecessor waits until that predecessor's "job/" flag is at least 1.
 			if (predecessors > 0 && PlayerPrefs.GetInt ("job/" + predecessors) < 1)
 				continue; 
-			GameObject mapRenwu = Instantiate (this.任务模板) as GameObject;
+			GameObject mapRenwu = Instantiate (this.任务模板);
 			mapRenwu.GetComponent<任务模板> ().jobID = npcIds [i];
 			mapRenwu.GetComponent<任务模板> ().show (npcIds [i]);
 			mapRenwu.GetComponent<任务模板> ().img.overrideSprite = Resources.Load ("bganniu/" + map_i.addressIcon, typeof(Sprite)) as Sprite;
@@ -194,14 +176,14 @@ public class mapsmall : MonoBehaviour {
 			int p1 = 0;
 			int p2 = 0;
 			string[] split = System.Text.RegularExpressions.Regex.Split (split_str, "\\:", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-			int id = 0;
+			int index = 0;
 			foreach (string s in split) {
-				if (id == 0) {
+				if (index == 0) {
 					p1 = int.Parse (s);
 				} else {
 					p2 = int.Parse (s);//					0:20格式
 				}
-				id++;
+				index++;
 			}
 			x = p2;
 		}
@@ -217,16 +199,16 @@ public class mapsmall : MonoBehaviour {
 			int p1 = 0;
 			int p2 = 0;
 			string[] split = System.Text.RegularExpressions.Regex.Split (split_str, "\\:", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-			int id = 0;
+			int index = 0;
 			foreach (string s in split) {
-				if (id == 0) {
+				if (index == 0) {
 					p1 = int.Parse (s);
 					x.Add (p1);
 				} else {
 					p2 = int.Parse (s);//					0:20格式
 					x.Add (p2);
 				}
-				id++;
+				index++;
 			}
 		}
 		return x;

@@ -85,19 +85,15 @@ public class mapsource : MonoBehaviour {
 			}
 			
 			string mapbg = dic.mapBg;
-			string addressIcon = dic.addressIcon;
 			float needtime2 = dic.needTime;
-			string attID = dic.attributeID;
-			string num = dic.num;
 
 			string sourcename = dic.sourceName;
 			string shihuang = dic.shihuang;
 			string zhandou = dic.zhandou;
-			string NPCName = dic.NPCName;
 			string npcID = dic.npcID;
 			int UIID = dic.ID;
 
-			GameObject mapbndi = Instantiate (this.地点模板) as GameObject;
+			GameObject mapbndi = Instantiate (this.地点模板);
 			mapbndi.transform.SetParent (gridMap.transform);
 			mapbndi.transform.localScale = new Vector2 (1, 1);
 			mapbndi.GetComponent<mapMsg> ().ID = UIID;
