@@ -25,7 +25,7 @@ public class tishi : MonoBehaviour {
             tishiwenzi = tishiwenzi.Replace("]", ">");
             // Channel 0 creates a new floating message for each hint, so several can be on screen
             // together.
-            GameObject newOB = (GameObject)Instantiate(tishiob);
+            GameObject newOB = Instantiate(tishiob);
             newOB.transform.SetParent(transform);
             newOB.transform.position = new Vector2(transform.position.x, transform.position.y);
             newOB.transform.localScale = new Vector3(1, 1, 1);
@@ -46,11 +46,10 @@ public class tishi : MonoBehaviour {
             PlayerPrefs.DeleteKey("tishiwenzi1");
             tishiwenzi1 = tishiwenzi1.Replace("[", "<");
             tishiwenzi1 = tishiwenzi1.Replace("]", ">");
-            GameObject newOB1 = (GameObject)tishiob1;
-            newOB1.transform.SetParent(transform);
-            newOB1.transform.localScale = new Vector3(1, 1, 1);
+            tishiob1.transform.SetParent(transform);
+            tishiob1.transform.localScale = new Vector3(1, 1, 1);
 
-            newOB1.GetComponent<tishiwenzi>().SetText(tishiwenzi1);
+            tishiob1.GetComponent<tishiwenzi>().SetText(tishiwenzi1);
             
         }
 
@@ -64,12 +63,11 @@ public class tishi : MonoBehaviour {
             tishiwenzi2 = tishiwenzi2.Replace("[", "<");
             tishiwenzi2 = tishiwenzi2.Replace("]", ">");
             // Channels 2 and 3 display through tishiob1, so they wait until it is hidden.
-            GameObject newOB1 = (GameObject)tishiob1;
-            newOB1.transform.SetParent(transform);
-            newOB1.transform.position = new Vector2(transform.position.x, transform.position.y );
-            newOB1.transform.localScale = new Vector3(1, 1, 1);
+            tishiob1.transform.SetParent(transform);
+            tishiob1.transform.position = new Vector2(transform.position.x, transform.position.y );
+            tishiob1.transform.localScale = new Vector3(1, 1, 1);
 
-            newOB1.GetComponent<tishiwenzi>().SetText(tishiwenzi2);
+            tishiob1.GetComponent<tishiwenzi>().SetText(tishiwenzi2);
         }
 
 
@@ -81,12 +79,11 @@ public class tishi : MonoBehaviour {
             PlayerPrefs.DeleteKey("tishiwenzi3");
             tishiwenzi3 = tishiwenzi3.Replace("[", "<");
             tishiwenzi3 = tishiwenzi3.Replace("]", ">");
-            GameObject newOB1 = (GameObject)tishiob1;
-            newOB1.transform.SetParent(transform);
-            newOB1.transform.position = new Vector2(transform.position.x, transform.position.y );
-            newOB1.transform.localScale = new Vector3(1, 1, 1);
+            tishiob1.transform.SetParent(transform);
+            tishiob1.transform.position = new Vector2(transform.position.x, transform.position.y );
+            tishiob1.transform.localScale = new Vector3(1, 1, 1);
 
-            newOB1.GetComponent<tishiwenzi>().SetText(tishiwenzi3);
+            tishiob1.GetComponent<tishiwenzi>().SetText(tishiwenzi3);
         }
     }
 }
