@@ -18,24 +18,24 @@ public class Gradient : BaseMeshEffect
 		if (count == 0)
 			return;
 
-		List<UIVertex> @UIVertexs = new List<UIVertex>();
+		List<UIVertex> uiVertices = new List<UIVertex>();
 
 		for (int i = 0; i < count; i++)
 		{
 			UIVertex uiVertex;
 			uiVertex = new UIVertex();
 			vh.PopulateUIVertex(ref uiVertex, i);
-			@UIVertexs.Add (uiVertex);
+			uiVertices.Add (uiVertex);
 		}
 
-		float topY = @UIVertexs [0].position.y;
-		float bottomY = @UIVertexs [0].position.y;
+		float topY = uiVertices [0].position.y;
+		float bottomY = uiVertices [0].position.y;
 
 		// Finds the highest and lowest y. The else-if is fine because both bounds start at the
 		// first vertex.
 		for (int i = 1; i < count; i++)
 		{
-			float y = @UIVertexs[i].position.y;
+			float y = uiVertices[i].position.y;
 			if (y > topY)
 			{
 				topY = y;
@@ -52,7 +52,7 @@ public class Gradient : BaseMeshEffect
 		for (int i = 0; i < count; i++)
 		{
 			UIVertex uiVertex;
-			uiVertex = @UIVertexs[i];
+			uiVertex = uiVertices[i];
 			// The ratio goes from 0 at the bottom to 1 at the top. For example, y 5 between 0 and
 			// 10 gives the middle colour. A flat mesh divides by 1 and takes the bottom colour.
 			var color32 = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / uiElementHeight); 
