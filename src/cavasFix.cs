@@ -11,10 +11,10 @@ public class cavasFix : MonoBehaviour {
 		float width = 1355;
 		float height = 750;
 		float xs;
-		if (System.Convert.ToSingle (Screen.height) / (Screen.width) > System.Convert.ToSingle (height / width)) {
+		if (System.Convert.ToSingle (Screen.height) / (Screen.width) > height / width) {
 			// On a 1000x1000 screen this gives xs = 1355, so con is about 1.807 and the field of
 			// view grows by that factor.
-			xs = Mathf.RoundToInt (System.Convert.ToSingle (width) / Screen.width * Screen.height);
+			xs = Mathf.RoundToInt (width / Screen.width * Screen.height);
 
 		} else {
 			xs = height;
@@ -22,7 +22,7 @@ public class cavasFix : MonoBehaviour {
 
 		Camera myCamera = GetComponent<Camera> ();
 
-		float con=System.Convert.ToSingle ( xs /750f);
+		float con=xs /height;
 
 		myCamera.fieldOfView = myCamera.fieldOfView * (con);
 	}

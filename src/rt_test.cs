@@ -21,7 +21,7 @@ public class rt_test : MonoBehaviour
 			}
 
 			GameObject Panel = new GameObject("_Rendering");
-			tagerObj = Object.Instantiate(tagerModel,new Vector3(0,0,0),transform.rotation) as GameObject;
+			tagerObj = Object.Instantiate(tagerModel,new Vector3(0,0,0),transform.rotation);
 			tagerObj.transform.parent = Panel.transform;
 			Debug.Log(tagerObj.layer);
 		
