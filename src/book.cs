@@ -160,11 +160,10 @@ public class book : MonoBehaviour
         // An empty history leaves the previous text in place.
         if (indexStr.Length > 0)
         {
-            int i = 0;
 
 
-            var 正确 = string.Empty;
-              var 错误 = string.Empty;
+            var 前四条 = string.Empty;
+              var 后四条 = string.Empty;
             var indexList = fenge.str_to_int(indexStr);
             var AnswerList = fenge.str_to_int(AnswerStr);
 
@@ -176,32 +175,32 @@ public class book : MonoBehaviour
 
 
                 // Every stored index must be a key of the quiz dictionary.
-                datidic tempV_dic = dati_dic[index];
+                datidic 题目 = dati_dic[index];
                 // The first four entries of the range (startNum down to startNum - 3) go to tx1,
                 // and the remaining ones go to tx2.
                 if (j >= startNum-3)
                 {
                     无题提示.SetActive(false);
-                    正确 = 正确 + "<color=#a3429d>问题:"+ tempV_dic.Question + "</color>\n";
-                    正确 = 正确 + "<color=#3A5FCD>正确:" + tempV_dic.Answer1 + "</color>\n";
+                    前四条 = 前四条 + "<color=#a3429d>问题:"+ 题目.Question + "</color>\n";
+                    前四条 = 前四条 + "<color=#3A5FCD>正确:" + 题目.Answer1 + "</color>\n";
                     // Answer1 is always shown as the right answer. A stored pick of 2–4 adds the
                     // matching wrong answer, and any other value adds no wrong line.
-                    if (Answer == 2) { 正确 = 正确 + "<color=#ff0000>错误:" + tempV_dic.Answer2 + "</color>\n"; 正确 += "\n"; }
-                    if (Answer == 3) { 正确 = 正确 + "<color=#ff0000>错误:" + tempV_dic.Answer3 + "</color>\n"; 正确 += "\n"; }
-                    if (Answer == 4) { 正确 = 正确 + "<color=#ff0000>错误:" + tempV_dic.Answer4 + "</color>\n"; 正确 += "\n"; }
+                    if (Answer == 2) { 前四条 = 前四条 + "<color=#ff0000>错误:" + 题目.Answer2 + "</color>\n"; 前四条 += "\n"; }
+                    if (Answer == 3) { 前四条 = 前四条 + "<color=#ff0000>错误:" + 题目.Answer3 + "</color>\n"; 前四条 += "\n"; }
+                    if (Answer == 4) { 前四条 = 前四条 + "<color=#ff0000>错误:" + 题目.Answer4 + "</color>\n"; 前四条 += "\n"; }
                 }
                 else
                 {
-                    错误 = 错误 + "<color=#a3429d>问题:" + tempV_dic.Question + "</color>\n";
-                    错误 =错误 + "<color=#3A5FCD>正确:" + tempV_dic.Answer1 + "</color>\n";
-                    if (Answer == 2) { 错误 = 错误 + "<color=#ff0000>错误:" + tempV_dic.Answer2 + "</color>\n"; 错误 += "\n"; }
-                    if (Answer == 3) { 错误 = 错误 + "<color=#ff0000>错误:" + tempV_dic.Answer3 + "</color>\n"; 错误 += "\n"; }
-                    if (Answer == 4) { 错误 = 错误 + "<color=#ff0000>错误:" + tempV_dic.Answer4 + "</color>\n"; 错误 += "\n"; }
+                    后四条 = 后四条 + "<color=#a3429d>问题:" + 题目.Question + "</color>\n";
+                    后四条 =后四条 + "<color=#3A5FCD>正确:" + 题目.Answer1 + "</color>\n";
+                    if (Answer == 2) { 后四条 = 后四条 + "<color=#ff0000>错误:" + 题目.Answer2 + "</color>\n"; 后四条 += "\n"; }
+                    if (Answer == 3) { 后四条 = 后四条 + "<color=#ff0000>错误:" + 题目.Answer3 + "</color>\n"; 后四条 += "\n"; }
+                    if (Answer == 4) { 后四条 = 后四条 + "<color=#ff0000>错误:" + 题目.Answer4 + "</color>\n"; 后四条 += "\n"; }
                 }
 
         }
-            tx1.text = 正确;
-            tx2.text = 错误;
+            tx1.text = 前四条;
+            tx2.text = 后四条;
         }
     }
 
