@@ -27,7 +27,7 @@ public class questChoice : MonoBehaviour {
 	int index3;
 	int index4;
 	public int 错误题目编号;
-	int tempIndex;
+	int wentiID;
 	/// <summary>
 	/// Picks a question and shuffles its four answers onto the four text fields; the first answer
 	/// is always the correct one.
@@ -37,9 +37,9 @@ public class questChoice : MonoBehaviour {
 		dati_dic=SaveOB.GetComponent<InitXml>().get_dati_dic();
 		// Int Range excludes the upper bound, so Count+1 lets the last key be picked; keys are
 		// assumed to run from 1 to Count.
-		tempIndex=Random.Range(1,dati_dic.Count+1);
-		index1=tempIndex;
-		// index2 to index4 are computed but only index1 (equal to tempIndex) is used below.
+		wentiID=Random.Range(1,dati_dic.Count+1);
+		index1=wentiID;
+		// index2 to index4 are computed but only index1 (equal to wentiID) is used below.
 		index2=index1+Random.Range(10,50);
 		if(index2>dati_dic.Count)
 		{
@@ -72,33 +72,33 @@ public class questChoice : MonoBehaviour {
 			index4=Random.Range(1,dati_dic.Count);
 		}
 
-		datidic tempdic=dati_dic[tempIndex];
+		datidic tempdic=dati_dic[wentiID];
 		wenti=tempdic.Question;
 		daan1=dati_dic[index1].Answer1;
 		daan2=dati_dic[index1].Answer2;
 		daan3=dati_dic[index1].Answer3;
 		daan4=dati_dic[index1].Answer4;
 		truth=daan1;
-		List<Text> mylist=new List<Text>();
-		mylist.Add(t1);
-		mylist.Add(t2);
-		mylist.Add(t3);
-		mylist.Add(t4);
+		List<Text> daanTxList=new List<Text>();
+		daanTxList.Add(t1);
+		daanTxList.Add(t2);
+		daanTxList.Add(t3);
+		daanTxList.Add(t4);
 
 		qu.text=wenti;
 		// Each answer goes to a random remaining field, so the correct answer's position varies.
-		Text randomObj=mylist[Random.Range(0,mylist.Count)];
+		Text randomObj=daanTxList[Random.Range(0,daanTxList.Count)];
 		randomObj.text=daan1;
-		mylist.Remove(randomObj);
-		randomObj=mylist[Random.Range(0,mylist.Count)];
+		daanTxList.Remove(randomObj);
+		randomObj=daanTxList[Random.Range(0,daanTxList.Count)];
 		randomObj.text=daan2;
-		mylist.Remove(randomObj);
-		randomObj=mylist[Random.Range(0,mylist.Count)];
+		daanTxList.Remove(randomObj);
+		randomObj=daanTxList[Random.Range(0,daanTxList.Count)];
 		randomObj.text=daan3;
-		mylist.Remove(randomObj);
-		randomObj=mylist[Random.Range(0,mylist.Count)];
+		daanTxList.Remove(randomObj);
+		randomObj=daanTxList[Random.Range(0,daanTxList.Count)];
 		randomObj.text=daan4;
-		mylist.Remove(randomObj);
+		daanTxList.Remove(randomObj);
 
 		duihao1.SetActive(false);
 		duihao2.SetActive(false);
@@ -140,19 +140,19 @@ public class questChoice : MonoBehaviour {
 		if (Tx.text == truth) {
 			StartCoroutine(zhengque());
 		} else {
-			int num = 1;
+			int xuanze = 1;
 			if (daan1 == Tx.text) {
-				num = 1;
+				xuanze = 1;
 			} else if (daan2 == Tx.text) {
-				num = 2;
+				xuanze = 2;
 			} else if (daan3 == Tx.text) {
-				num = 3;
+				xuanze = 3;
 			} else if (daan4 == Tx.text) {
-				num = 4;
+				xuanze = 4;
 			}
-			BookOb.GetComponent<book> ().insert (tempIndex, num);
+			BookOb.GetComponent<book> ().insert (wentiID, xuanze);
 			int cishu = PlayerPrefs.GetInt ("错误次数");
-			PlayerPrefs.SetString ("wrongwords" + cishu, wenti + "," + daan1 + "," + daan2 + "," + daan3 + "," + daan4 + "," + new List<int> (dati_dic.Keys).IndexOf (tempIndex));
+			PlayerPrefs.SetString ("wrongwords" + cishu, wenti + "," + daan1 + "," + daan2 + "," + daan3 + "," + daan4 + "," + new List<int> (dati_dic.Keys).IndexOf (wentiID));
 			PlayerPrefs.SetInt ("错误次数", cishu + 1);
 			StartCoroutine (cuowu ());
 		}
