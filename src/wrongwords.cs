@@ -15,9 +15,6 @@ public class wrongwords : MonoBehaviour
         string wrongString = "";
         dati_dic = SaveOB.GetComponent<InitXml>().get_dati_dic();
         var datalist = dati_dic.Values.AsEnumerable().ToList();
-        int len = datalist.Count;
-        List<int> wronglist = new List<int>();
-        List<int> rightlist = new List<int>();
         // Every six wrong answers start a new block; integer division already floors the value.
         int dicRow = (int)Mathf.Floor(PlayerPrefs.GetInt("错误次数") / 6);
         // When the block is flagged as answered right, a retry prompt replaces the list.
@@ -36,26 +33,26 @@ public class wrongwords : MonoBehaviour
 
         for (int i = dicRow * 6; i < (dicRow + 1) * 6; i++)
         {
-            string allg = PlayerPrefs.GetString("wrongwords" + i);
+            string 错题记录 = PlayerPrefs.GetString("wrongwords" + i);
             // Saved entries are consecutive, so the first empty slot ends the block.
-            if (string.IsNullOrEmpty(allg))
+            if (string.IsNullOrEmpty(错题记录))
             {
                 break;
             }
-            string[] 错题答案 = allg.Split(',');
+            string[] 错题答案 = 错题记录.Split(',');
           
             if (true)
             {
                 // The sixth comma field is the question's position in dati_dic.Values, which
                 // relies on that enumeration order staying stable.
-                var part = datalist[int.Parse(错题答案[5])];
+                var 题目 = datalist[int.Parse(错题答案[5])];
                 if (fenge.checklan() != "en")
                 {
-                    wrongString += (i - dicRow * 6 + 1) + "." + part.question_dic[0] + "\n";
+                    wrongString += (i - dicRow * 6 + 1) + "." + 题目.question_dic[0] + "\n";
                 }
                 if (fenge.checklan() == "en")
                 {
-                    wrongString += (i - dicRow * 6 + 1) + "." + part.question_enui[0] + "\n";
+                    wrongString += (i - dicRow * 6 + 1) + "." + 题目.question_enui[0] + "\n";
 
                 }
             }
