@@ -70,7 +70,7 @@ public class shoppingitem : MonoBehaviour {
         }
         // Collects one "NameXcount" line per item for the entry text, e.g. two items give
         // "AX2\nBX5\n".
-        string i_item2 = string.Empty;
+        string itemLines = string.Empty;
 
         for (int i = 0; i < buyItemList.Count; i++)
         {
@@ -107,14 +107,14 @@ public class shoppingitem : MonoBehaviour {
                 }
             }
 
-            i_item2 += v_item.Name + "X" + buyItemListCount[i] + "\n";
+            itemLines += v_item.Name + "X" + buyItemListCount[i] + "\n";
             // The bottom-bar text gets the same pairs with no separator between them.
             底框显示文字 += v_item.Name + "X" + buyItemListCount[i];
 
 
 
         }
-        tx.text = i_item2;
+        tx.text = itemLines;
 
 
     }
@@ -157,8 +157,8 @@ public class shoppingitem : MonoBehaviour {
     {
         // Assumes this entry sits three levels below the object holding the shopping component;
         // changing the prefab nesting breaks the click.
-        GameObject hide = transform.parent.parent.parent.gameObject;
-        hide.GetComponent<shopping>().selectShopItem(me);
+        GameObject shopOb = transform.parent.parent.parent.gameObject;
+        shopOb.GetComponent<shopping>().selectShopItem(me);
     }
 
 
@@ -200,8 +200,8 @@ public class shoppingitem : MonoBehaviour {
         List<int> intList = new List<int>();
         if (split_str.IndexOf(":") > 0 && split_str.IndexOf(":") < split_str.Length - 1)
         {
-            int keyl = 0;
-            int cc = 0;
+            int buyID = 0;
+            int buyCount = 0;
             string[] strAttribute = Regex.Split(split_str, "\\:", RegexOptions.IgnoreCase);
             int i = 0;
             foreach (string str in strAttribute)
@@ -210,17 +210,17 @@ public class shoppingitem : MonoBehaviour {
                 // the last value wins.
                 if (i == 0)
                 {
-                    keyl = int.Parse(str);
+                    buyID = int.Parse(str);
                 }
                 else
                 {
-                    cc = int.Parse(str);
+                    buyCount = int.Parse(str);
                 }
 
                 intList.Add(int.Parse(str));
                 i++;
             }
-            SetAtribute(keyl, cc);
+            SetAtribute(buyID, buyCount);
 
         }
         else
