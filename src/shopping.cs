@@ -83,31 +83,31 @@ public class shopping : MonoBehaviour
         for (int id = 1; id <= shopping_dic.Count; id++)
         {
             Debug.LogError("shopping_dic ...."+id);
-            shoppingdic shoppingjson = shopping_dic[id];
-            GameObject temp = Instantiate(shopItem);
+            shoppingdic shopRow = shopping_dic[id];
+            GameObject itemOb = Instantiate(shopItem);
 
-            string pic = shoppingjson.pic;
-            int Price = shoppingjson.Price;
-            string name = shoppingjson.name;
-            int idInt = shoppingjson.id;
+            string pic = shopRow.pic;
+            int Price = shopRow.Price;
+            string name = shopRow.name;
+            int idInt = shopRow.id;
 
-            string words = shoppingjson.words;
-            string itemid = shoppingjson.itemid;
+            string words = shopRow.words;
+            string itemid = shopRow.itemid;
 
-            temp.GetComponent<shoppingitem>().id = idInt;
-            temp.GetComponent<shoppingitem>().words = words;
-            temp.GetComponent<shoppingitem>().itemid = itemid;
+            itemOb.GetComponent<shoppingitem>().id = idInt;
+            itemOb.GetComponent<shoppingitem>().words = words;
+            itemOb.GetComponent<shoppingitem>().itemid = itemid;
 
-            temp.GetComponent<shoppingitem>().pic = pic;
-            temp.GetComponent<shoppingitem>().price = Price;
-            temp.GetComponent<shoppingitem>().name = name;
-            temp.GetComponent<shoppingitem>().me = temp;
-            temp.GetComponent<shoppingitem>().InitImage();
-            temp.transform.SetParent(this.gridShop.transform);
-            temp.transform.localScale = new Vector2(1, 1);
+            itemOb.GetComponent<shoppingitem>().pic = pic;
+            itemOb.GetComponent<shoppingitem>().price = Price;
+            itemOb.GetComponent<shoppingitem>().name = name;
+            itemOb.GetComponent<shoppingitem>().me = itemOb;
+            itemOb.GetComponent<shoppingitem>().InitImage();
+            itemOb.transform.SetParent(this.gridShop.transform);
+            itemOb.transform.localScale = new Vector2(1, 1);
             if (id == 1)
             {
-                this.selectShopItem(temp);
+                this.selectShopItem(itemOb);
             }
 
             this.当前钻石数.text = PlayerPrefs.GetInt("钻石") + "";
