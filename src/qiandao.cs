@@ -30,10 +30,10 @@ public class qiandao : MonoBehaviour
         }
         int gem = 50;
 
-        int it = PlayerPrefs.GetInt("qiandao");
+        int claimedDays = PlayerPrefs.GetInt("qiandao");
         // The day being claimed is the count plus one; days that are multiples of five pay 100
         // gems instead of 50.
-        if (it == 4 || it == 9 || it == 14 || it == 19 || it == 24 || it == 29)
+        if (claimedDays == 4 || claimedDays == 9 || claimedDays == 14 || claimedDays == 19 || claimedDays == 24 || claimedDays == 29)
         {
             gem = 100;
         }
@@ -43,9 +43,9 @@ public class qiandao : MonoBehaviour
         PlayerPrefs.SetInt("钻石", gemN + gem);
         分享UI.SetActive(true);
         // The count runs 1 to 30, after 30 the next claim wraps it back to 1.
-        if (it < 30)
+        if (claimedDays < 30)
         {
-            PlayerPrefs.SetInt("qiandao", it + 1);
+            PlayerPrefs.SetInt("qiandao", claimedDays + 1);
         }
         else
         {
@@ -58,8 +58,8 @@ public class qiandao : MonoBehaviour
             {
                 // Every child except the one named "签到item" must have a numeric name, or int.Parse
                 // throws.
-                int t = int.Parse(item.name);
-                if (t <= PlayerPrefs.GetInt("qiandao"))
+                int day = int.Parse(item.name);
+                if (day <= PlayerPrefs.GetInt("qiandao"))
                 {
                     item.GetComponent<qiandaoitem>().state(1);
                 }

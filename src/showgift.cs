@@ -29,8 +29,8 @@ public class showgift : MonoBehaviour
             tishi.text = "Great! You get " + i_item.Name + "，check bag now！！";
         }
         五角星.SetActive(false);
-        int x = PlayerPrefs.GetInt("showgift") ;
-        PlayerPrefs.SetInt("showgift", x + 1);
+        int claimed = PlayerPrefs.GetInt("showgift") ;
+        PlayerPrefs.SetInt("showgift", claimed + 1);
         gridBag.GetComponent<initItem>().add_item_to_bag(itemID, 1);
         OnShowUnityAds();
 
@@ -38,11 +38,11 @@ public class showgift : MonoBehaviour
     public int 僵尸数量 = 2;
     public int check_if_open()
     {
-        int i = PlayerPrefs.GetInt("showgift");
+        int claimed = PlayerPrefs.GetInt("showgift");
         // Example: 3 claims, 僵尸数量 2 and 5 kills give 5 - 6 = -1, so one more kill is needed.
-        int x = PlayerPrefs.GetInt("消灭怪物数量") - i *僵尸数量;
+        int surplus = PlayerPrefs.GetInt("消灭怪物数量") - claimed *僵尸数量;
         // A negative result is the number of kills still missing, shown negated by openUI.
-        if (x < 0) return x;
+        if (surplus < 0) return surplus;
         
         PlayerPrefs.SetInt("礼物抖动一次" , 1);
         return 1;
@@ -87,17 +87,17 @@ public class showgift : MonoBehaviour
     {
 
 
-        int b = check_if_open() ;
-        if (b < 0)
+        int openCheck = check_if_open() ;
+        if (openCheck < 0)
         {
            
             if(fenge.checklan()=="en")
             {
-                fenge.tishi(  "Kill " +-b + " zombies again");
+                fenge.tishi(  "Kill " +-openCheck + " zombies again");
             }
             else
             {
-                fenge.tishi("再消灭" + -b + "个丧尸即可领取奖励!!");
+                fenge.tishi("再消灭" + -openCheck + "个丧尸即可领取奖励!!");
             }
             
 
