@@ -123,16 +123,16 @@ public class SoundManager : MonoBehaviour {
         if (UI_zhandou.activeSelf)
         {
             au.Stop();
-            int chushi = Random.Range(0,3);
-            if (chushi == 0)
+            int suiji = Random.Range(0,3);
+            if (suiji == 0)
             {
                 当前背景音乐 = 战斗音乐1;
             }
-            else if (chushi == 1)
+            else if (suiji == 1)
             {
                 当前背景音乐 = 战斗音乐2;
             }
-            else if (chushi == 2)
+            else if (suiji == 2)
             { 当前背景音乐 = 战斗音乐3; }
 
         }

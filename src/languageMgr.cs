@@ -30,10 +30,10 @@ public class languageMgr : MonoBehaviour
 		// exist.
 		instance = this;
 		loadLanguage();
-		 string temp = GetText(GetComponent<Text>().text);
-		Debug.LogError("the temp is " + temp + "  " + GetComponent<Text>().text);
+		 string translated = GetText(GetComponent<Text>().text);
+		Debug.LogError("the temp is " + translated + "  " + GetComponent<Text>().text);
 		Debug.LogError(Application.systemLanguage.ToString());
-		GetComponent<Text>().text = temp;
+		GetComponent<Text>().text = translated;
 	}
 	
 	private void loadLanguage()

@@ -25,8 +25,8 @@ public class yindao : MonoBehaviour {
         for (int i=1;i<=yindao_dic.Count;i++) {
             yindaodic yindao_one = yindao_dic[i];
             btnList.Add(iconOb.transform.GetChild(i).gameObject);
-            Image icombg = iconList[i-1];
-            icombg.overrideSprite = Resources.Load("food/"+ yindao_one.picture1, typeof(Sprite)) as Sprite;
+            Image iconImage = iconList[i-1];
+            iconImage.overrideSprite = Resources.Load("food/"+ yindao_one.picture1, typeof(Sprite)) as Sprite;
             }
         // Opens on the first page; fails if the table is empty.
         btnOnclick(btnList[0]);

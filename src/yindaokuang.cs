@@ -7,10 +7,10 @@ public class yindaokuang : MonoBehaviour
 {
     public UnityEngine.UI.Text t1;
     public UnityEngine.UI.Text t2;
-    public void showTxt(string arg1, string arg2)
+    public void showTxt(string title, string des)
     {
-        t1.text = arg1;
-        t2.text = arg2;
+        t1.text = title;
+        t2.text = des;
     }
 
     public void openUI()
