@@ -9,7 +9,7 @@ public class juqing : MonoBehaviour {
 	public Text tishiwenzi;
 	private string word;
 	private float letterPause = 0.05f;
-	private string text = "I'm Sample,Placeholder,00,2000,example text,live in sample town";
+	private string typedText = "I'm Sample,Placeholder,00,2000,example text,live in sample town";
 	public List<string> juqingList=new List<string>();
 	// Use this for initialization
 	void Start () {
@@ -32,7 +32,7 @@ public class juqing : MonoBehaviour {
 			juqingList.RemoveAt(0);
 			bofang(tempstr);
 		} else {
-			text = string.Empty;
+			typedText = string.Empty;
 			gameObject.SetActive(false);
 		}
 
@@ -43,18 +43,18 @@ public class juqing : MonoBehaviour {
 	public void bofang(string tempstr){
 		this.gameObject.SetActive (true);
 		word = tempstr;
-		text = string.Empty;
+		typedText = string.Empty;
 		StartCoroutine(TypeText());
 	}
 
 	IEnumerator TypeText(){
 		foreach (char letter in word.ToCharArray()) {
-			text += letter;
-			this.tishiwenzi.text = text;
+			typedText += letter;
+			this.tishiwenzi.text = typedText;
 			yield return new WaitForSeconds (letterPause);
 			// Length is compared, not content, so check() starts once per message, after its last
 			// letter and its pause.
-			if(text.Length==word.Length){
+			if(typedText.Length==word.Length){
 				StartCoroutine(check());
 			}
 		}
