@@ -85,15 +85,6 @@ public class chuju : MonoBehaviour
 		{
 			maxNum = item1Num;
 		}
-		int num5;
-		if (maxNum == 0)
-		{
-			num5 = 0;
-		}
-		else
-		{
-			num5 = 0;
-		}
 		if (num == 1)
 		{
 			if (this.costNum > 0)
